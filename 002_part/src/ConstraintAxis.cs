@@ -1,0 +1,6 @@
+using UnityEngine;
+
+[System.Serializable]
+public enum ConstraintAxis {
+	X,Y,Z
+}

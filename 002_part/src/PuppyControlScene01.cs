@@ -1,0 +1,376 @@
+using System;
+using System.Collections;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+/// <summary>
+/// Player controller for the tilt-steered level: tilt moves sideways, jump pads launch, and three
+/// seconds without touching a jump pad ends the run.
+/// </summary>
+[Serializable]
+public class PuppyControlScene01 : MonoBehaviour
+{
+	private int seconds;
+
+	private int secondsconverted;
+
+	private int minutes;
+
+	public GUIText curtime;
+
+	private int carsleft;
+
+	public GUIText carsleftgui;
+
+	public Renderer carbody;
+
+	[NonSerialized]
+	public static int Cash;
+
+	public GUIText CashGUI;
+
+	public TextMesh Points3D;
+
+	public Texture[] MyMaterial;
+
+	public GUITexture menu;
+
+	public AudioClip click;
+
+	public GUITexture restart;
+
+	public GUITexture finishlinestats;
+
+	public GUIText carsdestroyed;
+
+	public GUIText cashearned;
+
+	public GUIText totaltime;
+
+	public GUIText bonus;
+
+	private int CashEarned;
+
+	public AudioClip scorecount;
+
+	private float curseconds;
+
+	private int cars;
+
+	public AudioClip CoinSound;
+
+	private float myvalue;
+
+	private int myvalueconverted;
+
+	private bool queryUserInput = true;
+
+	public float force = 3f;
+
+	private CharacterController controller;
+
+	private Vector3 movement;
+
+	public float gravity = 20f;
+
+	public float jumpSpeed = 8f;
+
+	private Vector3 velocity;
+
+	public AudioClip airbornsound;
+
+	private Transform myTransform;
+
+	private float distanceTravelled;
+
+	private Vector3 lastPosition;
+
+	public int CoinsValue;
+
+	private float curposy;
+
+	private float nextposy;
+
+	public GameObject camera1;
+
+	private bool dead;
+
+	private float trip;
+
+	private float timer;
+
+	public AudioClip PuppyDieSound;
+
+	private int mycars;
+
+	public virtual void Awake()
+	{
+		seconds = 0;
+		secondsconverted = 0;
+		minutes = 0;
+		// Run timer base; the displayed time is Time.time minus this, so it starts counting from
+		// when the object wakes.
+		curseconds = Time.time;
+		myTransform = (Transform)((Component)this).transform;
+	}
+
+	public virtual void Start()
+	{
+		bool flag = true;
+		finishlinestats.enabled = false;
+		carsdestroyed.enabled = false;
+		cashearned.enabled = false;
+		totaltime.enabled = false;
+		bonus.enabled = false;
+		controller = (CharacterController)((Component)this).GetComponent(typeof(CharacterController));
+		// HasKey guards each read so a first launch gets the default instead of GetInt's fallback
+		// value.
+		if (PlayerPrefs.HasKey("MyTruck") == flag)
+		{
+			mycars = PlayerPrefs.GetInt("MyTruck");
+		}
+		else
+		{
+			mycars = 0;
+		}
+		// mycars indexes MyMaterial directly, so the saved value must stay within the array length
+		// or this throws.
+		carbody.material.mainTexture = MyMaterial[mycars];
+		if (PlayerPrefs.HasKey("MyCash") == flag)
+		{
+			Cash = PlayerPrefs.GetInt("MyCash");
+		}
+		else
+		{
+			Cash = 0;
+		}
+		carsleft = 0;
+		// The highest saved coin-value key wins; lower keys are only read when all higher ones are
+		// absent, and 5 is used when none exist.
+		if (PlayerPrefs.HasKey("CashVal05") == flag)
+		{
+			CoinsValue = PlayerPrefs.GetInt("CashVal05");
+		}
+		else if (PlayerPrefs.HasKey("CashVal04") == flag)
+		{
+			CoinsValue = PlayerPrefs.GetInt("CashVal04");
+		}
+		else if (PlayerPrefs.HasKey("CashVal03") == flag)
+		{
+			CoinsValue = PlayerPrefs.GetInt("CashVal03");
+		}
+		else if (PlayerPrefs.HasKey("CashVal02") == flag)
+		{
+			CoinsValue = PlayerPrefs.GetInt("CashVal02");
+		}
+		else if (PlayerPrefs.HasKey("CashVal01") == flag)
+		{
+			CoinsValue = PlayerPrefs.GetInt("CashVal01");
+		}
+		else
+		{
+			CoinsValue = 5;
+		}
+		// Three-second grace window; every jump pad hit pushes it forward again.
+		timer = Time.time + 3f;
+	}
+
+	public virtual void Update()
+	{
+		CashGUI.text = RuntimeServices.op_Addition("$", Cash);
+		// Tilt steers sideways only; acceleration.y is negated and scaled by 5 before force is
+		// applied.
+		movement.x = (float)(-Input.acceleration.y) * 5f;
+		movement.z = 0f;
+		if (!controller.isGrounded)
+		{
+			// Gravity is gathered into velocity only while airborne, so a jump pad's upward speed
+			// decays over time.
+			velocity.y += Physics.gravity.y * Time.deltaTime;
+		}
+		movement += velocity;
+		// Physics.gravity is also added every frame, which keeps the controller pressed down and
+		// isGrounded reporting true.
+		movement += Physics.gravity;
+		// The whole movement is scaled by deltaTime, and the next Move multiplies it by force, so
+		// velocity counts force times.
+		movement *= Time.deltaTime;
+		controller.Move(movement * force);
+		// Wraps around the edge: leaving past x 4.8 reappears at -4.8 and the other way round.
+		if (((Component)this).transform.position.x > 4.8f)
+		{
+			float num = -4.8f;
+			Vector3 position = ((Component)this).transform.position;
+			position.x = num;
+			((Component)this).transform.position = position;
+		}
+		if (((Component)this).transform.position.x < -4.8f)
+		{
+			float num2 = 4.8f;
+			Vector3 position2 = ((Component)this).transform.position;
+			position2.x = num2;
+			((Component)this).transform.position = position2;
+		}
+		// Once the timer runs out Detonate is started every frame; the dead flag inside keeps the
+		// ending sequence from running twice.
+		if (!(timer >= Time.time))
+		{
+			StartCoroutine(Detonate());
+		}
+	}
+
+	public virtual void FixedUpdate()
+	{
+		if (queryUserInput)
+		{
+			// Whole seconds since Awake, for example 125 gives minutes 2 and secondsconverted 5,
+			// shown as "2:5" because nothing pads it.
+			seconds = (int)(Time.time - curseconds);
+			secondsconverted = seconds % 60;
+			minutes = seconds / 60;
+			curtime.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, minutes), ":"), secondsconverted);
+			distanceTravelled += (myTransform.position - lastPosition).magnitude;
+			lastPosition = myTransform.position;
+			// Distance in hundreds of units, rounded to one decimal, for example 1234 units shows
+			// as 12.3.
+			trip = Mathf.Round(distanceTravelled / 100f * 10f) / 10f;
+			carsleftgui.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, trip), "/M");
+			// Menu and restart are checked only while queryUserInput is true, and only on the
+			// frame a touch begins.
+			if (0 < Input.touchCount)
+			{
+				for (int i = 0; i < Input.touchCount; i++)
+				{
+					Touch touch = Input.GetTouch(i);
+					if (touch.phase == TouchPhase.Began)
+					{
+						if (((GUIElement)menu).HitTest(touch.position))
+						{
+							((Component)this).GetComponent<AudioSource>().Stop();
+							((Component)this).GetComponent<AudioSource>().PlayOneShot(click);
+							StartCoroutine(loadmenu());
+						}
+						else if (((GUIElement)restart).HitTest(touch.position))
+						{
+							((Component)this).GetComponent<AudioSource>().Stop();
+							((Component)this).GetComponent<AudioSource>().PlayOneShot(click);
+							StartCoroutine(loadrestart());
+						}
+					}
+				}
+			}
+		}
+		// Pins z to 3 after every physics step so the controller never drifts off the lane.
+		float num = 3f;
+		Vector3 position = ((Component)this).transform.position;
+		position.z = num;
+		((Component)this).transform.position = position;
+	}
+
+	public virtual void OnControllerColliderHit(ControllerColliderHit hit)
+	{
+		if (hit.gameObject.tag == "JumpPad")
+		{
+			// Landing on a jump pad restarts the three-second survival window.
+			timer = Time.time + 3f;
+			// Keeps the current controller velocity and only replaces the vertical part with
+			// jumpSpeed.
+			velocity = controller.velocity;
+			velocity.y = jumpSpeed;
+			((Component)this).GetComponent<AudioSource>().PlayOneShot(airbornsound);
+			((Component)this).GetComponent<Animation>().Stop();
+			((Component)this).GetComponent<Animation>().wrapMode = WrapMode.Once;
+			((Component)this).GetComponent<Animation>().CrossFade("land");
+			((Component)this).GetComponent<Animation>().Stop();
+			((Component)this).GetComponent<Animation>().Rewind("jump");
+			((Component)this).GetComponent<Animation>().CrossFade("jump");
+		}
+	}
+
+	public virtual void OnTriggerEnter(Collider other)
+	{
+		if (((Component)other).gameObject.tag == "Coin")
+		{
+			((Component)this).GetComponent<AudioSource>().PlayOneShot(CoinSound);
+			// Cash is the running saved total; CashEarned counts only this run for the summary.
+			Cash += CoinsValue;
+			CashEarned += CoinsValue;
+			carsleft++;
+			UnityEngine.Object.Destroy((UnityEngine.Object)((Component)other).gameObject);
+			Points3D.text = RuntimeServices.op_Addition("Cash $", CoinsValue);
+			// Spawns a floating label showing the coin value at the coin's former position.
+			UnityEngine.Object.Instantiate((UnityEngine.Object)Points3D, ((Component)other).gameObject.transform.position, ((Component)Points3D).gameObject.transform.rotation);
+		}
+	}
+
+	public virtual IEnumerator loadmenu()
+	{
+		yield return new WaitForSeconds(0.5f);
+		// timeScale is reset before loading so a paused or slowed scene cannot carry over.
+		Time.timeScale = 1f;
+		Application.LoadLevel("Menu");
+	}
+
+	public virtual IEnumerator loadrestart()
+	{
+		yield return new WaitForSeconds(0.5f);
+		Time.timeScale = 1f;
+		Application.LoadLevel(Application.loadedLevel);
+	}
+
+	public virtual Vector3 Target()
+	{
+		return myTransform.position;
+	}
+
+	public virtual IEnumerator Detonate()
+	{
+		if (!dead)
+		{
+			// Set before the first yield so any later calls in the same or next frames return at
+			// once.
+			dead = true;
+			camera1.gameObject.SendMessage("rotate");
+			((Component)this).GetComponent<AudioSource>().Stop();
+			((Component)this).GetComponent<AudioSource>().PlayOneShot(PuppyDieSound);
+			camera1.GetComponent<AudioSource>().Stop();
+			yield return new WaitForSeconds(1f);
+			((Behaviour)this).enabled = false;
+			((Component)this).GetComponent<AudioSource>().loop = true;
+			if (!((Component)this).GetComponent<AudioSource>().isPlaying)
+			{
+				((Component)this).GetComponent<AudioSource>().Play();
+			}
+			Vector3 firepos = myTransform.position;
+			firepos.y += 0.847f;
+			yield return new WaitForSeconds(1f);
+			((Component)this).GetComponent<AudioSource>().PlayOneShot(scorecount);
+			finishlinestats.enabled = true;
+			yield return new WaitForSeconds(0.5f);
+			((Component)this).GetComponent<AudioSource>().PlayOneShot(scorecount);
+			carsdestroyed.text = RuntimeServices.op_Addition(string.Empty, carsleft);
+			carsdestroyed.enabled = true;
+			yield return new WaitForSeconds(0.5f);
+			((Component)this).GetComponent<AudioSource>().PlayOneShot(scorecount);
+			cashearned.text = RuntimeServices.op_Addition("$", CashEarned);
+			cashearned.enabled = true;
+			yield return new WaitForSeconds(0.5f);
+			((Component)this).GetComponent<AudioSource>().PlayOneShot(scorecount);
+			totaltime.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, minutes), ":"), secondsconverted);
+			totaltime.enabled = true;
+			yield return new WaitForSeconds(0.5f);
+			((Component)this).GetComponent<AudioSource>().PlayOneShot(scorecount);
+			// Bonus is coins times trip, rounded, for example 10 coins over 12.3 gives $123.
+			bonus.text = RuntimeServices.op_Addition("$", Mathf.RoundToInt((float)carsleft * trip));
+			bonus.enabled = true;
+			Cash += Mathf.RoundToInt((float)carsleft * trip);
+			// Only the final total is saved; coin cash picked up in a run that ends without
+			// reaching this point is lost.
+			PlayerPrefs.SetInt("MyCash", Cash);
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}
