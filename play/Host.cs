@@ -1,0 +1,219 @@
+// The console host: does Unity's part. It loads a scene from its command file, runs frames and feeds the
+// commands typed on standard input (or given by a test) to the game's scripts.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+
+public static class Host
+{
+    public const float FrameTime = 0.02f;
+    public static string Part = "001";
+    static readonly string scenes = Path.Combine(AppContext.BaseDirectory, "scenes");
+    static readonly Assembly[] assemblies = { typeof(introductionControlCSharp).Assembly, typeof(GameObject).Assembly, typeof(GoogleIAB).Assembly };
+
+    public static void Main(string[] args)
+    {
+        Start(args.Length > 0 ? args[0] : "001", args.Length > 1 ? args[1] : "Intro",
+            Environment.GetEnvironmentVariable("PLAYERPREFS") ?? "PlayerPrefs.txt");
+        string line;
+        while ((line = Console.ReadLine()) != null && Run(line)) { }
+        PlayerLoop.Quit();
+    }
+
+    /// <summary>A fresh player of the given part, with the PlayerPrefs of the file (none: in memory), on the scene.</summary>
+    public static void Start(string part, string scene, string prefsFile)
+    {
+        PlayerLoop.Reset();
+        PlayerPrefs.Load(prefsFile);
+        Part = part;
+        PlayerLoop.SceneLoader = LoadScene;
+        PlayerLoop.LoadScene(scene);
+    }
+
+    static void LoadScene(string name)
+    {
+        placeholders.Clear();
+        string file = new[] { Path.Combine(scenes, Part, name + ".txt"), Path.Combine(scenes, name + ".txt") }.FirstOrDefault(File.Exists);
+        Console.WriteLine("Scene " + name + " at " + Time.time.ToString("0.00", CultureInfo.InvariantCulture) + " s" + (file == null ? ": no scene file, empty" : ""));
+        if (file != null) foreach (string line in File.ReadAllLines(file)) Run(line);
+        Release();
+    }
+
+    // Objects added since the last command that was not add or set: their Awake waits for the values set.
+    static readonly List<GameObject> added = new List<GameObject>();
+    static readonly Dictionary<string, UnityEngine.Object> placeholders = new Dictionary<string, UnityEngine.Object>();
+
+    static void Hold()
+    {
+        if (added.Count == 0) PlayerLoop.HoldAwake();
+    }
+
+    static void Release()
+    {
+        if (added.Count == 0) return;
+        foreach (MonoBehaviour mb in added.SelectMany(g => g.GetComponents<MonoBehaviour>())) Fill(mb);
+        added.Clear();
+        PlayerLoop.ReleaseAwake();
+    }
+
+    /// <summary>Public inspector fields left unset get a blank placeholder named after the field.</summary>
+    static void Fill(MonoBehaviour mb)
+    {
+        foreach (FieldInfo f in mb.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
+        {
+            Type t = f.FieldType;
+            if (t.IsArray && typeof(UnityEngine.Object).IsAssignableFrom(t.GetElementType()))
+            {
+                Array arr = (Array)f.GetValue(mb) ?? Array.CreateInstance(t.GetElementType(), 10);
+                for (int i = 0; i < arr.Length; i++)
+                    if ((UnityEngine.Object)arr.GetValue(i) == null) arr.SetValue(Placeholder(t.GetElementType(), f.Name + i), i);
+                f.SetValue(mb, arr);
+            }
+            else if (typeof(UnityEngine.Object).IsAssignableFrom(t) && (UnityEngine.Object)f.GetValue(mb) == null)
+                f.SetValue(mb, Placeholder(t, f.Name));
+        }
+    }
+
+    static UnityEngine.Object Placeholder(Type t, string name)
+    {
+        UnityEngine.Object o;
+        if (!placeholders.TryGetValue(name, out o) || !t.IsInstanceOfType(o) && !(o is GameObject && typeof(Component).IsAssignableFrom(t)))
+        {
+            if (t.IsAbstract) return null;
+            if (t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t)) o = GameObject.Asset(name);
+            else { o = (UnityEngine.Object)Activator.CreateInstance(t); o.name = name; }
+            placeholders[name] = o;
+        }
+        return As(o, t);
+    }
+
+    static UnityEngine.Object As(UnityEngine.Object o, Type t)
+    {
+        GameObject go = o as GameObject;
+        if (go == null || t == typeof(GameObject) || t.IsInstanceOfType(o)) return o;
+        return go.GetComponent(t) ?? go.AddComponent(t);
+    }
+
+    static Type TypeNamed(string name)
+    {
+        Type t = assemblies.SelectMany(a => a.GetTypes()).FirstOrDefault(x => x.Name == name || x.FullName == name);
+        if (t == null) throw new ArgumentException("no type " + name);
+        return t;
+    }
+
+    // add Name [Type ...] [tag=T] [at=x,y,z] [parent=P] [inactive]
+    static void Add(string[] a)
+    {
+        Hold();
+        GameObject go = new GameObject(a[1]);
+        added.Add(go);
+        foreach (string w in a.Skip(2))
+        {
+            if (w.StartsWith("tag=")) go.tag = w.Substring(4);
+            else if (w.StartsWith("at=")) go.transform.position = (Vector3)Parse(typeof(Vector3), w.Substring(3));
+            else if (w.StartsWith("parent=")) go.transform.SetParent(Find(w.Substring(7)).transform, false);
+            else if (w == "inactive") go.SetActive(false);
+            else go.AddComponent(TypeNamed(w));
+        }
+    }
+
+    // set Object.Type.field value ...  (an array takes one value a word)
+    static void Set(string[] a)
+    {
+        Hold();
+        string[] path = a[1].Split('.');
+        GameObject go = Find(path[0]);
+        object target = go.GetComponent(TypeNamed(path[1]));
+        FieldInfo f = target.GetType().GetField(path[2], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+        if (f != null && f.FieldType.IsArray)
+        {
+            Array arr = Array.CreateInstance(f.FieldType.GetElementType(), a.Length - 2);
+            for (int i = 2; i < a.Length; i++) arr.SetValue(Parse(f.FieldType.GetElementType(), a[i]), i - 2);
+            f.SetValue(target, arr);
+        }
+        else if (f != null) f.SetValue(target, Parse(f.FieldType, string.Join(" ", a.Skip(2))));
+        else
+        {
+            PropertyInfo p = target.GetType().GetProperty(path[2]);
+            p.SetValue(target, Parse(p.PropertyType, string.Join(" ", a.Skip(2))));
+        }
+    }
+
+    static object Parse(Type t, string s)
+    {
+        float[] n = typeof(ValueType).IsAssignableFrom(t) && s.Contains(",") ? s.Split(',').Select(Num).ToArray() : null;
+        if (t == typeof(string)) return s;
+        if (t == typeof(float)) return Num(s);
+        if (t == typeof(int)) return int.Parse(s, CultureInfo.InvariantCulture);
+        if (t == typeof(bool)) return bool.Parse(s);
+        if (t.IsEnum) return Enum.Parse(t, s);
+        if (t == typeof(Vector3)) return new Vector3(n[0], n[1], n[2]);
+        if (t == typeof(Vector2)) return new Vector2(n[0], n[1]);
+        if (t == typeof(Color)) return new Color(n[0], n[1], n[2], n.Length > 3 ? n[3] : 1);
+        if (t == typeof(Rect)) return new Rect(n[0], n[1], n[2], n[3]);
+        GameObject go = Find(s);
+        return go == null ? Placeholder(t, s) : As(go, t);
+    }
+
+    /// <summary>Runs one command; false once it is quit.</summary>
+    public static bool Run(string line)
+    {
+        string[] a = line.Trim().Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+        if (a.Length == 0 || a[0].StartsWith("#")) return true;
+        if (a[0] != "add" && a[0] != "set") Release();
+        switch (a[0])
+        {
+            case "wait":
+                for (int n = (int)Math.Round(Num(a[1]) / FrameTime); n > 0; n--) PlayerLoop.Step(FrameTime);
+                break;
+            case "tap":
+                Vector2 at = new Vector2(Num(a[1]), Num(a[2]));
+                Touch(at, TouchPhase.Began);
+                Touch(at, TouchPhase.Ended);
+                Input.SetTouches();
+                break;
+            case "prefs":
+                foreach (string p in PlayerPrefs.Lines()) Console.WriteLine(p);
+                break;
+            case "show":
+                Show(Find(a[1]), a[1]);
+                break;
+            case "add":
+                Add(a);
+                return true;
+            case "set":
+                Set(a);
+                return true;
+            case "quit":
+                return false;
+            default:
+                Console.WriteLine("Unknown command: " + line);
+                break;
+        }
+        return true;
+    }
+
+    static void Touch(Vector2 at, TouchPhase phase)
+    {
+        Input.SetTouches(new Touch { fingerId = 0, position = at, phase = phase, tapCount = 1, deltaTime = FrameTime });
+        PlayerLoop.Step(FrameTime);
+    }
+
+    static float Num(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
+
+    static GameObject Find(string name)
+    {
+        UnityEngine.Object o;
+        return PlayerLoop.AllObjects().FirstOrDefault(g => g.name == name) ?? (placeholders.TryGetValue(name, out o) ? o as GameObject : null);
+    }
+
+    static void Show(GameObject go, string name)
+    {
+        if (go == null) { Console.WriteLine(name + ": not in the scene"); return; }
+        Console.WriteLine(go.name + ": position " + go.transform.position + " rotation " + go.transform.eulerAngles + " active " + go.activeInHierarchy);
+    }
+}

@@ -1,0 +1,34 @@
+// Stand-in for the Unity engine's Input and Screen: the host and tests set the frame's touches and the screen size.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+
+    public struct Touch
+    {
+        public int fingerId;
+        public Vector2 position, deltaPosition;
+        public float deltaTime;
+        public int tapCount;
+        public TouchPhase phase;
+    }
+
+    public static class Input
+    {
+        static readonly List<Touch> current = new List<Touch>();
+        public static Touch[] touches { get { return current.ToArray(); } }
+        public static int touchCount { get { return current.Count; } }
+        public static Touch GetTouch(int index) { return current[index]; }
+
+        /// <summary>The touches of the next frame (host and tests); they stay until the next call.</summary>
+        public static void SetTouches(params Touch[] frameTouches) { current.Clear(); current.AddRange(frameTouches); }
+        internal static void Reset() { current.Clear(); }
+    }
+
+    public static class Screen
+    {
+        public static int width = 960;
+        public static int height = 640;
+    }
+}
