@@ -85,6 +85,8 @@ public static class Host
         {
             if (t.IsAbstract) return null;
             if (t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t)) o = GameObject.Asset(name);
+            // A blank screen element has no size, so it covers no touch.
+            if (typeof(GUIElement).IsAssignableFrom(t)) ((GameObject)o).transform.localScale = Vector3.zero;
             else { o = (UnityEngine.Object)Activator.CreateInstance(t); o.name = name; }
             placeholders[name] = o;
         }
@@ -105,7 +107,7 @@ public static class Host
         return t;
     }
 
-    // add Name [Type ...] [tag=T] [at=x,y,z] [parent=P] [inactive]
+    // add Name [Type ...] [tag=T] [at=x,y,z] [scale=x,y,z] [parent=P] [inactive]
     static void Add(string[] a)
     {
         Hold();
@@ -115,6 +117,7 @@ public static class Host
         {
             if (w.StartsWith("tag=")) go.tag = w.Substring(4);
             else if (w.StartsWith("at=")) go.transform.position = (Vector3)Parse(typeof(Vector3), w.Substring(3));
+            else if (w.StartsWith("scale=")) go.transform.localScale = (Vector3)Parse(typeof(Vector3), w.Substring(6));
             else if (w.StartsWith("parent=")) go.transform.SetParent(Find(w.Substring(7)).transform, false);
             else if (w == "inactive") go.SetActive(false);
             else go.AddComponent(TypeNamed(w));
@@ -171,10 +174,23 @@ public static class Host
                 for (int n = (int)Math.Round(Num(a[1]) / FrameTime); n > 0; n--) PlayerLoop.Step(FrameTime);
                 break;
             case "tap":
-                Vector2 at = new Vector2(Num(a[1]), Num(a[2]));
+                Vector2 at = a.Length > 2 ? new Vector2(Num(a[1]), Num(a[2])) : Middle(Find(a[1]).GetComponent<GUIElement>().GetScreenRect());
+                GUI.click = new Vector2(at.x, Screen.height - at.y);
                 Touch(at, TouchPhase.Began);
+                GUI.click = null;
                 Touch(at, TouchPhase.Ended);
                 Input.SetTouches();
+                break;
+            case "tilt":
+                Input.acceleration = (Vector3)Parse(typeof(Vector3), string.Join(",", a.Skip(1)));
+                break;
+            case "key":
+                Input.SetKeysDown(a[1]);
+                PlayerLoop.Step(FrameTime);
+                Input.SetKeysDown();
+                break;
+            case "call":
+                Call(a);
                 break;
             case "prefs":
                 foreach (string p in PlayerPrefs.Lines()) Console.WriteLine(p);
@@ -203,6 +219,18 @@ public static class Host
         PlayerLoop.Step(FrameTime);
     }
 
+    static Vector2 Middle(Rect r) { return new Vector2(r.x + r.width / 2, r.y + r.height / 2); }
+
+    // call Type.Method [arg]: what a scene button wired to that method does.
+    static void Call(string[] a)
+    {
+        string[] path = a[1].Split('.');
+        Type t = TypeNamed(path[0]);
+        MonoBehaviour mb = (MonoBehaviour)PlayerLoop.AllObjects().Select(g => g.GetComponent(t)).First(c => c != null);
+        MethodInfo m = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).First(x => x.Name == path[1] && x.GetParameters().Length == (a.Length > 2 ? 1 : 0));
+        PlayerLoop.Call(mb, path[1], a.Length > 2 ? Parse(m.GetParameters()[0].ParameterType, string.Join(" ", a.Skip(2))) : null, a.Length > 2);
+    }
+
     static float Num(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
 
     static GameObject Find(string name)
@@ -214,6 +242,25 @@ public static class Host
     static void Show(GameObject go, string name)
     {
         if (go == null) { Console.WriteLine(name + ": not in the scene"); return; }
-        Console.WriteLine(go.name + ": position " + go.transform.position + " rotation " + go.transform.eulerAngles + " active " + go.activeInHierarchy);
+        Console.WriteLine(go.name + ": position " + go.transform.position + " rotation " + go.transform.eulerAngles + " scale " + go.transform.localScale + " active " + go.activeInHierarchy);
+        foreach (Component c in go.GetComponents<Component>())
+        {
+            string state = Describe(c);
+            if (state != null) Console.WriteLine("  " + c.GetType().Name + ": " + state);
+        }
+    }
+
+    static string Name(UnityEngine.Object o) { return o == null ? "none" : o.name; }
+
+    // What a player would see of a component.
+    static string Describe(Component c)
+    {
+        if (c is GUITexture) { GUITexture g = (GUITexture)c; return "enabled " + g.enabled + " texture " + Name(g.texture) + " color " + g.color + " inset " + g.pixelInset; }
+        if (c is GUIText) { GUIText g = (GUIText)c; return "enabled " + g.enabled + " text \"" + g.text + "\""; }
+        if (c is TextMesh) return "text \"" + ((TextMesh)c).text + "\"";
+        if (c is Renderer) return "texture " + Name(((Renderer)c).material.mainTexture);
+        if (c is Camera) return "field of view " + ((Camera)c).fieldOfView;
+        if (c is Rigidbody) return "velocity " + ((Rigidbody)c).velocity;
+        return null;
     }
 }

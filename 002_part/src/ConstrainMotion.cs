@@ -18,11 +18,11 @@ public class ConstrainMotion : MonoBehaviour
 		// Velocity is converted to local space so the flags refer to the object's own axes.
 		var relativeVelocity = transform.InverseTransformDirection(GetComponent<Rigidbody>().velocity);
 		if (!xMotion)
-			relativeVelocity.x = 1;
+			relativeVelocity.x = 0;
 		if (!yMotion)
 			relativeVelocity.y = 0;
 		if (!zMotion)
-			relativeVelocity.z = 1;
+			relativeVelocity.z = 0;
 		GetComponent<Rigidbody>().AddRelativeForce(-relativeVelocity, ForceMode.VelocityChange);
 	}
 

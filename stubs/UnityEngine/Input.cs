@@ -17,13 +17,19 @@ namespace UnityEngine
     public static class Input
     {
         static readonly List<Touch> current = new List<Touch>();
+        static readonly HashSet<string> keysDown = new HashSet<string>();
+        /// <summary>The device tilt; the host and tests set it.</summary>
+        public static Vector3 acceleration;
+        public static bool GetKeyDown(string name) { return keysDown.Contains(name); }
+        /// <summary>The keys pressed down in the next frame (host and tests).</summary>
+        public static void SetKeysDown(params string[] names) { keysDown.Clear(); keysDown.UnionWith(names); }
         public static Touch[] touches { get { return current.ToArray(); } }
         public static int touchCount { get { return current.Count; } }
         public static Touch GetTouch(int index) { return current[index]; }
 
         /// <summary>The touches of the next frame (host and tests); they stay until the next call.</summary>
         public static void SetTouches(params Touch[] frameTouches) { current.Clear(); current.AddRange(frameTouches); }
-        internal static void Reset() { current.Clear(); }
+        internal static void Reset() { current.Clear(); keysDown.Clear(); acceleration = Vector3.zero; }
     }
 
     public static class Screen

@@ -23,8 +23,6 @@ namespace UnityEngine
 
         /// <summary>Builds the named scene's objects; the host sets it.</summary>
         public static Action<string> SceneLoader;
-        /// <summary>Run after each FixedUpdate (physics).</summary>
-        public static Action FixedStep;
 
         class Invocation { public MonoBehaviour owner; public string method; public float at, rate; }
 
@@ -233,7 +231,7 @@ namespace UnityEngine
                 fixedTime -= Time.fixedDeltaTime;
                 Time.deltaTime = Time.fixedDeltaTime;
                 Send("FixedUpdate");
-                if (FixedStep != null) FixedStep();
+                Physics.Step();
             }
             Time.deltaTime = frameDelta;
             Send("Update");
