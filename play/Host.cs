@@ -84,9 +84,12 @@ public static class Host
         if (!placeholders.TryGetValue(name, out o) || !t.IsInstanceOfType(o) && !(o is GameObject && typeof(Component).IsAssignableFrom(t)))
         {
             if (t.IsAbstract) return null;
-            if (t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t)) o = GameObject.Asset(name);
-            // A blank screen element has no size, so it covers no touch.
-            if (typeof(GUIElement).IsAssignableFrom(t)) ((GameObject)o).transform.localScale = Vector3.zero;
+            if (t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t))
+            {
+                o = GameObject.Asset(name);
+                // A blank screen element has no size, so it covers no touch.
+                if (typeof(GUIElement).IsAssignableFrom(t)) ((GameObject)o).transform.localScale = Vector3.zero;
+            }
             else { o = (UnityEngine.Object)Activator.CreateInstance(t); o.name = name; }
             placeholders[name] = o;
         }
@@ -233,7 +236,8 @@ public static class Host
 
     static float Num(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
 
-    static GameObject Find(string name)
+    /// <summary>A scene object by name, active or not, or else a placeholder.</summary>
+    public static GameObject Find(string name)
     {
         UnityEngine.Object o;
         return PlayerLoop.AllObjects().FirstOrDefault(g => g.name == name) ?? (placeholders.TryGetValue(name, out o) ? o as GameObject : null);

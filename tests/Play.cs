@@ -27,5 +27,5 @@ public static class Play
         return log.ToString();
     }
 
-    public static GameObject Object(string name) { return Array.Find(PlayerLoop.AllObjects(), g => g.name == name); }
+    public static GameObject Object(string name) { return Host.Find(name); }
 }
