@@ -80,6 +80,8 @@ public static class Host
 
     static UnityEngine.Object Placeholder(Type t, string name)
     {
+        GameObject named = PlayerLoop.AllObjects().FirstOrDefault(g => g.name == name);
+        if (named != null) return As(named, t);
         UnityEngine.Object o;
         if (!placeholders.TryGetValue(name, out o) || !t.IsInstanceOfType(o) && !(o is GameObject && typeof(Component).IsAssignableFrom(t)))
         {
@@ -110,7 +112,7 @@ public static class Host
         return t;
     }
 
-    // add Name [Type ...] [tag=T] [at=x,y,z] [scale=x,y,z] [parent=P] [inactive]
+    // add Name [Type ...] [tag=T] [at=x,y,z] [scale=x,y,z] [inset=x,y,w,h] [parent=P] [inactive]
     static void Add(string[] a)
     {
         Hold();
@@ -121,6 +123,7 @@ public static class Host
             if (w.StartsWith("tag=")) go.tag = w.Substring(4);
             else if (w.StartsWith("at=")) go.transform.position = (Vector3)Parse(typeof(Vector3), w.Substring(3));
             else if (w.StartsWith("scale=")) go.transform.localScale = (Vector3)Parse(typeof(Vector3), w.Substring(6));
+            else if (w.StartsWith("inset=")) go.GetComponent<GUITexture>().pixelInset = (Rect)Parse(typeof(Rect), w.Substring(6));
             else if (w.StartsWith("parent=")) go.transform.SetParent(Find(w.Substring(7)).transform, false);
             else if (w == "inactive") go.SetActive(false);
             else go.AddComponent(TypeNamed(w));
@@ -137,8 +140,10 @@ public static class Host
         FieldInfo f = target.GetType().GetField(path[2], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
         if (f != null && f.FieldType.IsArray)
         {
-            Array arr = Array.CreateInstance(f.FieldType.GetElementType(), a.Length - 2);
-            for (int i = 2; i < a.Length; i++) arr.SetValue(Parse(f.FieldType.GetElementType(), a[i]), i - 2);
+            // name*N stands for N values name0 ... name(N-1)
+            string[] values = a.Skip(2).SelectMany(v => v.Contains("*") ? Enumerable.Range(0, int.Parse(v.Split('*')[1])).Select(i => v.Split('*')[0] + i) : new[] { v }).ToArray();
+            Array arr = Array.CreateInstance(f.FieldType.GetElementType(), values.Length);
+            for (int i = 0; i < values.Length; i++) arr.SetValue(Parse(f.FieldType.GetElementType(), values[i]), i);
             f.SetValue(target, arr);
         }
         else if (f != null) f.SetValue(target, Parse(f.FieldType, string.Join(" ", a.Skip(2))));

@@ -47,8 +47,8 @@ public class CashControl : MonoBehaviour
 			timer = Time.time + 5;
 		}
 		// Saved cash defaults to 0 when no value has been stored yet.
-		if (PlayerPrefs.HasKey("MyCash") == hasKey)
-			Cash = PlayerPrefs.GetInt("MyCash");
+		if (PlayerPrefs.HasKey("MyCoins") == hasKey)
+			Cash = PlayerPrefs.GetInt("MyCoins");
 		else
 			Cash = 0;
 	}

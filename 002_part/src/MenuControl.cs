@@ -31,7 +31,7 @@ public class MenuControl : MonoBehaviour
         // Set to -1 so the first Update tick increments to 0, which shows texture 0 again.
         randmaterial--;
         // MyTruck is static, so other scripts can read it after this Awake runs.
-        if (PlayerPrefs.HasKey("MyTruck") == isTrue) MyTruck = PlayerPrefs.GetInt("MyTruck"); else MyTruck = 0;
+        if (PlayerPrefs.HasKey("MyDog") == isTrue) MyTruck = PlayerPrefs.GetInt("MyDog"); else MyTruck = 0;
     }
 
     public virtual void Update()

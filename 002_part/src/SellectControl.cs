@@ -46,11 +46,11 @@ public class SellectControl : MonoBehaviour
             removeads.enabled = false;
         }
         Unlock.enabled = false;
-        // Any value other than the three known levels falls back to the free HouseJump level,
+        // Any value other than the three known levels falls back to the free CouchJump level,
         // unlocked.
-        if (CurrentState != "HouseJump" && CurrentState != "OutFly" && CurrentState != "HouseRun")
+        if (CurrentState != "CouchJump" && CurrentState != "OutFly" && CurrentState != "HouseRun")
         {
-            CurrentState = "HouseJump";
+            CurrentState = "CouchJump";
             currentlock = "No";
         }
     }
@@ -164,7 +164,7 @@ public class SellectControl : MonoBehaviour
                     {
                         GetComponent<AudioSource>().volume = 1f;
                         GetComponent<AudioSource>().PlayOneShot(click);
-                        CurrentState = "HouseJump";
+                        CurrentState = "CouchJump";
                         currentlock = "No";
                         StartCoroutine(loadselect());
                     }
