@@ -37,10 +37,22 @@ public static class Host
     static void LoadScene(string name)
     {
         placeholders.Clear();
-        string file = new[] { Path.Combine(scenes, Part, name + ".txt"), Path.Combine(scenes, name + ".txt") }.FirstOrDefault(File.Exists);
+        string file = new[] { Path.Combine(scenes, Part, Same(name) + ".txt"), Path.Combine(scenes, Same(name) + ".txt") }.FirstOrDefault(File.Exists);
         Console.WriteLine("Scene " + name + " at " + Time.time.ToString("0.00", CultureInfo.InvariantCulture) + " s" + (file == null ? ": no scene file, empty" : ""));
         if (file != null) foreach (string line in File.ReadAllLines(file)) Run(line);
         Release();
+    }
+
+    // The level select's second and third level of a mode play the same scene as its first.
+    static string Same(string scene)
+    {
+        switch (scene)
+        {
+            case "Scene02": case "Scene03": return "Scene01";
+            case "Scene05": case "Scene06": return "Scene04";
+            case "Scene08": case "Scene09": return "Scene07";
+            default: return scene;
+        }
     }
 
     // Objects added since the last command that was not add or set: their Awake waits for the values set.
@@ -81,8 +93,8 @@ public static class Host
     static UnityEngine.Object Placeholder(Type t, string name)
     {
         GameObject named = PlayerLoop.AllObjects().FirstOrDefault(g => g.name == name);
-        if (named != null) return As(named, t);
-        UnityEngine.Object o;
+        UnityEngine.Object o = named == null ? null : t == typeof(GameObject) ? named : named.GetComponent(t);
+        if (o != null) return o;
         if (!placeholders.TryGetValue(name, out o) || !t.IsInstanceOfType(o) && !(o is GameObject && typeof(Component).IsAssignableFrom(t)))
         {
             if (t.IsAbstract) return null;
@@ -112,11 +124,13 @@ public static class Host
         return t;
     }
 
-    // add Name [Type ...] [tag=T] [at=x,y,z] [scale=x,y,z] [inset=x,y,w,h] [parent=P] [inactive]
+    // add Name [Type ...] [tag=T] [at=x,y,z] [scale=x,y,z] [inset=x,y,w,h] [parent=P] [inactive] [asset]
+    // An asset is a prefab: out of the scene until it is instantiated.
     static void Add(string[] a)
     {
         Hold();
-        GameObject go = new GameObject(a[1]);
+        GameObject go = a.Contains("asset") ? GameObject.Asset(a[1]) : new GameObject(a[1]);
+        if (a.Contains("asset")) placeholders[a[1]] = go;
         added.Add(go);
         foreach (string w in a.Skip(2))
         {
@@ -126,6 +140,7 @@ public static class Host
             else if (w.StartsWith("inset=")) go.GetComponent<GUITexture>().pixelInset = (Rect)Parse(typeof(Rect), w.Substring(6));
             else if (w.StartsWith("parent=")) go.transform.SetParent(Find(w.Substring(7)).transform, false);
             else if (w == "inactive") go.SetActive(false);
+            else if (w == "asset") continue;
             else go.AddComponent(TypeNamed(w));
         }
     }
@@ -267,6 +282,7 @@ public static class Host
         if (c is GUITexture) { GUITexture g = (GUITexture)c; return "enabled " + g.enabled + " texture " + Name(g.texture) + " color " + g.color + " inset " + g.pixelInset; }
         if (c is GUIText) { GUIText g = (GUIText)c; return "enabled " + g.enabled + " text \"" + g.text + "\""; }
         if (c is TextMesh) return "text \"" + ((TextMesh)c).text + "\"";
+        if (c is UILabel) return "text \"" + ((UILabel)c).text + "\"";
         if (c is Renderer) return "texture " + Name(((Renderer)c).material.mainTexture);
         if (c is Camera) return "field of view " + ((Camera)c).fieldOfView;
         if (c is Rigidbody) return "velocity " + ((Rigidbody)c).velocity;

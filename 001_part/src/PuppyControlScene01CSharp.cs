@@ -170,11 +170,11 @@ public class PuppyControlScene01CSharp : MonoBehaviour
         controller.Move(movement * force);
   
         // Walking off one side wraps the dog to the other side, and z is pinned to 3.
-        if ( transform.position.x > 4.8 ){
+        if ( transform.position.x > 4.8f ){
             transform.position = new Vector3( -4.8f , myTransform.position.y , 3 );
         ;
         }
-        if ( transform.position.x < -4.8 ){
+        if ( transform.position.x < -4.8f ){
            transform.position = new Vector3( 4.8f , myTransform.position.y , 3 );
         }
         

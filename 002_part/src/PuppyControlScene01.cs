@@ -125,9 +125,9 @@ public class PuppyControlScene01 : MonoBehaviour
 		controller = (CharacterController)((Component)this).GetComponent(typeof(CharacterController));
 		// HasKey guards each read so a first launch gets the default instead of GetInt's fallback
 		// value.
-		if (PlayerPrefs.HasKey("MyTruck") == flag)
+		if (PlayerPrefs.HasKey("MyDog") == flag)
 		{
-			mycars = PlayerPrefs.GetInt("MyTruck");
+			mycars = PlayerPrefs.GetInt("MyDog");
 		}
 		else
 		{
@@ -136,9 +136,9 @@ public class PuppyControlScene01 : MonoBehaviour
 		// mycars indexes MyMaterial directly, so the saved value must stay within the array length
 		// or this throws.
 		carbody.material.mainTexture = MyMaterial[mycars];
-		if (PlayerPrefs.HasKey("MyCash") == flag)
+		if (PlayerPrefs.HasKey("MyCoins") == flag)
 		{
-			Cash = PlayerPrefs.GetInt("MyCash");
+			Cash = PlayerPrefs.GetInt("MyCoins");
 		}
 		else
 		{
@@ -366,7 +366,7 @@ public class PuppyControlScene01 : MonoBehaviour
 			Cash += Mathf.RoundToInt((float)carsleft * trip);
 			// Only the final total is saved; coin cash picked up in a run that ends without
 			// reaching this point is lost.
-			PlayerPrefs.SetInt("MyCash", Cash);
+			PlayerPrefs.SetInt("MyCoins", Cash);
 		}
 	}
 

@@ -50,6 +50,7 @@ namespace UnityEngine
         public string tag = "Untagged";
         public int layer;
         public Transform transform { get; private set; }
+        public GameObject gameObject { get { return this; } }
 
         public GameObject() : this("New Game Object") { }
         public GameObject(string name) : this(name, true) { }

@@ -118,6 +118,7 @@ namespace UnityEngine
         public void Stop() { playing = null; }
         public void Stop(string name) { if (playing == name) playing = null; }
         public void Rewind() { startedAt = Time.time; }
+        public void Rewind(string name) { if (playing == name) startedAt = Time.time; }
         void Start(string how, string name)
         {
             playing = name;

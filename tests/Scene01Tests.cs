@@ -1,0 +1,77 @@
+using UnityEngine;
+using Xunit;
+
+public class Scene01Tests
+{
+    static string Text(string name)
+    {
+        GameObject go = Play.Object(name);
+        return go.GetComponent<UILabel>() != null ? go.GetComponent<UILabel>().text : go.GetComponent<GUIText>().text;
+    }
+
+    static bool Shown(string name)
+    {
+        GameObject go = Play.Object(name);
+        return go.GetComponent<GUIText>() != null ? go.GetComponent<GUIText>().enabled : go.activeInHierarchy;
+    }
+
+    static Transform Puppy { get { return Play.Object("Puppy").transform; } }
+
+    [Theory, InlineData("001"), InlineData("002")]
+    public void PuppyBouncesSteersWrapsAndThePadsAndPalmsMoveUpAheadOfIt(string part)
+    {
+        Play.Start(part, "Scene01");
+        Assert.Contains("PlayOneShot airbornsound", Play.Run("wait 0.3"));
+        Assert.True(Puppy.position.y > 1, "bounced off the pad");
+        Play.Run(part == "001" ? "tilt 0.5 0 0" : "tilt 0 -0.5 0", "wait 0.1");
+        Assert.True(Puppy.position.x > 0.5f, "tilt steers right");
+        Puppy.position = new Vector3(4.9f, 8.5f, 3);
+        Play.Run("tilt 0 0 0", "wait 0.02");
+        Assert.Equal(-4.8f, Puppy.position.x);
+        Assert.Null(Play.Object("Pad1"));
+        Assert.True(Play.Object("NewPad(Clone)").transform.position.y >= 9, "respawned above the top pad");
+        Puppy.position = new Vector3(0, 22, 3);
+        Play.Run("wait 0.02");
+        Assert.Equal(42, Play.Object("Palm1").transform.position.y);
+        Assert.Equal(21, Play.Object("Palm2").transform.position.y);
+        Play.Run("wait 0.5");
+        Assert.True(Play.Object("camera1").transform.position.y > 5, "camera follows up");
+        Assert.StartsWith("0:", Text("curtime"));
+        Assert.EndsWith("/M", Text("carsleftgui"));
+    }
+
+    [Theory, InlineData("001", "$1"), InlineData("002", "$5")]
+    public void PassingThroughACoinAddsItsValueAndRemovesIt(string part, string cash)
+    {
+        Play.Start(part, "Scene01");
+        Play.Run("wait 0.1");
+        Puppy.position = new Vector3(3, 1, 3);
+        Play.Run("wait 0.04");
+        Assert.Null(Play.Object("Coin1"));
+        Assert.Equal(cash, Text("CashGUI"));
+    }
+
+    [Theory, InlineData("001"), InlineData("002")]
+    public void WithNoPadTheRunEndsShowsTheResultsAndSavesTheCoins(string part)
+    {
+        Play.Start(part, "Scene01");
+        PlayerPrefs.SetInt("MyCoins", 10);
+        PlayerLoop.LoadScene("Scene01");
+        Play.Run("wait 0.1");
+        Puppy.position = new Vector3(-3.5f, -30, 3);
+        string log = Play.Run("wait 3.2");
+        Assert.Contains("PlayOneShot PuppyDieSound", log);
+        Assert.False(Shown("bonus"));
+        Play.Run("wait 4");
+        Assert.True(Shown("bonus"));
+        Assert.True(Shown("totaltime"));
+        Assert.Equal(10 + int.Parse(Text("bonus").Substring(1)), PlayerPrefs.GetInt("MyCoins"));
+        if (part == "001")
+        {
+            Assert.Equal(1, PlayerPrefs.GetInt("FloridaLevel1Stars"));
+            Play.Run("call PuppyControlScene01CSharp.loadmenu", "wait 0.02");
+        }
+        else Play.Run("wait 6", "tap menu", "wait 0.6");
+        Assert.Equal("Menu", Application.loadedLevelName);
+    }
+}
