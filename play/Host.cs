@@ -204,6 +204,20 @@ public static class Host
                 Touch(at, TouchPhase.Ended);
                 Input.SetTouches();
                 break;
+            case "hold":
+                Vector2 held = a.Length > 3 ? new Vector2(Num(a[1]), Num(a[2])) : Middle(Find(a[1]).GetComponent<GUIElement>().GetScreenRect());
+                Touch(held, TouchPhase.Began);
+                for (int n = (int)Math.Round(Num(a[a.Length - 1]) / FrameTime); n > 0; n--) Touch(held, TouchPhase.Stationary);
+                Touch(held, TouchPhase.Ended);
+                Input.SetTouches();
+                break;
+            case "swipe":
+                Vector2 from = new Vector2(Screen.width / 2, Screen.height / 2), by = a[1] == "up" ? new Vector2(0, 200) : a[1] == "down" ? new Vector2(0, -200) : a[1] == "left" ? new Vector2(-200, 0) : new Vector2(200, 0);
+                Stroke(from, from + by, 4);
+                break;
+            case "drag":
+                Stroke(new Vector2(Num(a[1]), Num(a[2])), new Vector2(Num(a[3]), Num(a[4])), 50);
+                break;
             case "tilt":
                 Input.acceleration = (Vector3)Parse(typeof(Vector3), string.Join(",", a.Skip(1)));
                 break;
@@ -234,6 +248,15 @@ public static class Host
                 break;
         }
         return true;
+    }
+
+    // A finger put down at one point, moved to the other over the frames given, and lifted.
+    static void Stroke(Vector2 from, Vector2 to, int frames)
+    {
+        Touch(from, TouchPhase.Began);
+        for (int i = 1; i <= frames; i++) Touch(from + (to - from) * ((float)i / frames), TouchPhase.Moved);
+        Touch(to, TouchPhase.Ended);
+        Input.SetTouches();
     }
 
     static void Touch(Vector2 at, TouchPhase phase)

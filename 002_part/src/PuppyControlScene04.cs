@@ -192,18 +192,18 @@ public class PuppyControlScene04 : MonoBehaviour
 		totaltime.enabled = false;
 		bonus.enabled = false;
 		controller = (CharacterController)((Component)this).GetComponent(typeof(CharacterController));
-		if (PlayerPrefs.HasKey("MyTruck") == flag)
+		if (PlayerPrefs.HasKey("MyDog") == flag)
 		{
-			mycars = PlayerPrefs.GetInt("MyTruck");
+			mycars = PlayerPrefs.GetInt("MyDog");
 		}
 		else
 		{
 			mycars = 0;
 		}
 		carbody.material.mainTexture = MyMaterial[mycars];
-		if (PlayerPrefs.HasKey("MyCash") == flag)
+		if (PlayerPrefs.HasKey("MyCoins") == flag)
 		{
-			Cash = PlayerPrefs.GetInt("MyCash");
+			Cash = PlayerPrefs.GetInt("MyCoins");
 		}
 		else
 		{
@@ -436,7 +436,7 @@ public class PuppyControlScene04 : MonoBehaviour
 			bonus.enabled = true;
 			// Bonus is coins times trip, rounded, added to the total and saved in one write.
 			Cash += Mathf.RoundToInt((float)carsleft * trip);
-			PlayerPrefs.SetInt("MyCash", Cash);
+			PlayerPrefs.SetInt("MyCoins", Cash);
 		}
 	}
 

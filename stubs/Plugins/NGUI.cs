@@ -6,6 +6,13 @@ public class UILabel : MonoBehaviour
     public string text = "";
 }
 
+public class UISprite : MonoBehaviour
+{
+    public string spriteName = "";
+    public float fillAmount = 1;
+    public Color color = Color.white;
+}
+
 public static class NGUITools
 {
     /// <summary>Activates or deactivates the object; activating also activates all its children, as NGUI does.</summary>

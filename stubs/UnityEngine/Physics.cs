@@ -42,7 +42,7 @@ namespace UnityEngine
         internal bool Touches(Collider o, float margin)
         {
             Vector3 a = Min, b = Max, c = o.Min, d = o.Max;
-            return a.x <= d.x + margin && c.x <= b.x + margin && a.y <= d.y + margin && c.y <= b.y + margin && a.z <= d.z + margin && c.z <= b.z + margin;
+            return a.x < d.x + margin && c.x < b.x + margin && a.y < d.y + margin && c.y < b.y + margin && a.z < d.z + margin && c.z < b.z + margin;
         }
         /// <summary>Where a ray enters the box, by the slab method; false when it misses.</summary>
         internal bool Raycast(Ray ray, float maxDistance, out float distance)
@@ -73,6 +73,7 @@ namespace UnityEngine
 
     public class CharacterController : Collider
     {
+        public float height = 2, radius = 0.5f;
         public bool isGrounded { get; private set; }
         public Vector3 velocity { get; private set; }
 

@@ -121,6 +121,7 @@ namespace UnityEngine
         public void Rewind(string name) { if (playing == name) startedAt = Time.time; }
         void Start(string how, string name)
         {
+            if (how == "CrossFade" && IsPlaying(name)) return;
             playing = name;
             startedAt = Time.time;
             Debug.Log("[anim] " + gameObject.name + ": " + how + " " + name);
