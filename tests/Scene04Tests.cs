@@ -38,6 +38,7 @@ public class Scene04Tests
         float x = Puppy.position.x;
         Play.Run("wait 0.5");
         Assert.InRange(Puppy.position.x - x, 2.4f, 2.6f);
+        Play.Run("wait 1");
         x = Puppy.position.x;
         Play.Run("wait 1");
         Assert.InRange(Puppy.position.x - x, 5.8f, 6.2f);
