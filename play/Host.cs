@@ -128,6 +128,13 @@ public static class Host
     // An asset is a prefab: out of the scene until it is instantiated.
     static void Add(string[] a)
     {
+        if (a[1].Contains("*"))
+        {
+            // Name*N adds N objects Name0 ... Name(N-1)
+            string[] name = a[1].Split('*');
+            for (int i = 0; i < int.Parse(name[1]); i++) Add(a.Select((w, k) => k == 1 ? name[0] + i : w).ToArray());
+            return;
+        }
         Hold();
         GameObject go = a.Contains("asset") ? GameObject.Asset(a[1]) : new GameObject(a[1]);
         if (a.Contains("asset")) placeholders[a[1]] = go;

@@ -13,6 +13,7 @@ public static class Play
     public static void Start(string part, string scene)
     {
         Log = "";
+        UnityEngine.Random.InitState(1);
         Host.Start(part, scene, null);
     }
 

@@ -211,18 +211,18 @@ public class PuppyControlScene07 : MonoBehaviour
         controller = ((CharacterController)GetComponent(typeof(CharacterController)));
         // The saved MyTruck value is used as an index into MyMaterial, so it must stay below
         // MyMaterial.Length.
-        if (PlayerPrefs.HasKey("MyTruck") == installed)
+        if (PlayerPrefs.HasKey("MyDog") == installed)
         {
-            mycars = PlayerPrefs.GetInt("MyTruck");
+            mycars = PlayerPrefs.GetInt("MyDog");
         }
         else
         {
             mycars = 0;
         }
         carbody.material.mainTexture = MyMaterial[mycars];
-        if (PlayerPrefs.HasKey("MyCash") == installed)
+        if (PlayerPrefs.HasKey("MyCoins") == installed)
         {
-            Cash = PlayerPrefs.GetInt("MyCash");
+            Cash = PlayerPrefs.GetInt("MyCoins");
         }
         else
         {
@@ -468,7 +468,7 @@ public class PuppyControlScene07 : MonoBehaviour
             Cash = Cash + Mathf.RoundToInt(carsleft * trip);
             // In this file, Cash is written to PlayerPrefs only here, after the full death
             // sequence.
-            PlayerPrefs.SetInt("MyCash", Cash);
+            PlayerPrefs.SetInt("MyCoins", Cash);
         }
     }
 

@@ -1,0 +1,57 @@
+using UnityEngine;
+using Xunit;
+
+public class Scene07Tests
+{
+    static Transform Puppy { get { return Play.Object("Puppy").transform; } }
+
+    static string Text(string name)
+    {
+        GameObject go = Play.Object(name);
+        return go.GetComponent<UILabel>() != null ? go.GetComponent<UILabel>().text : go.GetComponent<GUIText>().text;
+    }
+
+    [Theory, InlineData("001", 3.5f), InlineData("002", 4f)]
+    public void PuppyRunsAtSpeedTiltsWithinTheClampAndFloorsAndCameraKeepUp(string part, float clamp)
+    {
+        Play.Start(part, "Scene07");
+        Play.Run("tilt 0 0 -0.7", "wait 1");
+        float x = Puppy.position.x;
+        Play.Run("wait 1");
+        Assert.InRange(Puppy.position.x - x, 6.8f, 7.2f);
+        Assert.Equal(0, Puppy.position.z, 2);
+        Play.Run("tilt 0 0 -1", "wait 0.5");
+        Assert.Equal(clamp, Puppy.position.z);
+        Play.Run("tilt 0 0 -0.4", "wait 1");
+        Assert.Equal(-clamp, Puppy.position.z);
+        Assert.Contains("howhard = 1", Play.Run("tilt 0 0 -0.7", "wait 2.1"));
+        Assert.Equal(60, Play.Object("Floor1").transform.position.x);
+        Assert.InRange(Play.Object("camera1").transform.position.x - Puppy.position.x, 3.5f, 4.1f);
+        Assert.Contains(PlayerLoop.AllObjects(), g => g.name.StartsWith("Obstecle") && g.transform.position.x > Puppy.position.x);
+    }
+
+    [Theory, InlineData("001", "$1"), InlineData("002", "$5")]
+    public void CoinsAddUpAndTheWallEndsTheRunWithResultsAndSavedCoins(string part, string cash)
+    {
+        Play.Start(part, "Scene07");
+        Play.Run("tilt 0 0 -0.7", "wait 2");
+        Assert.Equal(cash, Text("CashGUI"));
+        Puppy.position = new Vector3(148, Puppy.position.y, 0);
+        Assert.Contains("PlayOneShot WallHit", Play.Run("wait 0.2"));
+        Play.Run("wait 5");
+        Assert.Equal(int.Parse(cash.Substring(1)) + int.Parse(Text("bonus").Substring(1)), PlayerPrefs.GetInt("MyCoins"));
+        if (part == "001")
+        {
+            Assert.Equal("Level3-1Star", Play.Object("stars").GetComponent<UISprite>().spriteName);
+            Assert.Equal(1, PlayerPrefs.GetInt("AddShowCounter"));
+            Play.Run("call CameraControlScene07CSharp.restartlevel", "wait 0.02", "tilt 0 0 -0.7", "wait 0.5");
+            Puppy.position = new Vector3(148, Puppy.position.y, 0);
+            Assert.Contains("[ads] interstitial: no fill", Play.Run("wait 5.5"));
+            Assert.Equal(0, PlayerPrefs.GetInt("AddShowCounter"));
+            Play.Run("call PuppyControlScene07CSharp.loadmenu");
+        }
+        else Play.Run("tap menu");
+        Play.Run("wait 0.6");
+        Assert.Equal("Menu", Application.loadedLevelName);
+    }
+}
