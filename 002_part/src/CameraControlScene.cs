@@ -172,58 +172,58 @@ public class CameraControlScene04 : MonoBehaviour
 		GetComponent<AudioSource>().PlayOneShot(starssnd);
 		stars.enabled = true;
 		// Each scene name maps to its own PlayerPrefs key, e.g. "Scene05" saves to
-		// CaliforniaLevel2Stars. A scene not listed saves nothing.
+		// HouseRunLevel2Stars. A scene not listed saves nothing.
 		if (Application.loadedLevelName == "Scene01")
 		{
-			PlayerPrefs.SetInt("FloridaLevel1Stars", myvalueconverted);
+			PlayerPrefs.SetInt("CouchJumpLevel1Stars", myvalueconverted);
 		}
 		else
 		{
 			if (Application.loadedLevelName == "Scene02")
 			{
-				PlayerPrefs.SetInt("FloridaLevel2Stars", myvalueconverted);
+				PlayerPrefs.SetInt("CouchJumpLevel2Stars", myvalueconverted);
 			}
 			else
 			{
 				if (Application.loadedLevelName == "Scene03")
 				{
-					PlayerPrefs.SetInt("FloridaLevel3Stars", myvalueconverted);
+					PlayerPrefs.SetInt("CouchJumpLevel3Stars", myvalueconverted);
 				}
 				else
 				{
 					if (Application.loadedLevelName == "Scene04")
 					{
-						PlayerPrefs.SetInt("CaliforniaLevel1Stars", myvalueconverted);
+						PlayerPrefs.SetInt("HouseRunLevel1Stars", myvalueconverted);
 					}
 					else
 					{
 						if (Application.loadedLevelName == "Scene05")
 						{
-							PlayerPrefs.SetInt("CaliforniaLevel2Stars", myvalueconverted);
+							PlayerPrefs.SetInt("HouseRunLevel2Stars", myvalueconverted);
 						}
 						else
 						{
 							if (Application.loadedLevelName == "Scene06")
 							{
-								PlayerPrefs.SetInt("CaliforniaLevel3Stars", myvalueconverted);
+								PlayerPrefs.SetInt("HouseRunLevel3Stars", myvalueconverted);
 							}
 							else
 							{
 								if (Application.loadedLevelName == "Scene07")
 								{
-									PlayerPrefs.SetInt("TexasLevel1Stars", myvalueconverted);
+									PlayerPrefs.SetInt("OutFlyLevel1Stars", myvalueconverted);
 								}
 								else
 								{
 									if (Application.loadedLevelName == "Scene08")
 									{
-										PlayerPrefs.SetInt("TexasLevel2Stars", myvalueconverted);
+										PlayerPrefs.SetInt("OutFlyLevel2Stars", myvalueconverted);
 									}
 									else
 									{
 										if (Application.loadedLevelName == "Scene09")
 										{
-											PlayerPrefs.SetInt("TexasLevel3Stars", myvalueconverted);
+											PlayerPrefs.SetInt("OutFlyLevel3Stars", myvalueconverted);
 										}
 										else
 										{
@@ -428,55 +428,55 @@ public class CameraControlScene07 : MonoBehaviour
 		// The scene name decides the PlayerPrefs key. Unlisted scenes store nothing.
 		if (Application.loadedLevelName == "Scene01")
 		{
-			PlayerPrefs.SetInt("FloridaLevel1Stars", myvalueconverted);
+			PlayerPrefs.SetInt("CouchJumpLevel1Stars", myvalueconverted);
 		}
 		else
 		{
 			if (Application.loadedLevelName == "Scene02")
 			{
-				PlayerPrefs.SetInt("FloridaLevel2Stars", myvalueconverted);
+				PlayerPrefs.SetInt("CouchJumpLevel2Stars", myvalueconverted);
 			}
 			else
 			{
 				if (Application.loadedLevelName == "Scene03")
 				{
-					PlayerPrefs.SetInt("FloridaLevel3Stars", myvalueconverted);
+					PlayerPrefs.SetInt("CouchJumpLevel3Stars", myvalueconverted);
 				}
 				else
 				{
 					if (Application.loadedLevelName == "Scene04")
 					{
-						PlayerPrefs.SetInt("CaliforniaLevel1Stars", myvalueconverted);
+						PlayerPrefs.SetInt("HouseRunLevel1Stars", myvalueconverted);
 					}
 					else
 					{
 						if (Application.loadedLevelName == "Scene05")
 						{
-							PlayerPrefs.SetInt("CaliforniaLevel2Stars", myvalueconverted);
+							PlayerPrefs.SetInt("HouseRunLevel2Stars", myvalueconverted);
 						}
 						else
 						{
 							if (Application.loadedLevelName == "Scene06")
 							{
-								PlayerPrefs.SetInt("CaliforniaLevel3Stars", myvalueconverted);
+								PlayerPrefs.SetInt("HouseRunLevel3Stars", myvalueconverted);
 							}
 							else
 							{
 								if (Application.loadedLevelName == "Scene07")
 								{
-									PlayerPrefs.SetInt("TexasLevel1Stars", myvalueconverted);
+									PlayerPrefs.SetInt("OutFlyLevel1Stars", myvalueconverted);
 								}
 								else
 								{
 									if (Application.loadedLevelName == "Scene08")
 									{
-										PlayerPrefs.SetInt("TexasLevel2Stars", myvalueconverted);
+										PlayerPrefs.SetInt("OutFlyLevel2Stars", myvalueconverted);
 									}
 									else
 									{
 										if (Application.loadedLevelName == "Scene09")
 										{
-											PlayerPrefs.SetInt("TexasLevel3Stars", myvalueconverted);
+											PlayerPrefs.SetInt("OutFlyLevel3Stars", myvalueconverted);
 										}
 										else
 										{

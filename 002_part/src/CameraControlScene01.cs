@@ -173,33 +173,33 @@ if(myvalueconverted == 2)
     // Scene01 to Scene12 map to three levels per region. Other scenes save nothing, and a lower
     // rating overwrites a higher one.
     if(Application.loadedLevelName == "Scene01")
-    { PlayerPrefs.SetInt("FloridaLevel1Stars", myvalueconverted); }
+    { PlayerPrefs.SetInt("CouchJumpLevel1Stars", myvalueconverted); }
 
     if (Application.loadedLevelName == "Scene02")
-    { PlayerPrefs.SetInt("FloridaLevel2Stars", myvalueconverted); }
+    { PlayerPrefs.SetInt("CouchJumpLevel2Stars", myvalueconverted); }
 
     if (Application.loadedLevelName == "Scene03")
-    { PlayerPrefs.SetInt("FloridaLevel3Stars", myvalueconverted); }
+    { PlayerPrefs.SetInt("CouchJumpLevel3Stars", myvalueconverted); }
 
 
     if (Application.loadedLevelName == "Scene04")
-    { PlayerPrefs.SetInt("CaliforniaLevel1Stars", myvalueconverted); }
+    { PlayerPrefs.SetInt("HouseRunLevel1Stars", myvalueconverted); }
 
     if (Application.loadedLevelName == "Scene05")
-    { PlayerPrefs.SetInt("CaliforniaLevel2Stars", myvalueconverted); }
+    { PlayerPrefs.SetInt("HouseRunLevel2Stars", myvalueconverted); }
 
     if (Application.loadedLevelName == "Scene06")
-    { PlayerPrefs.SetInt("CaliforniaLevel3Stars", myvalueconverted); }
+    { PlayerPrefs.SetInt("HouseRunLevel3Stars", myvalueconverted); }
 
 
     if (Application.loadedLevelName == "Scene07")
-    { PlayerPrefs.SetInt("TexasLevel1Stars", myvalueconverted); }
+    { PlayerPrefs.SetInt("OutFlyLevel1Stars", myvalueconverted); }
 
     if (Application.loadedLevelName == "Scene08")
-    { PlayerPrefs.SetInt("TexasLevel2Stars", myvalueconverted); }
+    { PlayerPrefs.SetInt("OutFlyLevel2Stars", myvalueconverted); }
 
     if (Application.loadedLevelName == "Scene09")
-    { PlayerPrefs.SetInt("TexasLevel3Stars", myvalueconverted); }
+    { PlayerPrefs.SetInt("OutFlyLevel3Stars", myvalueconverted); }
 
     if (Application.loadedLevelName == "Scene10")
     { PlayerPrefs.SetInt("ColoradoLevel1Stars", myvalueconverted); }

@@ -360,6 +360,8 @@ public class PuppyControlScene01 : MonoBehaviour
 			totaltime.enabled = true;
 			yield return new WaitForSeconds(0.5f);
 			((Component)this).GetComponent<AudioSource>().PlayOneShot(scorecount);
+			// As in the 001 part: 1 star for a run under a minute, 2 under two minutes, else 3.
+			camera1.gameObject.SendMessage("TotalDamage", minutes < 1 ? 1 : minutes < 2 ? 2 : 3);
 			// Bonus is coins times trip, rounded, for example 10 coins over 12.3 gives $123.
 			bonus.text = RuntimeServices.op_Addition("$", Mathf.RoundToInt((float)carsleft * trip));
 			bonus.enabled = true;

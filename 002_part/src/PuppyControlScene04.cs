@@ -432,6 +432,8 @@ public class PuppyControlScene04 : MonoBehaviour
 			totaltime.enabled = true;
 			yield return new WaitForSeconds(0.5f);
 			((Component)this).GetComponent<AudioSource>().PlayOneShot(scorecount);
+			// As in the 001 part: 1 star for a run under a minute, 2 under two minutes, else 3.
+			camera1.gameObject.SendMessage("TotalDamage", minutes < 1 ? 1 : minutes < 2 ? 2 : 3);
 			bonus.text = RuntimeServices.op_Addition("$", Mathf.RoundToInt((float)carsleft * trip));
 			bonus.enabled = true;
 			// Bonus is coins times trip, rounded, added to the total and saved in one write.

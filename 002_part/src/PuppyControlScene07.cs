@@ -461,6 +461,8 @@ public class PuppyControlScene07 : MonoBehaviour
             totaltime.enabled = true;
             yield return new WaitForSeconds(0.5f);
             GetComponent<AudioSource>().PlayOneShot(scorecount);
+            // As in the 001 part: 1 star for a run under a minute, 2 under two minutes, else 3.
+            camera1.gameObject.SendMessage("TotalDamage", minutes < 1 ? 1 : minutes < 2 ? 2 : 3);
             // Bonus is coins times trip, rounded. For example, 12 coins * 3.4 = 40.8, which gives
             // 41.
             bonus.text = "$" + Mathf.RoundToInt(carsleft * trip);
