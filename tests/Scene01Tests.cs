@@ -68,7 +68,7 @@ public class Scene01Tests
         Assert.Equal(10 + int.Parse(Text("bonus").Substring(1)), PlayerPrefs.GetInt("MyCoins"));
         if (part == "001")
         {
-            Assert.Equal(1, PlayerPrefs.GetInt("FloridaLevel1Stars"));
+            Assert.Equal(1, PlayerPrefs.GetInt("CouchJumpLevel1Stars"));
             Play.Run("call PuppyControlScene01CSharp.loadmenu", "wait 0.02");
         }
         else Play.Run("wait 6", "tap menu", "wait 0.6");
