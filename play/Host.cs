@@ -225,6 +225,14 @@ public static class Host
             case "drag":
                 Stroke(new Vector2(Num(a[1]), Num(a[2])), new Vector2(Num(a[3]), Num(a[4])), 50);
                 break;
+            case "click":
+                // An NGUI button: pressed, released, clicked.
+                GameObject button = Find(a[1]);
+                button.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+                button.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+                button.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+                PlayerLoop.Step(FrameTime);
+                break;
             case "tilt":
                 Input.acceleration = (Vector3)Parse(typeof(Vector3), string.Join(",", a.Skip(1)));
                 break;
