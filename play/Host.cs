@@ -184,6 +184,7 @@ public static class Host
         if (t == typeof(int)) return int.Parse(s, CultureInfo.InvariantCulture);
         if (t == typeof(bool)) return bool.Parse(s);
         if (t.IsEnum) return Enum.Parse(t, s);
+        if (t == typeof(LayerMask)) return (LayerMask)int.Parse(s, CultureInfo.InvariantCulture);
         if (t == typeof(Vector3)) return new Vector3(n[0], n[1], n[2]);
         if (t == typeof(Vector2)) return new Vector2(n[0], n[1]);
         if (t == typeof(Color)) return new Color(n[0], n[1], n[2], n.Length > 3 ? n[3] : 1);
@@ -223,7 +224,8 @@ public static class Host
                 Stroke(from, from + by, 4);
                 break;
             case "drag":
-                Stroke(new Vector2(Num(a[1]), Num(a[2])), new Vector2(Num(a[3]), Num(a[4])), 50);
+                if (a.Length > 4) Stroke(new Vector2(Num(a[1]), Num(a[2])), new Vector2(Num(a[3]), Num(a[4])), 50);
+                else DragWidget(Find(a[1]), new Vector2(Num(a[2]), Num(a[3])));
                 break;
             case "click":
                 // An NGUI button: pressed, released, clicked.
@@ -274,6 +276,18 @@ public static class Host
         Input.SetTouches();
     }
 
+    // An NGUI widget dragged by the pixels given over ten frames: pressed, dragged, released.
+    static void DragWidget(GameObject widget, Vector2 by)
+    {
+        widget.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+        for (int i = 0; i < 10; i++)
+        {
+            widget.SendMessage("OnDrag", by / 10, SendMessageOptions.DontRequireReceiver);
+            PlayerLoop.Step(FrameTime);
+        }
+        widget.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+    }
+
     static void Touch(Vector2 at, TouchPhase phase)
     {
         Input.SetTouches(new Touch { fingerId = 0, position = at, phase = phase, tapCount = 1, deltaTime = FrameTime });
@@ -321,6 +335,8 @@ public static class Host
         if (c is GUIText) { GUIText g = (GUIText)c; return "enabled " + g.enabled + " text \"" + g.text + "\""; }
         if (c is TextMesh) return "text \"" + ((TextMesh)c).text + "\"";
         if (c is UILabel) return "text \"" + ((UILabel)c).text + "\"";
+        if (c is UIProgressBar) return "value " + ((UIProgressBar)c).value.ToString(CultureInfo.InvariantCulture);
+        if (c is UISprite) { UISprite u = (UISprite)c; return "sprite " + u.spriteName + " fill " + u.fillAmount.ToString(CultureInfo.InvariantCulture) + " color " + u.color; }
         if (c is Renderer) return "texture " + Name(((Renderer)c).material.mainTexture);
         if (c is Camera) return "field of view " + ((Camera)c).fieldOfView;
         if (c is Rigidbody) return "velocity " + ((Rigidbody)c).velocity;

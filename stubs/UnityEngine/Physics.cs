@@ -23,6 +23,22 @@ namespace UnityEngine
         public Vector3 GetPoint(float distance) { return origin + direction * distance; }
     }
 
+    public struct Plane
+    {
+        public Vector3 normal;
+        public float distance;
+        public Plane(Vector3 inNormal, Vector3 inPoint) { normal = inNormal.normalized; distance = -Vector3.Dot(normal, inPoint); }
+        /// <summary>Where the ray meets the plane; false (enter 0) when it runs parallel or away.</summary>
+        public bool Raycast(Ray ray, out float enter)
+        {
+            float along = Vector3.Dot(ray.direction, normal);
+            enter = 0;
+            if (Math.Abs(along) < 1e-6f) return false;
+            enter = -(Vector3.Dot(ray.origin, normal) + distance) / along;
+            return enter > 0;
+        }
+    }
+
     public struct RaycastHit
     {
         public Vector3 point;

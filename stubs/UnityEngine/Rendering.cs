@@ -128,6 +128,16 @@ namespace UnityEngine
         }
     }
 
+    public class Animator : Behaviour
+    {
+        public void Play(string stateName) { Debug.Log("[anim] " + gameObject.name + ": Play " + stateName); }
+    }
+
+    public class ParticleSystem : Component
+    {
+        public void Play() { Debug.Log("[particles] " + gameObject.name + ": Play"); }
+    }
+
     public struct Particle
     {
         public Vector3 position, velocity;
