@@ -79,12 +79,13 @@ public class DogMenuTests
         Assert.InRange(Vector3.Distance(Play.Object("Dog").transform.position, Play.Object("EatingPos").transform.position), 0, 1);
         Play.Run("wait 5");
         Assert.Equal(0.8f, Bar("EatingProgressBar"));
-        Play.Run("call DogMenuControlCSharp.ActivityEat", "call DogMenuControlCSharp.PurchaseFood 0");
+        Play.Run("call DogMenuControlCSharp.ActivityEat", "call DogMenuControlCSharp.PurchaseFood 3");
         Assert.True(Shown("NotEnoughCoinsPanel"));
-        Assert.Equal("11", Text("NotEnoughCoinsLabel"));
+        Assert.Equal("10", Text("NotEnoughCoinsLabel"));
         Play.Run("call DogMenuControlCSharp.GetMoreCoins");
-        Assert.Equal(10, PlayerPrefs.GetInt("MyDiamonds"));
-        Assert.True(Shown("NotEnoughDiamondsPanel"));
+        Assert.Equal(0, PlayerPrefs.GetInt("MyDiamonds"));
+        Assert.Equal(50, PlayerPrefs.GetInt("MyCoins"));
+        Assert.False(Shown("NotEnoughCoinsPanel"));
     }
 
     [Fact]
