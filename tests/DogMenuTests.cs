@@ -75,7 +75,7 @@ public class DogMenuTests
         Start("MyCoins", 150);
         Play.Run("call DogMenuControlCSharp.ActivityEat", "call DogMenuControlCSharp.PurchaseFood 3");
         Assert.Equal(50, PlayerPrefs.GetInt("MyCoins"));
-        Assert.Contains("CrossFade eatingdrinking", Play.Run("wait 2"));
+        Assert.Contains("CrossFade eatingdrinking", Play.Run("wait 2.5"));
         Assert.InRange(Vector3.Distance(Play.Object("Dog").transform.position, Play.Object("EatingPos").transform.position), 0, 1);
         Play.Run("wait 5");
         Assert.Equal(0.8f, Bar("EatingProgressBar"));

@@ -29,24 +29,30 @@ namespace UnityEngine.AI
         }
     }
 
-    /// <summary>Walks straight to its destination at its speed, facing the way it goes, until it is within the stopping distance.</summary>
+    /// <summary>Walks straight over the ground (its height stays) to its destination at its speed, facing the way
+    /// it goes. It speeds up and brakes at its acceleration, as Unity's agent does, so a stopped agent slows to a halt.</summary>
     public class NavMeshAgent : MonoBehaviour
     {
-        public float speed = 3.5f, stoppingDistance;
+        public float speed = 3.5f, stoppingDistance, acceleration = 8;
         public Vector3 destination;
         bool stopped = true;
+        float current;
 
         public bool SetDestination(Vector3 target) { destination = target; stopped = false; return true; }
         public void Stop() { stopped = true; }
         public void Resume() { stopped = false; }
-        public float remainingDistance { get { return Vector3.Distance(transform.position, destination); } }
+        public float remainingDistance { get { return Vector3.Distance(Flat(transform.position), Flat(destination)); } }
+
+        static Vector3 Flat(Vector3 v) { return new Vector3(v.x, 0, v.z); }
 
         void Update()
         {
-            Vector3 to = destination - transform.position;
-            if (stopped || to.magnitude <= stoppingDistance) return;
-            Vector3 step = Vector3.MoveTowards(transform.position, destination, speed * Time.deltaTime) - transform.position;
-            if (new Vector3(step.x, 0, step.z).sqrMagnitude > 1e-8f) transform.rotation = Quaternion.LookRotation(new Vector3(step.x, 0, step.z));
+            Vector3 to = Flat(destination) - Flat(transform.position);
+            bool going = !stopped && to.magnitude > stoppingDistance;
+            current = going ? Mathf.Min(speed, current + acceleration * Time.deltaTime) : Mathf.Max(0, current - acceleration * Time.deltaTime);
+            if (current <= 0 || to.sqrMagnitude < 1e-8f) { current = going ? current : 0; return; }
+            Vector3 step = Vector3.MoveTowards(Vector3.zero, to, current * Time.deltaTime);
+            transform.rotation = Quaternion.LookRotation(to);
             transform.position += step;
         }
     }

@@ -138,7 +138,7 @@ namespace UnityEngine
     {
         public static Vector3 gravity = new Vector3(0, -9.81f, 0);
         public const int DefaultRaycastLayers = -5;
-        const float contactMargin = 0.001f;
+        const float contactMargin = 0.001f, friction = 3;
         static HashSet<Tuple<Collider, Collider>> contacts = new HashSet<Tuple<Collider, Collider>>();
 
         internal static IEnumerable<Collider> Colliders()
@@ -158,7 +158,8 @@ namespace UnityEngine
                 foreach (Collider mine in body.GetComponents<Collider>().Where(c => !c.isTrigger))
                     foreach (Collider other in all.Where(o => o.gameObject != body.gameObject && !o.isTrigger && mine.Touches(o, 0)))
                     {
-                        Vector3 shift = PushOut(mine, other), v = body.velocity;
+                        // The body stops against what it hit and slides on it with friction.
+                        Vector3 shift = PushOut(mine, other), v = body.velocity * (1 - friction * dt);
                         for (int i = 0; i < 3; i++) if (shift[i] != 0) v[i] = 0;
                         body.velocity = v;
                     }
