@@ -1,0 +1,119 @@
+using UnityEngine;
+using Xunit;
+
+public class DogHouseTests
+{
+    static string Text(string name) { return Play.Object(name).GetComponent<UILabel>().text; }
+    static bool Shown(string name) { return Play.Object(name).activeSelf; }
+
+    static void Start(int coins, int diamonds)
+    {
+        Play.Start("001", "None");
+        PlayerPrefs.SetInt("MyCoins", coins);
+        PlayerPrefs.SetInt("MyDiamonds", diamonds);
+        PlayerLoop.LoadScene("DogHouse");
+        Play.Run("wait 0.1");
+    }
+
+    // Buys sofa 1 (400 coins) and places it one unit right of where its window opens.
+    static void PlaceSofa()
+    {
+        Play.Run("call DogHouseControlCSharp.Sofas", "call DogHouseControlCSharp.PurchaseSofas 1", "drag SofaWindow(Clone) 100 0", "click SofaOk", "wait 0.6");
+    }
+
+    [Fact]
+    public void OpeningACategoryShowsItsPanelAndHidesTheOthers()
+    {
+        Start(0, 0);
+        Play.Run("call DogHouseControlCSharp.Sofas", "call DogHouseControlCSharp.Windows");
+        Assert.True(Shown("WindowsPanel"));
+        Assert.False(Shown("SofasPanel"));
+        Assert.False(Shown("ItemButtons"));
+    }
+
+    [Fact]
+    public void BuyingWithCoinsOpensTheWindowAndOkPlacesSavesAndNamesTheItem()
+    {
+        Start(1000, 0);
+        Play.Run("call DogHouseControlCSharp.Sofas", "call DogHouseControlCSharp.PurchaseSofas 1");
+        Assert.Equal("600", Text("mycashgui"));
+        Assert.NotNull(Play.Object("SofaWindow(Clone)"));
+        Play.Run("click SofaRotate");
+        Assert.Equal(15, Play.Object("SofaItem").transform.localEulerAngles.z, 1);
+        string log = Play.Run("drag SofaWindow(Clone) 100 0", "click SofaOk", "wait 0.12");
+        Assert.Equal("(0),(1.0, -2512.0, 0.0)(-0.7, 0.1, 0.1, 0.7)", PlayerPrefs.GetString("Sofas10H1"));
+        Assert.Equal(0, PlayerPrefs.GetInt("SofasMul1H1"));
+        Assert.NotNull(Play.Object("Sofas10H1"));
+        Assert.Contains("CrossFade dance", log);
+        Play.Run("wait 0.5", "call DogHouseControlCSharp.PurchaseSofas 1", "wait 0.02", "click SofaCancel", "wait 0.02");
+        Assert.Equal(600, PlayerPrefs.GetInt("MyCoins"));
+        Assert.Null(Play.Object("SofaWindow(Clone)"));
+    }
+
+    [Fact]
+    public void TooFewCoinsAsksForDiamondsWhichBuyOrOpenTheirPanel()
+    {
+        Start(100, 50);
+        Play.Run("call DogHouseControlCSharp.Sofas", "call DogHouseControlCSharp.PurchaseSofas 1");
+        Assert.True(Shown("NotEnoughCoinsPanel"));
+        Assert.Equal("40", Text("NotEnoughCoinsDiamondLabel"));
+        Play.Run("call DogHouseControlCSharp.PurchaseWithDiamonds");
+        Assert.Equal(10, PlayerPrefs.GetInt("MyDiamonds"));
+        Assert.NotNull(Play.Object("SofaWindow(Clone)"));
+        Play.Run("click SofaOk", "wait 0.6", "call DogHouseControlCSharp.PurchaseSofas 2", "call DogHouseControlCSharp.PurchaseWithDiamonds");
+        Assert.True(Shown("NotEnoughDiamondsPanel"));
+        Assert.Equal(10, PlayerPrefs.GetInt("MyDiamonds"));
+    }
+
+    [Fact]
+    public void ASecondStartPutsTheSavedItemsBackInTheChosenHouse()
+    {
+        Start(1000, 0);
+        PlaceSofa();
+        PlayerPrefs.SetInt("CurChoosenHouse", 1);
+        PlayerLoop.LoadScene("DogHouse");
+        Play.Run("wait 0.02");
+        Assert.Equal(new Vector3(1, -2512, 0), Play.Object("Sofas10H1").transform.position);
+        PlayerPrefs.SetInt("CurChoosenHouse", 3);
+        PlayerLoop.LoadScene("DogHouse");
+        Play.Run("wait 0.02");
+        Assert.Null(Play.Object("Sofas10H1"));
+        Assert.True(Play.Object("House2").activeSelf);
+        Assert.False(Play.Object("House0").activeSelf);
+    }
+
+    [Fact]
+    public void HoldingAPlacedItemMovesItAndSetResetOrDeleteFollow()
+    {
+        Start(1000, 0);
+        PlaceSofa();
+        Play.Run("hold 535 209 0.3");
+        Assert.NotNull(Play.Object("EmptyDragable(Clone)"));
+        Play.Run("drag EmptyDragable(Clone) 0 100", "click SetNewPos", "wait 0.6");
+        Assert.StartsWith("(0),(1.0, -2511.0, 0.0)", PlayerPrefs.GetString("Sofas10H1"));
+        Play.Run("hold 535 250 0.3", "drag EmptyDragable(Clone) 100 0", "click ResetItem", "wait 0.6");
+        Assert.InRange(Vector3.Distance(new Vector3(1, -2511, 0), Play.Object("Sofas10H1").transform.position), 0, 0.01f);
+        Play.Run("hold 535 250 0.3", "click DeleteItem", "wait 0.2");
+        Assert.False(PlayerPrefs.HasKey("Sofas10H1"));
+    }
+
+    [Fact]
+    public void DiamondsAreUnpaidScreenshotsSaveAndTheButtonsLeave()
+    {
+        Start(0, 0);
+        Play.Run("call DogHouseControlCSharp.Buying500", "wait 0.1");
+        Assert.Equal("Transaction Failed! Please Try Again Later...", Text("messagelabel"));
+        Assert.Equal(0, PlayerPrefs.GetInt("MyDiamonds"));
+        Play.Run("call DogHouseControlCSharp.TakeScreenShot", "wait 0.1");
+        Assert.False(Shown("MenuButton"));
+        Assert.Contains("Success : ", Play.Run("wait 0.3"));
+        Assert.True(Shown("MenuButton"));
+        Play.Run("call DogHouseControlCSharp.BackToMenu");
+        Assert.Equal("Yupeeee going to the park!", Text("LoadingLabel"));
+        Play.Run("wait 0.6");
+        Assert.Equal("Menu", Application.loadedLevelName);
+        Start(0, 0);
+        Play.Run("call DogHouseControlCSharp.loadCash", "wait 0.02");
+        Assert.Equal("Cash", Application.loadedLevelName);
+    }
+}
