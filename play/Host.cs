@@ -32,6 +32,8 @@ public static class Host
         Part = part;
         PlayerLoop.SceneLoader = LoadScene;
         PlayerLoop.LoadScene(scene);
+        // The first frame runs before any input, as on a device: every script has started.
+        PlayerLoop.Step(FrameTime);
     }
 
     static void LoadScene(string name)
@@ -196,6 +198,12 @@ public static class Host
     /// <summary>Runs one command; false once it is quit.</summary>
     public static bool Run(string line)
     {
+        try { return Command(line); }
+        catch (ArgumentException e) { Console.WriteLine(e.Message); return true; }
+    }
+
+    static bool Command(string line)
+    {
         string[] a = line.Trim().Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
         if (a.Length == 0 || a[0].StartsWith("#")) return true;
         if (a[0] != "add" && a[0] != "set") Release();
@@ -205,7 +213,7 @@ public static class Host
                 for (int n = (int)Math.Round(Num(a[1]) / FrameTime); n > 0; n--) PlayerLoop.Step(FrameTime);
                 break;
             case "tap":
-                Vector2 at = a.Length > 2 ? new Vector2(Num(a[1]), Num(a[2])) : Middle(Find(a[1]).GetComponent<GUIElement>().GetScreenRect());
+                Vector2 at = a.Length > 2 ? new Vector2(Num(a[1]), Num(a[2])) : Middle(InScene(a[1]).GetComponent<GUIElement>().GetScreenRect());
                 GUI.click = new Vector2(at.x, Screen.height - at.y);
                 Touch(at, TouchPhase.Began);
                 GUI.click = null;
@@ -213,7 +221,7 @@ public static class Host
                 Input.SetTouches();
                 break;
             case "hold":
-                Vector2 held = a.Length > 3 ? new Vector2(Num(a[1]), Num(a[2])) : Middle(Find(a[1]).GetComponent<GUIElement>().GetScreenRect());
+                Vector2 held = a.Length > 3 ? new Vector2(Num(a[1]), Num(a[2])) : Middle(InScene(a[1]).GetComponent<GUIElement>().GetScreenRect());
                 Touch(held, TouchPhase.Began);
                 for (int n = (int)Math.Round(Num(a[a.Length - 1]) / FrameTime); n > 0; n--) Touch(held, TouchPhase.Stationary);
                 Touch(held, TouchPhase.Ended);
@@ -225,11 +233,11 @@ public static class Host
                 break;
             case "drag":
                 if (a.Length > 4) Stroke(new Vector2(Num(a[1]), Num(a[2])), new Vector2(Num(a[3]), Num(a[4])), 50);
-                else DragWidget(Find(a[1]), new Vector2(Num(a[2]), Num(a[3])));
+                else DragWidget(InScene(a[1]), new Vector2(Num(a[2]), Num(a[3])));
                 break;
             case "click":
                 // An NGUI button: pressed, released, clicked.
-                GameObject button = Find(a[1]);
+                GameObject button = InScene(a[1]);
                 button.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
                 button.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
                 button.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
@@ -307,6 +315,14 @@ public static class Host
     }
 
     static float Num(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
+
+    // What a player touches is in the scene; a prefab or placeholder is not.
+    static GameObject InScene(string name)
+    {
+        GameObject go = PlayerLoop.AllObjects().FirstOrDefault(g => g.name == name);
+        if (go == null) throw new ArgumentException(name + ": not in the scene");
+        return go;
+    }
 
     /// <summary>A scene object by name, active or not, or else a placeholder.</summary>
     public static GameObject Find(string name)

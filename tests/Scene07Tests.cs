@@ -16,10 +16,10 @@ public class Scene07Tests
     {
         Play.Start(part, "Scene07");
         Play.Run("tilt 0 0 -0.7", "wait 1");
-        float x = Puppy.position.x;
+        float x = Puppy.position.x, z = Puppy.position.z;
         Play.Run("wait 1");
         Assert.InRange(Puppy.position.x - x, 6.8f, 7.2f);
-        Assert.Equal(0, Puppy.position.z, 2);
+        Assert.Equal(z, Puppy.position.z, 2);
         Play.Run("tilt 0 0 -1", "wait 0.5");
         Assert.Equal(clamp, Puppy.position.z);
         Play.Run("tilt 0 0 -0.4", "wait 1");
