@@ -3,30 +3,22 @@ using Xunit;
 
 public class BuyDogTests
 {
-    static string Text(string name) { return Play.Object(name).GetComponent<UILabel>().text; }
 
-    static void Start(int coins, int diamonds)
-    {
-        Play.Start("001", "None");
-        PlayerPrefs.SetInt("MyCoins", coins);
-        PlayerPrefs.SetInt("MyDiamonds", diamonds);
-        PlayerLoop.LoadScene("BuyDog");
-        Play.Run("wait 0.1");
-    }
+    static void Start(int coins, int diamonds) { Play.Start("001", "BuyDog", "MyCoins", coins, "MyDiamonds", diamonds); }
 
     [Fact]
     public void ArrowsBrowseTheDogsWithTheirTexturePriceAndOwnedBadge()
     {
         Start(0, 10);
-        Assert.Equal("Free", Text("curpricegui"));
+        Assert.Equal("Free", Play.Text("curpricegui"));
         Assert.False(Play.Object("LeftArrow").activeSelf);
         Play.Run("call DogCustomiseControlCSharp.GoRight", "wait 0.02");
-        Assert.Equal("$170", Text("curpricegui"));
+        Assert.Equal("$170", Play.Text("curpricegui"));
         Assert.Equal("dog1", Play.Object("MyBody").GetComponent<Renderer>().material.mainTexture.name);
         Assert.False(Play.Object("owned").activeSelf);
         Assert.True(Play.Object("LeftArrow").activeSelf);
         Play.Run("call DogCustomiseControlCSharp.GoLeft");
-        Assert.Equal("Owned", Text("curpricegui"));
+        Assert.Equal("Owned", Play.Text("curpricegui"));
         Assert.True(Play.Object("owned").activeSelf);
     }
 
@@ -38,7 +30,7 @@ public class BuyDogTests
         Assert.Equal(330, PlayerPrefs.GetInt("MyCoins"));
         Assert.Equal(1, PlayerPrefs.GetInt("MyDog"));
         Assert.True(PlayerPrefs.HasKey("MyDog2"));
-        Assert.Equal("$330", Text("mycashgui"));
+        Assert.Equal("$330", Play.Text("mycashgui"));
         Assert.Contains("CrossFade barking", Play.Log + log);
         Play.Run("call DogCustomiseControlCSharp.GoLeft", "call DogCustomiseControlCSharp.SetTruck");
         Assert.Equal(0, PlayerPrefs.GetInt("MyDog"));
@@ -50,7 +42,7 @@ public class BuyDogTests
         Start(100, 20);
         Play.Run("call DogCustomiseControlCSharp.GoRight", "call DogCustomiseControlCSharp.Buytruck");
         Assert.True(Play.Object("NotEnoughCoinsPanel").activeSelf);
-        Assert.Equal("17", Text("NotEnoughCoinsDiamondsLabel"));
+        Assert.Equal("17", Play.Text("NotEnoughCoinsDiamondsLabel"));
         Play.Run("call DogCustomiseControlCSharp.PurchaseWithDiamonds");
         Assert.Equal(3, PlayerPrefs.GetInt("MyDiamonds"));
         Assert.Equal(1, PlayerPrefs.GetInt("MyDog"));
@@ -67,7 +59,7 @@ public class BuyDogTests
         Play.Run("call DogCustomiseControlCSharp.Buying80");
         Assert.False(Play.Object("menu").activeSelf);
         Play.Run("wait 0.1");
-        Assert.Equal("Transaction Failed! Please Try Again Later...", Text("messagelabel"));
+        Assert.Equal("Transaction Failed! Please Try Again Later...", Play.Text("messagelabel"));
         Assert.True(Play.Object("menu").activeSelf);
         Assert.Equal(10, PlayerPrefs.GetInt("MyDiamonds"));
     }
@@ -90,7 +82,7 @@ public class BuyDogTests
     {
         Start(0, 10);
         Play.Run("call DogCustomiseControlCSharp.BackToMenu");
-        Assert.Equal("Yupeeee going to the park!", Text("LoadingLabel"));
+        Assert.Equal("Yupeeee going to the park!", Play.Text("LoadingLabel"));
         Play.Run("wait 0.6");
         Assert.Equal("Menu", Application.loadedLevelName);
         Start(0, 10);

@@ -3,7 +3,6 @@ using Xunit;
 
 public class DogActivityTests
 {
-    static string Text(string name) { return Play.Object(name).GetComponent<UILabel>().text; }
     static float Bar(string name) { return Play.Object(name).GetComponent<UIProgressBar>().value; }
     static Transform Dog { get { return Play.Object("Dog").transform; } }
 
@@ -45,14 +44,14 @@ public class DogActivityTests
         Play.Run("wait 0.1", "call DogMenuControlCSharp.ActivityTricks", "call DogMenuControlCSharp.StartTricks", "wait 4.1");
         for (int i = 0; i < 6; i++)
         {
-            Play.Run("swipe " + Text("MyTricksLabel").Substring(6).ToLowerInvariant());
+            Play.Run("swipe " + Play.Text("MyTricksLabel").Substring(6).ToLowerInvariant());
             if (i < 5) Play.Run("wait 1.02");
         }
-        Assert.Equal("Success!", Text("MyTricksLabel"));
+        Assert.Equal("Success!", Play.Text("MyTricksLabel"));
         Assert.Equal(0.5f, Bar("TricksProgressBar"));
         Play.Run("call DogMenuControlCSharp.StartTricks", "wait 4.1");
-        Play.Run(Text("MyTricksLabel") == "Swipe Up" ? "swipe down" : "swipe up");
-        Assert.Equal("Failed!", Text("MyTricksLabel"));
+        Play.Run(Play.Text("MyTricksLabel") == "Swipe Up" ? "swipe down" : "swipe up");
+        Assert.Equal("Failed!", Play.Text("MyTricksLabel"));
         Assert.Equal(0.5f, Bar("TricksProgressBar"));
     }
 

@@ -3,17 +3,9 @@ using Xunit;
 
 public class DogHouseTests
 {
-    static string Text(string name) { return Play.Object(name).GetComponent<UILabel>().text; }
     static bool Shown(string name) { return Play.Object(name).activeSelf; }
 
-    static void Start(int coins, int diamonds)
-    {
-        Play.Start("001", "None");
-        PlayerPrefs.SetInt("MyCoins", coins);
-        PlayerPrefs.SetInt("MyDiamonds", diamonds);
-        PlayerLoop.LoadScene("DogHouse");
-        Play.Run("wait 0.1");
-    }
+    static void Start(int coins, int diamonds) { Play.Start("001", "DogHouse", "MyCoins", coins, "MyDiamonds", diamonds); }
 
     // Buys sofa 1 (400 coins) and places it one unit right of where its window opens.
     static void PlaceSofa()
@@ -36,7 +28,7 @@ public class DogHouseTests
     {
         Start(1000, 0);
         Play.Run("call DogHouseControlCSharp.Sofas", "call DogHouseControlCSharp.PurchaseSofas 1");
-        Assert.Equal("600", Text("mycashgui"));
+        Assert.Equal("600", Play.Text("mycashgui"));
         Assert.NotNull(Play.Object("SofaWindow(Clone)"));
         Play.Run("click SofaRotate");
         Assert.Equal(15, Play.Object("SofaItem").transform.localEulerAngles.z, 1);
@@ -56,7 +48,7 @@ public class DogHouseTests
         Start(100, 50);
         Play.Run("call DogHouseControlCSharp.Sofas", "call DogHouseControlCSharp.PurchaseSofas 1");
         Assert.True(Shown("NotEnoughCoinsPanel"));
-        Assert.Equal("40", Text("NotEnoughCoinsDiamondLabel"));
+        Assert.Equal("40", Play.Text("NotEnoughCoinsDiamondLabel"));
         Play.Run("call DogHouseControlCSharp.PurchaseWithDiamonds");
         Assert.Equal(10, PlayerPrefs.GetInt("MyDiamonds"));
         Assert.NotNull(Play.Object("SofaWindow(Clone)"));
@@ -102,14 +94,14 @@ public class DogHouseTests
     {
         Start(0, 0);
         Play.Run("call DogHouseControlCSharp.Buying500", "wait 0.1");
-        Assert.Equal("Transaction Failed! Please Try Again Later...", Text("messagelabel"));
+        Assert.Equal("Transaction Failed! Please Try Again Later...", Play.Text("messagelabel"));
         Assert.Equal(0, PlayerPrefs.GetInt("MyDiamonds"));
         Play.Run("call DogHouseControlCSharp.TakeScreenShot", "wait 0.1");
         Assert.False(Shown("MenuButton"));
         Assert.Contains("Success : ", Play.Run("wait 0.3"));
         Assert.True(Shown("MenuButton"));
         Play.Run("call DogHouseControlCSharp.BackToMenu");
-        Assert.Equal("Yupeeee going to the park!", Text("LoadingLabel"));
+        Assert.Equal("Yupeeee going to the park!", Play.Text("LoadingLabel"));
         Play.Run("wait 0.6");
         Assert.Equal("Menu", Application.loadedLevelName);
         Start(0, 0);

@@ -4,18 +4,10 @@ using Xunit;
 
 public class DogMenuTests
 {
-    static string Text(string name) { return Play.Object(name).GetComponent<UILabel>().text; }
     static bool Shown(string name) { return Play.Object(name).activeSelf; }
     static float Bar(string name) { return Play.Object(name).GetComponent<UIProgressBar>().value; }
 
-    static void Start(params object[] prefs)
-    {
-        Play.Start("001", "None");
-        for (int i = 0; i < prefs.Length; i += 2)
-            if (prefs[i + 1] is float) PlayerPrefs.SetFloat((string)prefs[i], (float)prefs[i + 1]); else PlayerPrefs.SetInt((string)prefs[i], (int)prefs[i + 1]);
-        PlayerLoop.LoadScene("Menu");
-        Play.Run("wait 0.1");
-    }
+    static void Start(params object[] prefs) { Play.Start("001", "Menu", prefs); }
 
     static object[] Now(int minutesAgo)
     {
@@ -30,9 +22,9 @@ public class DogMenuTests
         System.IO.File.Delete(file);
         Host.Start("001", "Menu", file);
         Play.Run("wait 0.1");
-        Assert.Equal("200", Text("CoinsLabel"));
+        Assert.Equal("200", Play.Text("CoinsLabel"));
         Assert.True(Shown("FreeCoinsPanel"));
-        Assert.Equal("10", Text("HeaderDiamondsLabel"));
+        Assert.Equal("10", Play.Text("HeaderDiamondsLabel"));
         Assert.Equal(1, PlayerPrefs.GetInt("CurOwnedHouse"));
         Assert.Equal(1, PlayerPrefs.GetInt("CurChoosenHouse"));
         PlayerPrefs.SetInt("MyCoins", 55);
@@ -40,7 +32,7 @@ public class DogMenuTests
         Host.Start("001", "Menu", file);
         Play.Run("wait 0.1");
         System.IO.File.Delete(file);
-        Assert.Equal("55", Text("CoinsLabel"));
+        Assert.Equal("55", Play.Text("CoinsLabel"));
         Assert.False(Shown("FreeCoinsPanel"));
     }
 
@@ -81,7 +73,7 @@ public class DogMenuTests
         Assert.Equal(0.8f, Bar("EatingProgressBar"));
         Play.Run("call DogMenuControlCSharp.ActivityEat", "call DogMenuControlCSharp.PurchaseFood 3");
         Assert.True(Shown("NotEnoughCoinsPanel"));
-        Assert.Equal("10", Text("NotEnoughCoinsLabel"));
+        Assert.Equal("10", Play.Text("NotEnoughCoinsLabel"));
         Play.Run("call DogMenuControlCSharp.GetMoreCoins");
         Assert.Equal(0, PlayerPrefs.GetInt("MyDiamonds"));
         Assert.Equal(50, PlayerPrefs.GetInt("MyCoins"));
@@ -95,7 +87,7 @@ public class DogMenuTests
         Play.Run("call DogMenuControlCSharp.ActivityToilet");
         string log = Play.Run("wait 9");
         Assert.Equal(1, Bar("ToiletProgressBar"));
-        Assert.Equal("5", Text("DogLevelUI"));
+        Assert.Equal("5", Play.Text("DogLevelUI"));
         Assert.Equal(5, PlayerPrefs.GetInt("DogLevelInt"));
         Assert.Contains("Play dance", log);
         Assert.Contains("Emit", log);
@@ -112,7 +104,7 @@ public class DogMenuTests
         Assert.Equal(2, PlayerPrefs.GetInt("CurOwnedHouse"));
         Assert.Equal(100, PlayerPrefs.GetInt("MyDiamonds"));
         Play.Run("call DogMenuControlCSharp.LoadCurHouse 3");
-        Assert.Equal("300", Text("SkipDogLevelAmountLabel"));
+        Assert.Equal("300", Play.Text("SkipDogLevelAmountLabel"));
         Play.Run("call DogMenuControlCSharp.PurchaseSkipDogLevel");
         Assert.True(Shown("NotEnoughDiamondsPanel"));
         Play.Run("call DogMenuControlCSharp.LoadCurHouse 2", "wait 0.6");
@@ -135,7 +127,7 @@ public class DogMenuTests
     {
         Start("MyCoins", 40);
         Assert.Contains("[ads] interstitial: no fill", Play.Run("call DogMenuControlCSharp.ShowAd"));
-        Assert.Equal("No Ads. currently available!", Text("messagelabel"));
+        Assert.Equal("No Ads. currently available!", Play.Text("messagelabel"));
         Assert.Equal(40, PlayerPrefs.GetInt("MyCoins"));
     }
 
@@ -146,7 +138,7 @@ public class DogMenuTests
         Play.Run("call DogMenuControlCSharp.Buying14000");
         Assert.False(Shown("ActivitiesPanel"));
         Play.Run("wait 0.1");
-        Assert.Equal("Transaction Failed! Please Try Again Later...", Text("messagelabel"));
+        Assert.Equal("Transaction Failed! Please Try Again Later...", Play.Text("messagelabel"));
         Assert.True(Shown("ActivitiesPanel"));
         Assert.Equal(10, PlayerPrefs.GetInt("MyDiamonds"));
     }
@@ -159,6 +151,6 @@ public class DogMenuTests
         Assert.False(Shown("HeaderGO"));
         Assert.Contains("[screenshot] saved", Play.Run("wait 0.3"));
         Assert.True(Shown("HeaderGO"));
-        Assert.Equal("Photo saved to your device's album", Text("messagelabel"));
+        Assert.Equal("Photo saved to your device's album", Play.Text("messagelabel"));
     }
 }

@@ -4,7 +4,6 @@ using Xunit;
 public class Menus002Tests
 {
     static GUITexture Button(string name) { return Play.Object(name).GetComponent<GUITexture>(); }
-    static string Text(string name) { return Play.Object(name).GetComponent<GUIText>().text; }
 
     [Fact]
     public void MainMenuChangesTheBodyEveryTenSecondsAndPlayLoadsTheModeSelect()
@@ -21,9 +20,7 @@ public class Menus002Tests
     [Fact]
     public void MainMenuReadsTheChosenDogFromTheSharedKey()
     {
-        Play.Start("002", "None");
-        PlayerPrefs.SetInt("MyDog", 4);
-        PlayerLoop.LoadScene("Menu");
+        Play.Start("002", "Menu", "MyDog", 4);
         Assert.Equal(4, MenuControl.MyTruck);
     }
 
@@ -32,7 +29,7 @@ public class Menus002Tests
     {
         Play.Start("002", "OldMenu");
         Play.Run("tap unlock");
-        Assert.Equal("Can't Connect! Try again later...", Text("unlocktext"));
+        Assert.Equal("Can't Connect! Try again later...", Play.Text("unlocktext"));
         Play.Run("tap play", "wait 0.6");
         Assert.Equal("Scene1", Application.loadedLevelName);
         Play.Start("002", "OldMenu");
@@ -72,9 +69,9 @@ public class Menus002Tests
     public void LevelSelectTipsChangeEverySixSecondsAndMenuGoesBack()
     {
         Play.Start("002", "Sellect2");
-        string first = Text("tips");
+        string first = Play.Text("tips");
         Play.Run("wait 6.1");
-        Assert.NotEqual(first, Text("tips"));
+        Assert.NotEqual(first, Play.Text("tips"));
         Play.Run("tap menu", "wait 0.6");
         Assert.Equal("Sellect", Application.loadedLevelName);
     }
@@ -85,11 +82,11 @@ public class Menus002Tests
         Play.Start("002", "Cash");
         PlayerPrefs.SetInt("MyCoins", 500);
         Play.Run("tap Cash300000", "tap menu", "wait 0.6");
-        Assert.Equal("In Progress... Please Wait for confirmation!", Text("message"));
+        Assert.Equal("In Progress... Please Wait for confirmation!", Play.Text("message"));
         Assert.False(Button("Cash500000").enabled);
         Assert.Equal("Cash", Application.loadedLevelName);
         Play.Run("wait 30");
-        Assert.Equal("Transaction Timed Out! Please Try Again...", Text("message"));
+        Assert.Equal("Transaction Timed Out! Please Try Again...", Play.Text("message"));
         Assert.True(Button("Cash500000").enabled);
         Assert.Equal(500, PlayerPrefs.GetInt("MyCoins"));
         Play.Run("tap menu", "wait 0.6");
@@ -99,18 +96,16 @@ public class Menus002Tests
     [Fact]
     public void DogShopBrowsesAndBuysWithTheSharedCoins()
     {
-        Play.Start("002", "None");
-        PlayerPrefs.SetInt("MyCoins", 2000);
-        PlayerLoop.LoadScene("Shop");
+        Play.Start("002", "Shop", "MyCoins", 2000);
         Play.Run("wait 0.1", "tap RightArrow");
-        Assert.Equal("$1700", Text("curpricegui"));
+        Assert.Equal("$1700", Play.Text("curpricegui"));
         Assert.Equal("dog1", Play.Object("MyBody").GetComponent<Renderer>().material.mainTexture.name);
         Assert.False(Button("owned").enabled);
         Play.Run("tap buy", "wait 0.1");
         Assert.Equal(300, PlayerPrefs.GetInt("MyCoins"));
         Assert.Equal(1, PlayerPrefs.GetInt("MyDog"));
         Assert.True(Button("owned").enabled);
-        Assert.Equal("$300", Text("mycashgui"));
+        Assert.Equal("$300", Play.Text("mycashgui"));
         Assert.Contains("PlayOneShot wrongclick", Play.Run("tap RightArrow", "tap buy"));
         Play.Run("tap getcash", "wait 0.6");
         Assert.Equal("Cash", Application.loadedLevelName);

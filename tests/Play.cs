@@ -10,11 +10,17 @@ public static class Play
 {
     public static string Log = "";
 
-    public static void Start(string part, string scene)
+    /// <summary>A fresh player on the scene; the PlayerPrefs given (key, value, ...) are saved before it loads.</summary>
+    public static void Start(string part, string scene, params object[] prefs)
     {
         Log = "";
         UnityEngine.Random.InitState(1);
-        Host.Start(part, scene, null);
+        Host.Start(part, prefs.Length == 0 ? scene : "None", null);
+        if (prefs.Length == 0) return;
+        for (int i = 0; i < prefs.Length; i += 2)
+            if (prefs[i + 1] is float) PlayerPrefs.SetFloat((string)prefs[i], (float)prefs[i + 1]); else PlayerPrefs.SetInt((string)prefs[i], (int)prefs[i + 1]);
+        PlayerLoop.LoadScene(scene);
+        Run("wait 0.02");
     }
 
     public static string Run(params string[] commands)
@@ -29,4 +35,11 @@ public static class Play
     }
 
     public static GameObject Object(string name) { return Host.Find(name); }
+
+    /// <summary>The text a label shows, NGUI's or the legacy GUI's.</summary>
+    public static string Text(string name)
+    {
+        GameObject go = Object(name);
+        return go.GetComponent<UILabel>() != null ? go.GetComponent<UILabel>().text : go.GetComponent<GUIText>().text;
+    }
 }

@@ -3,12 +3,6 @@ using Xunit;
 
 public class Scene01Tests
 {
-    static string Text(string name)
-    {
-        GameObject go = Play.Object(name);
-        return go.GetComponent<UILabel>() != null ? go.GetComponent<UILabel>().text : go.GetComponent<GUIText>().text;
-    }
-
     static bool Shown(string name)
     {
         GameObject go = Play.Object(name);
@@ -36,8 +30,8 @@ public class Scene01Tests
         Assert.Equal(21, Play.Object("Palm2").transform.position.y);
         Play.Run("wait 0.5");
         Assert.True(Play.Object("camera1").transform.position.y > 5, "camera follows up");
-        Assert.StartsWith("0:", Text("curtime"));
-        Assert.EndsWith("/M", Text("carsleftgui"));
+        Assert.StartsWith("0:", Play.Text("curtime"));
+        Assert.EndsWith("/M", Play.Text("carsleftgui"));
     }
 
     [Theory, InlineData("001", "$1"), InlineData("002", "$5")]
@@ -48,15 +42,13 @@ public class Scene01Tests
         Puppy.position = new Vector3(3, 1, 3);
         Play.Run("wait 0.04");
         Assert.Null(Play.Object("Coin1"));
-        Assert.Equal(cash, Text("CashGUI"));
+        Assert.Equal(cash, Play.Text("CashGUI"));
     }
 
     [Theory, InlineData("001"), InlineData("002")]
     public void WithNoPadTheRunEndsShowsTheResultsAndSavesTheCoins(string part)
     {
-        Play.Start(part, "Scene01");
-        PlayerPrefs.SetInt("MyCoins", 10);
-        PlayerLoop.LoadScene("Scene01");
+        Play.Start(part, "Scene01", "MyCoins", 10);
         Play.Run("wait 0.1");
         Puppy.position = new Vector3(-3.5f, -30, 3);
         string log = Play.Run("wait 3.2");
@@ -65,7 +57,7 @@ public class Scene01Tests
         Play.Run("wait 4");
         Assert.True(Shown("bonus"));
         Assert.True(Shown("totaltime"));
-        Assert.Equal(10 + int.Parse(Text("bonus").Substring(1)), PlayerPrefs.GetInt("MyCoins"));
+        Assert.Equal(10 + int.Parse(Play.Text("bonus").Substring(1)), PlayerPrefs.GetInt("MyCoins"));
         if (part == "001")
         {
             Assert.Equal(1, PlayerPrefs.GetInt("CouchJumpLevel1Stars"));

@@ -5,12 +5,6 @@ public class Scene04Tests
 {
     static Transform Puppy { get { return Play.Object("Puppy").transform; } }
 
-    static string Text(string name)
-    {
-        GameObject go = Play.Object(name);
-        return go.GetComponent<UILabel>() != null ? go.GetComponent<UILabel>().text : go.GetComponent<GUIText>().text;
-    }
-
     [Theory, InlineData("001", 60), InlineData("002", 40)]
     public void PuppyRunsFloorsJumpAheadTheCameraFollowsAndObstaclesSpawnAhead(string part, float floorStep)
     {
@@ -60,17 +54,17 @@ public class Scene04Tests
     {
         Play.Start(part, "Scene04");
         Play.Run("wait 1.6");
-        Assert.Equal(cash, Text("CashGUI"));
+        Assert.Equal(cash, Play.Text("CashGUI"));
         Puppy.position = new Vector3(97, Puppy.position.y, 0);
         Assert.Contains("PlayOneShot WallHit", Play.Run("wait 0.5"));
         Assert.True(part == "001" ? Play.Object("gameover").activeSelf : Play.Object("gameover").GetComponent<GUITexture>().enabled);
         Play.Run("wait 5");
-        Assert.Equal(int.Parse(cash.Substring(1)) + int.Parse(Text("bonus").Substring(1)), PlayerPrefs.GetInt("MyCoins"));
+        Assert.Equal(int.Parse(cash.Substring(1)) + int.Parse(Play.Text("bonus").Substring(1)), PlayerPrefs.GetInt("MyCoins"));
         if (part == "001")
         {
             Assert.Equal("Level2-1Star", Play.Object("stars").GetComponent<UISprite>().spriteName);
             Play.Run("call CameraControlScene04CSharp.loadmenu");
-            Assert.Equal("Yupeeee going to the park!", Text("LoadingLabel"));
+            Assert.Equal("Yupeeee going to the park!", Play.Text("LoadingLabel"));
         }
         else Play.Run("tap menu");
         Play.Run("wait 0.6");

@@ -5,12 +5,6 @@ public class Scene07Tests
 {
     static Transform Puppy { get { return Play.Object("Puppy").transform; } }
 
-    static string Text(string name)
-    {
-        GameObject go = Play.Object(name);
-        return go.GetComponent<UILabel>() != null ? go.GetComponent<UILabel>().text : go.GetComponent<GUIText>().text;
-    }
-
     [Theory, InlineData("001", 3.5f), InlineData("002", 4f)]
     public void PuppyRunsAtSpeedTiltsWithinTheClampAndFloorsAndCameraKeepUp(string part, float clamp)
     {
@@ -35,11 +29,11 @@ public class Scene07Tests
     {
         Play.Start(part, "Scene07");
         Play.Run("tilt 0 0 -0.7", "wait 2");
-        Assert.Equal(cash, Text("CashGUI"));
+        Assert.Equal(cash, Play.Text("CashGUI"));
         Puppy.position = new Vector3(148, Puppy.position.y, 0);
         Assert.Contains("PlayOneShot WallHit", Play.Run("wait 0.2"));
         Play.Run("wait 5");
-        Assert.Equal(int.Parse(cash.Substring(1)) + int.Parse(Text("bonus").Substring(1)), PlayerPrefs.GetInt("MyCoins"));
+        Assert.Equal(int.Parse(cash.Substring(1)) + int.Parse(Play.Text("bonus").Substring(1)), PlayerPrefs.GetInt("MyCoins"));
         if (part == "001")
         {
             Assert.Equal("Level3-1Star", Play.Object("stars").GetComponent<UISprite>().spriteName);

@@ -41,7 +41,6 @@ namespace UnityEngine.AI
         public bool SetDestination(Vector3 target) { destination = target; stopped = false; return true; }
         public void Stop() { stopped = true; }
         public void Resume() { stopped = false; }
-        public float remainingDistance { get { return Vector3.Distance(Flat(transform.position), Flat(destination)); } }
 
         static Vector3 Flat(Vector3 v) { return new Vector3(v.x, 0, v.z); }
 

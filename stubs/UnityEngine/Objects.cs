@@ -29,7 +29,6 @@ namespace UnityEngine
 
         public static void Destroy(Object obj) { Destroy(obj, 0); }
         public static void Destroy(Object obj, float t) { PlayerLoop.Destroy(obj, t); }
-        public static void DestroyImmediate(Object obj) { PlayerLoop.DestroyNow(obj); }
         public static void DontDestroyOnLoad(Object obj) { GameObject go = PlayerLoop.GameObjectOf(obj); if (go != null) go.keepOnLoad = true; }
         public static Object Instantiate(Object original) { return Cloner.Clone(original, null, null); }
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Cloner.Clone(original, position, rotation); }
@@ -103,7 +102,6 @@ namespace UnityEngine
             active = value;
             PlayerLoop.ActiveChanged(this, was);
         }
-        public bool CompareTag(string t) { return tag == t; }
 
         public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
         public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
@@ -115,11 +113,6 @@ namespace UnityEngine
                 received |= PlayerLoop.Call(mb, methodName, value, value != null);
             if (!received && options == SendMessageOptions.RequireReceiver)
                 Debug.LogError("SendMessage " + methodName + " has no receiver!");
-        }
-        public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-        {
-            foreach (MonoBehaviour mb in GetComponentsInChildren<MonoBehaviour>())
-                PlayerLoop.Call(mb, methodName, value, value != null);
         }
 
         public static GameObject Find(string name)
@@ -134,7 +127,6 @@ namespace UnityEngine
             return PlayerLoop.SceneObjects().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
         }
         public static GameObject FindWithTag(string tag) { return FindGameObjectsWithTag(tag).FirstOrDefault(); }
-        public static GameObject FindGameObjectWithTag(string tag) { return FindWithTag(tag); }
         public static GameObject[] FindGameObjectsWithTag(string tag)
         {
             return PlayerLoop.SceneObjects().Where(g => g.tag == tag && g.activeInHierarchy).ToArray();
@@ -147,7 +139,6 @@ namespace UnityEngine
         public Transform transform { get { return gameObject.transform; } }
         public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
         public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
-        public bool CompareTag(string t) { return gameObject.tag == t; }
         public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
         public Component GetComponent(string type) { return gameObject.GetComponent(type); }
@@ -158,7 +149,6 @@ namespace UnityEngine
         public void SendMessage(string methodName) { gameObject.SendMessage(methodName); }
         public void SendMessage(string methodName, object value) { gameObject.SendMessage(methodName, value); }
         public void SendMessage(string methodName, object value, SendMessageOptions options) { gameObject.SendMessage(methodName, value, options); }
-        public void BroadcastMessage(string methodName, object value = null) { gameObject.BroadcastMessage(methodName, value); }
     }
 
     public class Behaviour : Component
@@ -184,13 +174,10 @@ namespace UnityEngine
         public bool useGUILayout = true;
         public Coroutine StartCoroutine(IEnumerator routine) { return PlayerLoop.StartCoroutine(this, routine); }
         public Coroutine StartCoroutine(string methodName) { return StartCoroutine((IEnumerator)PlayerLoop.Method(GetType(), methodName, 0).Invoke(this, null)); }
-        public void StopCoroutine(Coroutine routine) { PlayerLoop.StopCoroutines(this, routine); }
-        public void StopAllCoroutines() { PlayerLoop.StopCoroutines(this, null); }
         public void Invoke(string methodName, float time) { PlayerLoop.Invoke(this, methodName, time, -1); }
         public void InvokeRepeating(string methodName, float time, float repeatRate) { PlayerLoop.Invoke(this, methodName, time, repeatRate); }
         public void CancelInvoke() { PlayerLoop.CancelInvoke(this, null); }
         public void CancelInvoke(string methodName) { PlayerLoop.CancelInvoke(this, methodName); }
-        public bool IsInvoking(string methodName) { return PlayerLoop.IsInvoking(this, methodName); }
         public static void print(object message) { Debug.Log(message); }
     }
 
@@ -213,9 +200,6 @@ namespace UnityEngine
             if (p != null) p.children.Add(this);
             if (worldPositionStays) { position = pos; rotation = rot; }
         }
-        public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
-        public int childCount { get { return children.Count; } }
-        public Transform GetChild(int index) { return children[index]; }
         public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
         public Transform Find(string path)
         {
@@ -227,7 +211,6 @@ namespace UnityEngine
             }
             return t;
         }
-        public Transform FindChild(string path) { return Find(path); }
 
         public Vector3 position
         {

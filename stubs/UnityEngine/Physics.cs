@@ -116,8 +116,6 @@ namespace UnityEngine
         public Collider collider;
         public Vector3 relativeVelocity;
         public GameObject gameObject { get { return collider.gameObject; } }
-        public Transform transform { get { return collider.transform; } }
-        public Rigidbody rigidbody { get { return collider.attachedRigidbody; } }
     }
 
     public class Rigidbody : Component
@@ -125,7 +123,6 @@ namespace UnityEngine
         public Vector3 velocity = Vector3.zero;
         public bool isKinematic, useGravity = true;
         public float mass = 1;
-        public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
         public void AddForce(Vector3 force, ForceMode mode)
         {
             float dt = Time.fixedDeltaTime;
@@ -137,7 +134,6 @@ namespace UnityEngine
     public static class Physics
     {
         public static Vector3 gravity = new Vector3(0, -9.81f, 0);
-        public const int DefaultRaycastLayers = -5;
         const float contactMargin = 0.001f, friction = 3;
         static HashSet<Tuple<Collider, Collider>> contacts = new HashSet<Tuple<Collider, Collider>>();
 
@@ -207,8 +203,6 @@ namespace UnityEngine
 
         static Vector3 Velocity(Collider c) { Rigidbody b = c.attachedRigidbody; return b == null ? Vector3.zero : b.velocity; }
 
-        public static bool Raycast(Ray ray, out RaycastHit hit) { return Raycast(ray, out hit, Mathf.Infinity, DefaultRaycastLayers); }
-        public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance) { return Raycast(ray, out hit, maxDistance, DefaultRaycastLayers); }
         public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance, int layerMask)
         {
             hit = new RaycastHit();
@@ -221,7 +215,6 @@ namespace UnityEngine
                 }
             return hit.collider != null;
         }
-        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float maxDistance) { return Raycast(new Ray(origin, direction), out hit, maxDistance); }
         public static bool Linecast(Vector3 start, Vector3 end, out RaycastHit hit, int layerMask)
         {
             return Raycast(new Ray(start, end - start), out hit, Vector3.Distance(start, end), layerMask);

@@ -145,11 +145,6 @@ namespace UnityEngine
             return true;
         }
 
-        internal static void StopCoroutines(MonoBehaviour owner, Coroutine which)
-        {
-            foreach (Coroutine c in coroutines.Where(c => c.owner == owner && (which == null || c == which))) c.done = true;
-            coroutines.RemoveAll(c => c.done);
-        }
 
         internal static void Invoke(MonoBehaviour owner, string method, float time, float rate)
         {
@@ -159,7 +154,6 @@ namespace UnityEngine
         {
             invocations.RemoveAll(i => i.owner == owner && (method == null || i.method == method));
         }
-        internal static bool IsInvoking(MonoBehaviour owner, string method) { return invocations.Any(i => i.owner == owner && i.method == method); }
 
         internal static void Destroy(Object obj, float t)
         {
@@ -282,7 +276,6 @@ namespace UnityEngine
             if (!levels.Contains(name)) levels.Add(name);
             Application.loadedLevelName = name;
             Application.loadedLevel = levels.IndexOf(name);
-            Time.timeSinceLevelLoad = 0;
             HoldAwake();
             if (SceneLoader != null) SceneLoader(name);
             ReleaseAwake();
@@ -332,17 +325,13 @@ namespace UnityEngine
         public static float deltaTime { get; internal set; }
         public static float timeScale = 1;
         public static float fixedDeltaTime = 0.02f;
-        public static float realtimeSinceStartup { get; private set; }
-        public static float timeSinceLevelLoad { get; internal set; }
         public static int frameCount { get; private set; }
-        internal static void Reset() { time = deltaTime = realtimeSinceStartup = timeSinceLevelLoad = 0; timeScale = 1; frameCount = 0; }
+        internal static void Reset() { time = deltaTime = 0; timeScale = 1; frameCount = 0; }
         internal static void Advance(float dt)
         {
             frameCount++;
-            realtimeSinceStartup += dt;
             deltaTime = dt * timeScale;
             time += deltaTime;
-            timeSinceLevelLoad += deltaTime;
         }
     }
 
@@ -362,7 +351,6 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) { Console.WriteLine(message); }
-        public static void LogWarning(object message) { Console.WriteLine("Warning: " + message); }
         public static void LogError(object message) { Console.WriteLine("Error: " + message); }
         public static void LogException(Exception e) { Console.WriteLine("Exception: " + e); }
     }

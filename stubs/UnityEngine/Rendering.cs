@@ -15,7 +15,6 @@ namespace UnityEngine
     public class Material : Object
     {
         public Texture mainTexture;
-        public Color color = Color.white;
     }
 
     public class Renderer : Component
@@ -103,7 +102,6 @@ namespace UnityEngine
                 return s;
             }
         }
-        public bool isPlaying { get { return playing != null && IsPlaying(playing); } }
         public bool IsPlaying(string name)
         {
             if (playing != name) return false;
@@ -114,9 +112,7 @@ namespace UnityEngine
         public void CrossFade(string name) { Start("CrossFade", name); }
         public void CrossFade(string name, float fadeLength) { Start("CrossFade", name); }
         public bool Play(string name) { Start("Play", name); return true; }
-        public bool Play() { return playing != null && Play(playing); }
         public void Stop() { playing = null; }
-        public void Stop(string name) { if (playing == name) playing = null; }
         public void Rewind() { startedAt = Time.time; }
         public void Rewind(string name) { if (playing == name) startedAt = Time.time; }
         void Start(string how, string name)
