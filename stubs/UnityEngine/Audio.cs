@@ -10,7 +10,7 @@ namespace UnityEngine
     {
         public AudioClip clip;
         public float volume = 1, pitch = 1;
-        public bool loop, mute;
+        public bool loop;
         float playingUntil = -1;
         public bool isPlaying { get { return playingUntil >= 0 && (loop || Time.time < playingUntil); } }
         public void Play()

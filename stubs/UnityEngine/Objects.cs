@@ -53,7 +53,6 @@ namespace UnityEngine
 
         public GameObject() : this("New Game Object") { }
         public GameObject(string name) : this(name, true) { }
-        public GameObject(string name, params Type[] types) : this(name, true) { foreach (Type t in types) AddComponent(t); }
         internal GameObject(string name, bool inScene)
         {
             this.name = name;
@@ -76,7 +75,6 @@ namespace UnityEngine
         }
         public Component GetComponent(Type type) { return components.FirstOrDefault(c => type.IsInstanceOfType(c) && !c.destroyed); }
         public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
-        public Component GetComponent(string type) { return components.FirstOrDefault(c => c.GetType().Name == type && !c.destroyed); }
         public T[] GetComponents<T>() { return components.Where(c => c is T && !c.destroyed).Cast<T>().ToArray(); }
         public T GetComponentInChildren<T>() { return GetComponentsInChildren<T>().FirstOrDefault(); }
         public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
@@ -141,11 +139,9 @@ namespace UnityEngine
         public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
         public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
-        public Component GetComponent(string type) { return gameObject.GetComponent(type); }
         public T[] GetComponents<T>() { return gameObject.GetComponents<T>(); }
         public T GetComponentInChildren<T>() { return gameObject.GetComponentInChildren<T>(); }
         public T[] GetComponentsInChildren<T>() { return gameObject.GetComponentsInChildren<T>(); }
-        public T[] GetComponentsInChildren<T>(bool includeInactive) { return gameObject.GetComponentsInChildren<T>(includeInactive); }
         public void SendMessage(string methodName) { gameObject.SendMessage(methodName); }
         public void SendMessage(string methodName, object value) { gameObject.SendMessage(methodName, value); }
         public void SendMessage(string methodName, object value, SendMessageOptions options) { gameObject.SendMessage(methodName, value, options); }
@@ -191,7 +187,6 @@ namespace UnityEngine
 
         public Quaternion localRotation { get { return localRot; } set { localRot = Quaternion.Normalize(value); } }
         public Transform parent { get { return parentTransform; } set { SetParent(value, true); } }
-        public void SetParent(Transform p) { SetParent(p, true); }
         public void SetParent(Transform p, bool worldPositionStays)
         {
             Vector3 pos = position; Quaternion rot = rotation;
@@ -222,12 +217,9 @@ namespace UnityEngine
             get { return parentTransform == null ? localRot : parentTransform.rotation * localRot; }
             set { localRotation = parentTransform == null ? value : Quaternion.Inverse(parentTransform.rotation) * Quaternion.Normalize(value); }
         }
-        public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-        public Vector3 localEulerAngles { get { return localRot.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
+        public Vector3 eulerAngles { get { return rotation.eulerAngles; } }
+        public Vector3 localEulerAngles { get { return localRot.eulerAngles; } }
         public Vector3 lossyScale { get { return parentTransform == null ? localScale : Vector3.Scale(parentTransform.lossyScale, localScale); } }
-        public Vector3 forward { get { return rotation * Vector3.forward; } set { rotation = Quaternion.LookRotation(value); } }
-        public Vector3 right { get { return rotation * Vector3.right; } }
-        public Vector3 up { get { return rotation * Vector3.up; } }
 
         public Vector3 TransformPoint(Vector3 p) { return position + rotation * Vector3.Scale(lossyScale, p); }
         public Vector3 InverseTransformPoint(Vector3 p)
@@ -240,8 +232,6 @@ namespace UnityEngine
 
         public void Translate(Vector3 translation) { Translate(translation, Space.Self); }
         public void Translate(Vector3 translation, Space relativeTo) { position += relativeTo == Space.World ? translation : TransformDirection(translation); }
-        public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
-        public void Translate(float x, float y, float z, Space relativeTo) { Translate(new Vector3(x, y, z), relativeTo); }
         public void Rotate(Vector3 eulers) { Rotate(eulers, Space.Self); }
         public void Rotate(Vector3 eulers, Space relativeTo)
         {
@@ -249,8 +239,6 @@ namespace UnityEngine
             if (relativeTo == Space.Self) localRotation = localRot * q;
             else rotation = q * rotation;
         }
-        public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
-        public void Rotate(float x, float y, float z, Space relativeTo) { Rotate(new Vector3(x, y, z), relativeTo); }
         public void Rotate(Vector3 axis, float angle) { Rotate(axis, angle, Space.Self); }
         public void Rotate(Vector3 axis, float angle, Space relativeTo)
         {
