@@ -94,7 +94,7 @@ public static class Host
 
     static UnityEngine.Object Placeholder(Type t, string name)
     {
-        GameObject named = PlayerLoop.AllObjects().FirstOrDefault(g => g.name == name);
+        GameObject named = SceneObject(name);
         UnityEngine.Object o = named == null ? null : t == typeof(GameObject) ? named : named.GetComponent(t);
         if (o != null) return o;
         if (!placeholders.TryGetValue(name, out o) || !t.IsInstanceOfType(o) && !(o is GameObject && typeof(Component).IsAssignableFrom(t)))
@@ -132,9 +132,7 @@ public static class Host
     {
         if (a[1].Contains("*"))
         {
-            // Name*N adds N objects Name0 ... Name(N-1)
-            string[] name = a[1].Split('*');
-            for (int i = 0; i < int.Parse(name[1]); i++) Add(a.Select((w, k) => k == 1 ? name[0] + i : w).ToArray());
+            foreach (string name in Expand(a[1])) Add(a.Select((w, k) => k == 1 ? name : w).ToArray());
             return;
         }
         Hold();
@@ -154,6 +152,14 @@ public static class Host
         }
     }
 
+    // Name*N stands for the N names Name0 ... Name(N-1); any other word for itself.
+    static IEnumerable<string> Expand(string word)
+    {
+        if (!word.Contains("*")) return new[] { word };
+        string[] w = word.Split('*');
+        return Enumerable.Range(0, int.Parse(w[1])).Select(i => w[0] + i);
+    }
+
     // set Object.Type.field value ...  (an array takes one value a word)
     static void Set(string[] a)
     {
@@ -164,8 +170,7 @@ public static class Host
         FieldInfo f = target.GetType().GetField(path[2], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
         if (f != null && f.FieldType.IsArray)
         {
-            // name*N stands for N values name0 ... name(N-1)
-            string[] values = a.Skip(2).SelectMany(v => v.Contains("*") ? Enumerable.Range(0, int.Parse(v.Split('*')[1])).Select(i => v.Split('*')[0] + i) : new[] { v }).ToArray();
+            string[] values = a.Skip(2).SelectMany(Expand).ToArray();
             Array arr = Array.CreateInstance(f.FieldType.GetElementType(), values.Length);
             for (int i = 0; i < values.Length; i++) arr.SetValue(Parse(f.FieldType.GetElementType(), values[i]), i);
             f.SetValue(target, arr);
@@ -213,7 +218,7 @@ public static class Host
                 for (int n = (int)Math.Round(Num(a[1]) / FrameTime); n > 0; n--) PlayerLoop.Step(FrameTime);
                 break;
             case "tap":
-                Vector2 at = a.Length > 2 ? new Vector2(Num(a[1]), Num(a[2])) : Middle(InScene(a[1]).GetComponent<GUIElement>().GetScreenRect());
+                Vector2 at = TouchPoint(a, a.Length > 2);
                 GUI.click = new Vector2(at.x, Screen.height - at.y);
                 Touch(at, TouchPhase.Began);
                 GUI.click = null;
@@ -221,7 +226,7 @@ public static class Host
                 Input.SetTouches();
                 break;
             case "hold":
-                Vector2 held = a.Length > 3 ? new Vector2(Num(a[1]), Num(a[2])) : Middle(InScene(a[1]).GetComponent<GUIElement>().GetScreenRect());
+                Vector2 held = TouchPoint(a, a.Length > 3);
                 Touch(held, TouchPhase.Began);
                 for (int n = (int)Math.Round(Num(a[a.Length - 1]) / FrameTime); n > 0; n--) Touch(held, TouchPhase.Stationary);
                 Touch(held, TouchPhase.Ended);
@@ -302,7 +307,13 @@ public static class Host
         PlayerLoop.Step(FrameTime);
     }
 
-    static Vector2 Middle(Rect r) { return new Vector2(r.x + r.width / 2, r.y + r.height / 2); }
+    // The screen point X Y given, or the middle of the named GUI element.
+    static Vector2 TouchPoint(string[] a, bool coordinates)
+    {
+        if (coordinates) return new Vector2(Num(a[1]), Num(a[2]));
+        Rect r = InScene(a[1]).GetComponent<GUIElement>().GetScreenRect();
+        return new Vector2(r.x + r.width / 2, r.y + r.height / 2);
+    }
 
     // call Type.Method [arg]: what a scene button wired to that method does.
     static void Call(string[] a)
@@ -319,7 +330,7 @@ public static class Host
     // What a player touches is in the scene; a prefab or placeholder is not.
     static GameObject InScene(string name)
     {
-        GameObject go = PlayerLoop.AllObjects().FirstOrDefault(g => g.name == name);
+        GameObject go = SceneObject(name);
         if (go == null) throw new ArgumentException(name + ": not in the scene");
         return go;
     }
@@ -328,8 +339,10 @@ public static class Host
     public static GameObject Find(string name)
     {
         UnityEngine.Object o;
-        return PlayerLoop.AllObjects().FirstOrDefault(g => g.name == name) ?? (placeholders.TryGetValue(name, out o) ? o as GameObject : null);
+        return SceneObject(name) ?? (placeholders.TryGetValue(name, out o) ? o as GameObject : null);
     }
+
+    static GameObject SceneObject(string name) { return PlayerLoop.AllObjects().FirstOrDefault(g => g.name == name); }
 
     static void Show(GameObject go, string name)
     {

@@ -290,12 +290,6 @@ namespace UnityEngine
             PlayerPrefs.Save();
         }
 
-        /// <summary>Sends OnApplicationPause/OnApplicationFocus, as a phone does when the game leaves or returns.</summary>
-        public static void Pause(bool paused)
-        {
-            foreach (MonoBehaviour b in Running()) Call(b, "OnApplicationPause", paused, true);
-            foreach (MonoBehaviour b in Running()) Call(b, "OnApplicationFocus", !paused, true);
-        }
     }
 
     public class YieldInstruction { }
