@@ -109,5 +109,15 @@ public class Menus002Tests
         Assert.Contains("PlayOneShot wrongclick", Play.Run("tap RightArrow", "tap buy"));
         Play.Run("tap getcash", "wait 0.6");
         Assert.Equal("Cash", Application.loadedLevelName);
+        // The dog bought stays owned in both shops.
+        PlayerLoop.LoadScene("Shop");
+        Play.Run("wait 0.1", "tap RightArrow");
+        Assert.True(Button("owned").enabled);
+        Assert.Contains("PlayOneShot wrongclick", Play.Run("tap buy"));
+        Assert.Equal(300, PlayerPrefs.GetInt("MyCoins"));
+        Host.Part = "001";
+        PlayerLoop.LoadScene("BuyDog");
+        Play.Run("wait 0.1", "call DogCustomiseControlCSharp.GoRight");
+        Assert.Equal("Owned", Play.Text("curpricegui"));
     }
 }

@@ -158,9 +158,8 @@ public class DogCustomiseControl : MonoBehaviour
 			owned.enabled = true;
 		}
 
-		// Only the existence of "MyDogN" counts as ownership, not its stored value. Buytruck never
-		// writes these keys, so purchases made on this screen are not restored by this check on
-		// the next load.
+		// Only the existence of "MyDogN" counts as ownership, not its stored value. Buytruck
+		// writes the key of each skin it sells, so purchases are restored here on the next load.
 		if (PlayerPrefs.HasKey("MyDog2") == flag)
 		{
 			dogowned02 = true;
@@ -748,9 +747,10 @@ public class DogCustomiseControl : MonoBehaviour
 			// The balance is saved straight after the deduction, so leaving the scene keeps the
 			// new amount.
 			PlayerPrefs.SetInt("MyCoins", mycash);
-			// "MyDog" stores the index of the last skin bought, here 1. It is a separate key from
-			// the per-skin "MyDogN" keys.
+			// "MyDog" stores the index of the last skin bought, here 1; "MyDog2" marks skin 1 as
+			// owned for Start, as the 001 shop writes it.
 			PlayerPrefs.SetInt("MyDog", 1);
+			PlayerPrefs.SetInt("MyDog2", 0);
 			mydogs = 1;
 			dogowned02 = true;
 			owned.enabled = true;
@@ -763,6 +763,7 @@ public class DogCustomiseControl : MonoBehaviour
 			mycash -= 2900;
 			PlayerPrefs.SetInt("MyCoins", mycash);
 			PlayerPrefs.SetInt("MyDog", 2);
+			PlayerPrefs.SetInt("MyDog3", 0);
 			mydogs = 2;
 			dogowned03 = true;
 			owned.enabled = true;
@@ -775,6 +776,7 @@ public class DogCustomiseControl : MonoBehaviour
 			mycash -= 3600;
 			PlayerPrefs.SetInt("MyCoins", mycash);
 			PlayerPrefs.SetInt("MyDog", 3);
+			PlayerPrefs.SetInt("MyDog4", 0);
 			mydogs = 3;
 			dogowned04 = true;
 			owned.enabled = true;
@@ -787,6 +789,7 @@ public class DogCustomiseControl : MonoBehaviour
 			mycash -= 4700;
 			PlayerPrefs.SetInt("MyCoins", mycash);
 			PlayerPrefs.SetInt("MyDog", 4);
+			PlayerPrefs.SetInt("MyDog5", 0);
 			mydogs = 4;
 			dogowned05 = true;
 			owned.enabled = true;
@@ -799,6 +802,7 @@ public class DogCustomiseControl : MonoBehaviour
 			mycash -= 6500;
 			PlayerPrefs.SetInt("MyCoins", mycash);
 			PlayerPrefs.SetInt("MyDog", 5);
+			PlayerPrefs.SetInt("MyDog6", 0);
 			mydogs = 5;
 			dogowned06 = true;
 			owned.enabled = true;
@@ -811,6 +815,7 @@ public class DogCustomiseControl : MonoBehaviour
 			mycash -= 7200;
 			PlayerPrefs.SetInt("MyCoins", mycash);
 			PlayerPrefs.SetInt("MyDog", 6);
+			PlayerPrefs.SetInt("MyDog7", 0);
 			mydogs = 6;
 			dogowned07 = true;
 			owned.enabled = true;
@@ -823,6 +828,7 @@ public class DogCustomiseControl : MonoBehaviour
 			mycash -= 8900;
 			PlayerPrefs.SetInt("MyCoins", mycash);
 			PlayerPrefs.SetInt("MyDog", 7);
+			PlayerPrefs.SetInt("MyDog8", 0);
 			mydogs = 7;
 			dogowned08 = true;
 			owned.enabled = true;
@@ -835,6 +841,7 @@ public class DogCustomiseControl : MonoBehaviour
 			mycash -= 9900;
 			PlayerPrefs.SetInt("MyCoins", mycash);
 			PlayerPrefs.SetInt("MyDog", 8);
+			PlayerPrefs.SetInt("MyDog9", 0);
 			mydogs = 8;
 			dogowned09 = true;
 			owned.enabled = true;
@@ -847,6 +854,7 @@ public class DogCustomiseControl : MonoBehaviour
 			mycash -= 12000;
 			PlayerPrefs.SetInt("MyCoins", mycash);
 			PlayerPrefs.SetInt("MyDog", 9);
+			PlayerPrefs.SetInt("MyDog10", 0);
 			mydogs = 9;
 			dogowned010 = true;
 			owned.enabled = true;
@@ -859,6 +867,7 @@ public class DogCustomiseControl : MonoBehaviour
 			mycash -= 14000;
 			PlayerPrefs.SetInt("MyCoins", mycash);
 			PlayerPrefs.SetInt("MyDog", 10);
+			PlayerPrefs.SetInt("MyDog11", 0);
 			mydogs = 10;
 			dogowned011 = true;
 			owned.enabled = true;
@@ -871,6 +880,7 @@ public class DogCustomiseControl : MonoBehaviour
 			mycash -= 16000;
 			PlayerPrefs.SetInt("MyCoins", mycash);
 			PlayerPrefs.SetInt("MyDog", 11);
+			PlayerPrefs.SetInt("MyDog12", 0);
 			mydogs = 11;
 			dogowned012 = true;
 			owned.enabled = true;
@@ -883,6 +893,7 @@ public class DogCustomiseControl : MonoBehaviour
 			mycash -= 19000;
 			PlayerPrefs.SetInt("MyCoins", mycash);
 			PlayerPrefs.SetInt("MyDog", 12);
+			PlayerPrefs.SetInt("MyDog13", 0);
 			mydogs = 12;
 			dogowned013 = true;
 			owned.enabled = true;
@@ -895,6 +906,7 @@ public class DogCustomiseControl : MonoBehaviour
 			mycash -= 22000;
 			PlayerPrefs.SetInt("MyCoins", mycash);
 			PlayerPrefs.SetInt("MyDog", 13);
+			PlayerPrefs.SetInt("MyDog14", 0);
 			mydogs = 13;
 			dogowned014 = true;
 			owned.enabled = true;
@@ -907,6 +919,7 @@ public class DogCustomiseControl : MonoBehaviour
 			mycash -= 24000;
 			PlayerPrefs.SetInt("MyCoins", mycash);
 			PlayerPrefs.SetInt("MyDog", 14);
+			PlayerPrefs.SetInt("MyDog15", 0);
 			mydogs = 14;
 			dogowned015 = true;
 			owned.enabled = true;
@@ -919,6 +932,7 @@ public class DogCustomiseControl : MonoBehaviour
 			mycash -= 26000;
 			PlayerPrefs.SetInt("MyCoins", mycash);
 			PlayerPrefs.SetInt("MyDog", 15);
+			PlayerPrefs.SetInt("MyDog16", 0);
 			mydogs = 15;
 			dogowned016 = true;
 			owned.enabled = true;
@@ -931,6 +945,7 @@ public class DogCustomiseControl : MonoBehaviour
 			mycash -= 31000;
 			PlayerPrefs.SetInt("MyCoins", mycash);
 			PlayerPrefs.SetInt("MyDog", 16);
+			PlayerPrefs.SetInt("MyDog17", 0);
 			mydogs = 16;
 			dogowned017 = true;
 			owned.enabled = true;
@@ -943,6 +958,7 @@ public class DogCustomiseControl : MonoBehaviour
 			mycash -= 34000;
 			PlayerPrefs.SetInt("MyCoins", mycash);
 			PlayerPrefs.SetInt("MyDog", 17);
+			PlayerPrefs.SetInt("MyDog18", 0);
 			mydogs = 17;
 			dogowned018 = true;
 			owned.enabled = true;
@@ -955,6 +971,7 @@ public class DogCustomiseControl : MonoBehaviour
 			mycash -= 36000;
 			PlayerPrefs.SetInt("MyCoins", mycash);
 			PlayerPrefs.SetInt("MyDog", 18);
+			PlayerPrefs.SetInt("MyDog19", 0);
 			mydogs = 18;
 			dogowned019 = true;
 			owned.enabled = true;
@@ -967,6 +984,7 @@ public class DogCustomiseControl : MonoBehaviour
 			mycash -= 39000;
 			PlayerPrefs.SetInt("MyCoins", mycash);
 			PlayerPrefs.SetInt("MyDog", 19);
+			PlayerPrefs.SetInt("MyDog20", 0);
 			mydogs = 19;
 			dogowned020 = true;
 			owned.enabled = true;
@@ -979,6 +997,7 @@ public class DogCustomiseControl : MonoBehaviour
 			mycash -= 42000;
 			PlayerPrefs.SetInt("MyCoins", mycash);
 			PlayerPrefs.SetInt("MyDog", 20);
+			PlayerPrefs.SetInt("MyDog21", 0);
 			mydogs = 20;
 			dogowned021 = true;
 			owned.enabled = true;
@@ -991,6 +1010,7 @@ public class DogCustomiseControl : MonoBehaviour
 			mycash -= 45000;
 			PlayerPrefs.SetInt("MyCoins", mycash);
 			PlayerPrefs.SetInt("MyDog", 21);
+			PlayerPrefs.SetInt("MyDog22", 0);
 			mydogs = 21;
 			dogowned022 = true;
 			owned.enabled = true;
@@ -1003,6 +1023,7 @@ public class DogCustomiseControl : MonoBehaviour
 			mycash -= 48000;
 			PlayerPrefs.SetInt("MyCoins", mycash);
 			PlayerPrefs.SetInt("MyDog", 22);
+			PlayerPrefs.SetInt("MyDog23", 0);
 			mydogs = 22;
 			dogowned023 = true;
 			owned.enabled = true;
@@ -1015,6 +1036,7 @@ public class DogCustomiseControl : MonoBehaviour
 			mycash -= 53000;
 			PlayerPrefs.SetInt("MyCoins", mycash);
 			PlayerPrefs.SetInt("MyDog", 23);
+			PlayerPrefs.SetInt("MyDog24", 0);
 			mydogs = 23;
 			dogowned024 = true;
 			owned.enabled = true;
@@ -1027,6 +1049,7 @@ public class DogCustomiseControl : MonoBehaviour
 			mycash -= 57000;
 			PlayerPrefs.SetInt("MyCoins", mycash);
 			PlayerPrefs.SetInt("MyDog", 24);
+			PlayerPrefs.SetInt("MyDog25", 0);
 			mydogs = 24;
 			dogowned025 = true;
 			owned.enabled = true;
@@ -1039,6 +1062,7 @@ public class DogCustomiseControl : MonoBehaviour
 			mycash -= 61000;
 			PlayerPrefs.SetInt("MyCoins", mycash);
 			PlayerPrefs.SetInt("MyDog", 25);
+			PlayerPrefs.SetInt("MyDog26", 0);
 			mydogs = 25;
 			dogowned026 = true;
 			owned.enabled = true;
@@ -1051,6 +1075,7 @@ public class DogCustomiseControl : MonoBehaviour
 			mycash -= 66000;
 			PlayerPrefs.SetInt("MyCoins", mycash);
 			PlayerPrefs.SetInt("MyDog", 26);
+			PlayerPrefs.SetInt("MyDog27", 0);
 			mydogs = 26;
 			dogowned027 = true;
 			owned.enabled = true;
