@@ -22,7 +22,7 @@ public class DogActivityTests
         Assert.Equal(0.5f, Bar("FitchProgressBar"));
         Play.Run("wait 1.1");
         Assert.True(Play.Object("UIBall").activeSelf);
-        Play.Run("drag UIBall 0 4", "call DogMenuControlCSharp.ThrowBall", "wait 7");
+        Play.Run("drag UIBall 0 200", "call DogMenuControlCSharp.ThrowBall", "wait 7");
         Assert.InRange(Dog.position.magnitude, 0, 1);
         Assert.Equal(1, Bar("FitchProgressBar"));
     }
@@ -31,7 +31,7 @@ public class DogActivityTests
     public void FetchGivesUpAfterTwentySecondsAndComesHome()
     {
         Play.Start("001", "Menu");
-        Play.Run("wait 0.1", "call DogMenuControlCSharp.ActivityFitch", "drag UIBall 0 200", "call DogMenuControlCSharp.ThrowBall");
+        Play.Run("wait 0.1", "call DogMenuControlCSharp.ActivityFitch", "drag UIBall 0 2000", "call DogMenuControlCSharp.ThrowBall");
         Assert.DoesNotContain("FitchTimer < Time.time", Play.Run("wait 19.9"));
         Assert.Contains("FitchTimer < Time.time", Play.Run("wait 0.2"));
         Assert.Equal(0, Bar("FitchProgressBar"));

@@ -1,9 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// The drag script of the ball the player throws in the fetch game: a UIDragObject that keeps the speed
-/// of the last drag in mMomentum (world units per second) for the throw, and puts its target back where
-/// it started once the ball has been brought back.
+/// The drag script of the ball the player throws in the fetch game: a UIDragObject that keeps the momentum
+/// of the last drag in mMomentum (the world units that drag moved its target by) for the throw, and puts
+/// its target back where it started once the ball has been brought back.
 /// </summary>
 public class UIDragObjectMine : UIDragObject {
 
@@ -16,8 +16,9 @@ public class UIDragObjectMine : UIDragObject {
 	}
 
 	protected override void OnDrag (Vector2 delta) {
+		Vector3 before = target.position;
 		base.OnDrag(delta);
-		mMomentum = new Vector3(delta.x, delta.y, 0f) * pixelSize / Time.deltaTime;
+		mMomentum = target.position - before;
 	}
 
 	public void PutTargetToStartPos () {
