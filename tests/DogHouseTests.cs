@@ -81,12 +81,19 @@ public class DogHouseTests
         PlaceSofa();
         Play.Run("hold 535 209 0.3");
         Assert.NotNull(Play.Object("EmptyDragable(Clone)"));
-        Play.Run("drag EmptyDragable(Clone) 0 100", "click SetNewPos", "wait 0.6");
-        Assert.StartsWith("(0),(1.0, -2511.0, 0.0)", PlayerPrefs.GetString("Sofas10H1"));
-        Play.Run("hold 535 250 0.3", "drag EmptyDragable(Clone) 100 0", "click ResetItem", "wait 0.6");
+        Play.Run("drag MoveDrag 0 100", "click MoveRotate");
+        // Rotate turns the item about the same axis as the purchase window's Rotate.
+        Assert.InRange(Vector3.Distance(new Vector3(270, 15, 0), Play.Object("Sofas10H1").transform.eulerAngles), 0, 0.01f);
+        Play.Run("click SetNewPos", "wait 0.6");
+        Assert.Matches(@"^\(0\),\(1\.0, -2511\.0, -?0\.0\)", PlayerPrefs.GetString("Sofas10H1"));
+        PlayerLoop.LoadScene("DogHouse");
+        Play.Run("wait 0.02");
+        Assert.InRange(Play.Object("Sofas10H1").transform.eulerAngles.y, 14, 17);
+        Play.Run("hold 535 250 0.3", "drag MoveDrag 100 0", "click ResetItem", "wait 0.6");
         Assert.InRange(Vector3.Distance(new Vector3(1, -2511, 0), Play.Object("Sofas10H1").transform.position), 0, 0.01f);
         Play.Run("hold 535 250 0.3", "click DeleteItem", "wait 0.2");
         Assert.False(PlayerPrefs.HasKey("Sofas10H1"));
+        Assert.Null(Play.Object("Sofas10H1"));
     }
 
     [Fact]
