@@ -15,8 +15,10 @@ public class Scene01Tests
     public void PuppyBouncesSteersWrapsAndThePadsAndPalmsMoveUpAheadOfIt(string part)
     {
         Play.Start(part, "Scene01");
-        Assert.Contains("PlayOneShot airbornsound", Play.Run("wait 0.3"));
-        Assert.True(Puppy.position.y > 1, "bounced off the pad");
+        float low = Puppy.position.y;
+        for (int i = 0; i < 20; i++) { Play.Run("wait 0.02"); low = Mathf.Min(low, Puppy.position.y); }
+        Assert.Contains("PlayOneShot airbornsound", Play.Log);
+        Assert.True(Puppy.position.y > low + 3, "bounced more than 3 units off the pad");
         Play.Run(part == "001" ? "tilt 0.5 0 0" : "tilt 0 -0.5 0", "wait 0.1");
         Assert.True(Puppy.position.x > 0.5f, "tilt steers right");
         Puppy.position = new Vector3(4.9f, 8.5f, 3);
@@ -63,7 +65,13 @@ public class Scene01Tests
             Assert.Equal(1, PlayerPrefs.GetInt("CouchJumpLevel1Stars"));
             Play.Run("call PuppyControlScene01CSharp.loadmenu", "wait 0.02");
         }
-        else Play.Run("wait 6", "tap menu", "wait 0.6");
+        else
+        {
+            // The results' menu button is dead until it shows.
+            Play.Run("tap menu", "wait 0.6");
+            Assert.Equal("Scene01", Application.loadedLevelName);
+            Play.Run("wait 6", "tap menu", "wait 0.6");
+        }
         Assert.Equal("Menu", Application.loadedLevelName);
     }
 }

@@ -44,9 +44,22 @@ public class Scene04Tests
         Play.Start("002", "Scene04");
         Play.Run("wait 0.5");
         float ground = Puppy.position.y;
-        Play.Run("hold jumparea 0.1");
+        Play.Run("hold jumparea 0.2");
         Assert.True(Puppy.position.y > ground + 0.2f, "jumped");
         Assert.Contains("Play dock", Play.Run("wait 1", "hold dockarea 0.2"));
+    }
+
+    [Theory, InlineData("001", "swipe up"), InlineData("002", "hold dockarea 1")]
+    public void ADuckPassesUnderTheRaisedObstacleThatAStandingRunHits(string part, string duck)
+    {
+        Play.Start(part, "Scene04");
+        Play.Run("wait 0.5");
+        Vector3 ahead = new Vector3(Puppy.position.x + 2.5f, -4.5f, 0.2f);
+        Object.Instantiate(Play.Object("Obstecle3"), ahead, Quaternion.identity);
+        Assert.DoesNotContain("WallHit", Play.Run(duck, "wait 0.9"));
+        Assert.True(Puppy.position.x > ahead.x + 1, "passed under it");
+        Object.Instantiate(Play.Object("Obstecle3"), new Vector3(Puppy.position.x + 2.5f, -4.5f, 0.2f), Quaternion.identity);
+        Assert.Contains("WallHit", Play.Run("wait 1"));
     }
 
     [Theory, InlineData("001", "$1"), InlineData("002", "$5")]
@@ -66,7 +79,7 @@ public class Scene04Tests
             Play.Run("call CameraControlScene04CSharp.loadmenu");
             Assert.Equal("Yupeeee going to the park!", Play.Text("LoadingLabel"));
         }
-        else Play.Run("tap menu");
+        else Play.Run("wait 1", "tap menu");
         Play.Run("wait 0.6");
         Assert.Equal("Menu", Application.loadedLevelName);
     }

@@ -54,7 +54,8 @@ namespace UnityEngine
         public Rigidbody attachedRigidbody { get { return GetComponent<Rigidbody>(); } }
         internal Vector3 Min { get { return transform.TransformPoint(center) - Extents; } }
         internal Vector3 Max { get { return transform.TransformPoint(center) + Extents; } }
-        Vector3 Extents { get { Vector3 s = Vector3.Scale(transform.lossyScale, size) / 2; return new Vector3(Math.Abs(s.x), Math.Abs(s.y), Math.Abs(s.z)); } }
+        internal virtual Vector3 Size { get { return size; } }
+        Vector3 Extents { get { Vector3 s = Vector3.Scale(transform.lossyScale, Size) / 2; return new Vector3(Math.Abs(s.x), Math.Abs(s.y), Math.Abs(s.z)); } }
         internal bool Touches(Collider o, float margin)
         {
             Vector3 a = Min, b = Max, c = o.Min, d = o.Max;
@@ -92,6 +93,8 @@ namespace UnityEngine
         public float height = 2, radius = 0.5f;
         public bool isGrounded { get; private set; }
         public Vector3 velocity { get; private set; }
+        /// <summary>The capsule as a box: its diameter wide and deep, its height tall but never less than the diameter.</summary>
+        internal override Vector3 Size { get { return new Vector3(2 * radius, Math.Max(height, 2 * radius), 2 * radius); } }
 
         /// <summary>Moves by the motion, stops at what it runs into, and tells the controller's scripts what it hit.</summary>
         public CollisionFlags Move(Vector3 motion)
