@@ -148,7 +148,8 @@ public static class Host
             else if (w.StartsWith("parent=")) go.transform.SetParent(Find(w.Substring(7)).transform, false);
             else if (w == "inactive") go.SetActive(false);
             else if (w == "asset") continue;
-            else go.AddComponent(TypeNamed(w));
+            else if (typeof(Component).IsAssignableFrom(TypeNamed(w))) go.AddComponent(TypeNamed(w));
+            else throw new ArgumentException(w + ": not a component");
         }
     }
 
@@ -163,9 +164,8 @@ public static class Host
     // set Object.Type.field value ...  (an array takes one value a word)
     static void Set(string[] a)
     {
-        Hold();
         string[] path = a[1].Split('.');
-        GameObject go = Find(path[0]);
+        GameObject go = Find(path[0]) ?? throw new ArgumentException(path[0] + ": not in the scene");
         object target = go.GetComponent(TypeNamed(path[1]));
         FieldInfo f = target.GetType().GetField(path[2], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
         if (f != null && f.FieldType.IsArray)
@@ -311,17 +311,20 @@ public static class Host
     static Vector2 TouchPoint(string[] a, bool coordinates)
     {
         if (coordinates) return new Vector2(Num(a[1]), Num(a[2]));
-        Rect r = InScene(a[1]).GetComponent<GUIElement>().GetScreenRect();
+        GUIElement element = InScene(a[1]).GetComponent<GUIElement>() ?? throw new ArgumentException(a[1] + ": no GUI element");
+        Rect r = element.GetScreenRect();
         return new Vector2(r.x + r.width / 2, r.y + r.height / 2);
     }
 
     // call Type.Method [arg]: what a scene button wired to that method does.
     static void Call(string[] a)
     {
-        string[] path = a[1].Split('.');
+        string[] path = a.Length > 1 ? a[1].Split('.') : new string[0];
+        if (path.Length != 2) throw new ArgumentException("call Type.Method [arg]");
         Type t = TypeNamed(path[0]);
-        MonoBehaviour mb = (MonoBehaviour)PlayerLoop.AllObjects().Select(g => g.GetComponent(t)).First(c => c != null);
-        MethodInfo m = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).First(x => x.Name == path[1] && x.GetParameters().Length == (a.Length > 2 ? 1 : 0));
+        MonoBehaviour mb = (MonoBehaviour)PlayerLoop.AllObjects().Select(g => g.GetComponent(t)).FirstOrDefault(c => c != null) ?? throw new ArgumentException(path[0] + ": not in the scene");
+        MethodInfo m = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).FirstOrDefault(x => x.Name == path[1] && x.GetParameters().Length == (a.Length > 2 ? 1 : 0))
+            ?? throw new ArgumentException("no method " + a[1] + (a.Length > 2 ? " with one argument" : " without arguments"));
         PlayerLoop.Call(mb, path[1], a.Length > 2 ? Parse(m.GetParameters()[0].ParameterType, string.Join(" ", a.Skip(2))) : null, a.Length > 2);
     }
 

@@ -62,6 +62,18 @@ public class Scene04Tests
         Assert.Contains("WallHit", Play.Run("wait 1"));
     }
 
+    [Fact]
+    public void ASetOnASceneObjectHoldsNothingAndTheRestartedRunMoves()
+    {
+        Play.Start("002", "Scene04");
+        Play.Run("set Wall.Transform.position 400,-4.5,0", "wait 2");
+        Assert.Equal(400, Play.Object("Wall").transform.position.x);
+        Play.Run("tap restart", "wait 1");
+        float x = Puppy.position.x;
+        Play.Run("wait 1");
+        Assert.InRange(Puppy.position.x - x, 5.8f, 6.2f);
+    }
+
     [Theory, InlineData("001", "$1"), InlineData("002", "$5")]
     public void CoinsAddUpAndTheWallEndsTheRunWithResultsAndSavedCoins(string part, string cash)
     {
