@@ -190,10 +190,8 @@ public static class Host
         if (t == typeof(float)) return Num(s);
         if (t == typeof(int)) return int.Parse(s, CultureInfo.InvariantCulture);
         if (t == typeof(bool)) return bool.Parse(s);
-        if (t.IsEnum) return Enum.Parse(t, s);
         if (t == typeof(LayerMask)) return (LayerMask)int.Parse(s, CultureInfo.InvariantCulture);
         if (t == typeof(Vector3)) return new Vector3(n[0], n[1], n[2]);
-        if (t == typeof(Vector2)) return new Vector2(n[0], n[1]);
         if (t == typeof(Color)) return new Color(n[0], n[1], n[2], n.Length > 3 ? n[3] : 1);
         if (t == typeof(Rect)) return new Rect(n[0], n[1], n[2], n[3]);
         GameObject go = Find(s);

@@ -3,7 +3,6 @@ using Xunit;
 
 public class DogActivityTests
 {
-    static float Bar(string name) { return Play.Object(name).GetComponent<UIProgressBar>().value; }
     static Transform Dog { get { return Play.Object("Dog").transform; } }
 
     [Fact]
@@ -19,12 +18,12 @@ public class DogActivityTests
         Assert.True(Play.Object("BallInMouth").activeSelf || Dog.position.magnitude < 1, "picked up the ball");
         Play.Run("wait 3");
         Assert.InRange(Dog.position.magnitude, 0, 1);
-        Assert.Equal(0.5f, Bar("FitchProgressBar"));
+        Assert.Equal(0.5f, Play.Bar("FitchProgressBar"));
         Play.Run("wait 1.1");
         Assert.True(Play.Object("UIBall").activeSelf);
         Play.Run("drag UIBall 0 200", "call DogMenuControlCSharp.ThrowBall", "wait 7");
         Assert.InRange(Dog.position.magnitude, 0, 1);
-        Assert.Equal(1, Bar("FitchProgressBar"));
+        Assert.Equal(1, Play.Bar("FitchProgressBar"));
     }
 
     [Fact]
@@ -34,7 +33,7 @@ public class DogActivityTests
         Play.Run("wait 0.1", "call DogMenuControlCSharp.ActivityFitch", "drag UIBall 0 2000", "call DogMenuControlCSharp.ThrowBall");
         Assert.DoesNotContain("FitchTimer < Time.time", Play.Run("wait 19.9"));
         Assert.Contains("FitchTimer < Time.time", Play.Run("wait 0.2"));
-        Assert.Equal(0, Bar("FitchProgressBar"));
+        Assert.Equal(0, Play.Bar("FitchProgressBar"));
     }
 
     [Fact]
@@ -48,11 +47,11 @@ public class DogActivityTests
             if (i < 5) Play.Run("wait 1.02");
         }
         Assert.Equal("Success!", Play.Text("MyTricksLabel"));
-        Assert.Equal(0.5f, Bar("TricksProgressBar"));
+        Assert.Equal(0.5f, Play.Bar("TricksProgressBar"));
         Play.Run("call DogMenuControlCSharp.StartTricks", "wait 4.1");
         Play.Run(Play.Text("MyTricksLabel") == "Swipe Up" ? "swipe down" : "swipe up");
         Assert.Equal("Failed!", Play.Text("MyTricksLabel"));
-        Assert.Equal(0.5f, Bar("TricksProgressBar"));
+        Assert.Equal(0.5f, Play.Bar("TricksProgressBar"));
     }
 
     [Fact]
@@ -64,7 +63,7 @@ public class DogActivityTests
         Assert.True(Play.Object("MainCamera").transform.position.z > -3, "the camera follows");
         Play.Run("wait 12");
         Assert.InRange(Dog.position.magnitude, 0, 0.2f);
-        Assert.Equal(1, Bar("WalkProgressBar"));
+        Assert.Equal(1, Play.Bar("WalkProgressBar"));
         Assert.Equal(1, PlayerPrefs.GetFloat("WalkProgress"));
     }
 

@@ -3,8 +3,6 @@ using Xunit;
 
 public class DogHouseTests
 {
-    static bool Shown(string name) { return Play.Object(name).activeSelf; }
-
     static void Start(int coins, int diamonds) { Play.Start("001", "DogHouse", "MyCoins", coins, "MyDiamonds", diamonds); }
 
     // Buys sofa 1 (400 coins) and places it one unit right of where its window opens.
@@ -18,9 +16,9 @@ public class DogHouseTests
     {
         Start(0, 0);
         Play.Run("call DogHouseControlCSharp.Sofas", "call DogHouseControlCSharp.Windows");
-        Assert.True(Shown("WindowsPanel"));
-        Assert.False(Shown("SofasPanel"));
-        Assert.False(Shown("ItemButtons"));
+        Assert.True(Play.Shown("WindowsPanel"));
+        Assert.False(Play.Shown("SofasPanel"));
+        Assert.False(Play.Shown("ItemButtons"));
     }
 
     [Fact]
@@ -47,13 +45,13 @@ public class DogHouseTests
     {
         Start(100, 50);
         Play.Run("call DogHouseControlCSharp.Sofas", "call DogHouseControlCSharp.PurchaseSofas 1");
-        Assert.True(Shown("NotEnoughCoinsPanel"));
+        Assert.True(Play.Shown("NotEnoughCoinsPanel"));
         Assert.Equal("40", Play.Text("NotEnoughCoinsDiamondLabel"));
         Play.Run("call DogHouseControlCSharp.PurchaseWithDiamonds");
         Assert.Equal(10, PlayerPrefs.GetInt("MyDiamonds"));
         Assert.NotNull(Play.Object("SofaWindow(Clone)"));
         Play.Run("click SofaOk", "wait 0.6", "call DogHouseControlCSharp.PurchaseSofas 2", "call DogHouseControlCSharp.PurchaseWithDiamonds");
-        Assert.True(Shown("NotEnoughDiamondsPanel"));
+        Assert.True(Play.Shown("NotEnoughDiamondsPanel"));
         Assert.Equal(10, PlayerPrefs.GetInt("MyDiamonds"));
     }
 
@@ -104,9 +102,9 @@ public class DogHouseTests
         Assert.Equal("Transaction Failed! Please Try Again Later...", Play.Text("messagelabel"));
         Assert.Equal(0, PlayerPrefs.GetInt("MyDiamonds"));
         Play.Run("call DogHouseControlCSharp.TakeScreenShot", "wait 0.1");
-        Assert.False(Shown("MenuButton"));
+        Assert.False(Play.Shown("MenuButton"));
         Assert.Contains("Success : ", Play.Run("wait 0.3"));
-        Assert.True(Shown("MenuButton"));
+        Assert.True(Play.Shown("MenuButton"));
         Play.Run("call DogHouseControlCSharp.BackToMenu");
         Assert.Equal("Yupeeee going to the park!", Play.Text("LoadingLabel"));
         Play.Run("wait 0.6");

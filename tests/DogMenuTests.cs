@@ -4,9 +4,6 @@ using Xunit;
 
 public class DogMenuTests
 {
-    static bool Shown(string name) { return Play.Object(name).activeSelf; }
-    static float Bar(string name) { return Play.Object(name).GetComponent<UIProgressBar>().value; }
-
     static void Start(params object[] prefs) { Play.Start("001", "Menu", prefs); }
 
     static object[] Now(int minutesAgo)
@@ -23,7 +20,7 @@ public class DogMenuTests
         Host.Start("001", "Menu", file);
         Play.Run("wait 0.1");
         Assert.Equal("200", Play.Text("CoinsLabel"));
-        Assert.True(Shown("FreeCoinsPanel"));
+        Assert.True(Play.Shown("FreeCoinsPanel"));
         Assert.Equal("10", Play.Text("HeaderDiamondsLabel"));
         Assert.Equal(1, PlayerPrefs.GetInt("CurOwnedHouse"));
         Assert.Equal(1, PlayerPrefs.GetInt("CurChoosenHouse"));
@@ -33,22 +30,22 @@ public class DogMenuTests
         Play.Run("wait 0.1");
         System.IO.File.Delete(file);
         Assert.Equal("55", Play.Text("CoinsLabel"));
-        Assert.False(Shown("FreeCoinsPanel"));
+        Assert.False(Play.Shown("FreeCoinsPanel"));
     }
 
     [Fact]
     public void ActivityBarsDrainWithTheTimeSinceTheLastQuit()
     {
         Start("EatingProgress", 1f, "WalkProgress", 0.4f, "LastTodayDay", DateTime.Now.Day % 28 + 1);
-        Assert.Equal(0, Bar("EatingProgressBar"));
+        Assert.Equal(0, Play.Bar("EatingProgressBar"));
         Start(Concat(Now(0), "EatingProgress", 1f, "WalkProgress", 0.4f));
-        Assert.Equal(1, Bar("EatingProgressBar"));
-        Assert.Equal(0.4f, Bar("WalkProgressBar"));
+        Assert.Equal(1, Play.Bar("EatingProgressBar"));
+        Assert.Equal(0.4f, Play.Bar("WalkProgressBar"));
         if (DateTime.Now.Minute >= 31 && DateTime.Now.Second < 55)
         {
             Start(Concat(Now(31), "EatingProgress", 1f, "WalkProgress", 0.4f));
-            Assert.Equal(0.5f, Bar("EatingProgressBar"));
-            Assert.Equal(0.4f, Bar("WalkProgressBar"));
+            Assert.Equal(0.5f, Play.Bar("EatingProgressBar"));
+            Assert.Equal(0.4f, Play.Bar("WalkProgressBar"));
         }
         PlayerLoop.Quit();
         Assert.Equal(DateTime.Now.Hour, PlayerPrefs.GetInt("LastTodayHour"));
@@ -70,14 +67,14 @@ public class DogMenuTests
         Assert.Contains("CrossFade eatingdrinking", Play.Run("wait 2.5"));
         Assert.InRange(Vector3.Distance(Play.Object("Dog").transform.position, Play.Object("EatingPos").transform.position), 0, 1);
         Play.Run("wait 5");
-        Assert.Equal(0.8f, Bar("EatingProgressBar"));
+        Assert.Equal(0.8f, Play.Bar("EatingProgressBar"));
         Play.Run("call DogMenuControlCSharp.ActivityEat", "call DogMenuControlCSharp.PurchaseFood 3");
-        Assert.True(Shown("NotEnoughCoinsPanel"));
+        Assert.True(Play.Shown("NotEnoughCoinsPanel"));
         Assert.Equal("10", Play.Text("NotEnoughCoinsLabel"));
         Play.Run("call DogMenuControlCSharp.GetMoreCoins");
         Assert.Equal(0, PlayerPrefs.GetInt("MyDiamonds"));
         Assert.Equal(50, PlayerPrefs.GetInt("MyCoins"));
-        Assert.False(Shown("NotEnoughCoinsPanel"));
+        Assert.False(Play.Shown("NotEnoughCoinsPanel"));
     }
 
     [Fact]
@@ -86,7 +83,7 @@ public class DogMenuTests
         Start("DogLevelProgress", 0.95f, "DogLevelInt", 4);
         Play.Run("call DogMenuControlCSharp.ActivityToilet");
         string log = Play.Run("wait 9");
-        Assert.Equal(1, Bar("ToiletProgressBar"));
+        Assert.Equal(1, Play.Bar("ToiletProgressBar"));
         Assert.Equal("5", Play.Text("DogLevelUI"));
         Assert.Equal(5, PlayerPrefs.GetInt("DogLevelInt"));
         Assert.Contains("Play dance", log);
@@ -99,14 +96,14 @@ public class DogMenuTests
         Start("DogLevelInt", 10, "MyDiamonds", 700);
         Assert.False(Play.Object("HouseLock0").activeSelf);
         Play.Run("call DogMenuControlCSharp.LoadCurHouse 2");
-        Assert.True(Shown("UnlockHouseUpgradepanel"));
+        Assert.True(Play.Shown("UnlockHouseUpgradepanel"));
         Play.Run("call DogMenuControlCSharp.PurchaseCurHouse 2");
         Assert.Equal(2, PlayerPrefs.GetInt("CurOwnedHouse"));
         Assert.Equal(100, PlayerPrefs.GetInt("MyDiamonds"));
         Play.Run("call DogMenuControlCSharp.LoadCurHouse 3");
         Assert.Equal("300", Play.Text("SkipDogLevelAmountLabel"));
         Play.Run("call DogMenuControlCSharp.PurchaseSkipDogLevel");
-        Assert.True(Shown("NotEnoughDiamondsPanel"));
+        Assert.True(Play.Shown("NotEnoughDiamondsPanel"));
         Play.Run("call DogMenuControlCSharp.LoadCurHouse 2", "wait 0.6");
         Assert.Equal(2, PlayerPrefs.GetInt("CurChoosenHouse"));
         Assert.Equal("DogHouse", Application.loadedLevelName);
@@ -117,7 +114,7 @@ public class DogMenuTests
     {
         Start();
         Play.Run("call DogMenuControlCSharp." + method);
-        Assert.True(Shown("LoadingGO"));
+        Assert.True(Play.Shown("LoadingGO"));
         Play.Run("wait 0.6");
         Assert.Equal(scene, Application.loadedLevelName);
     }
@@ -136,10 +133,10 @@ public class DogMenuTests
     {
         Start();
         Play.Run("call DogMenuControlCSharp.Buying14000");
-        Assert.False(Shown("ActivitiesPanel"));
+        Assert.False(Play.Shown("ActivitiesPanel"));
         Play.Run("wait 0.1");
         Assert.Equal("Transaction Failed! Please Try Again Later...", Play.Text("messagelabel"));
-        Assert.True(Shown("ActivitiesPanel"));
+        Assert.True(Play.Shown("ActivitiesPanel"));
         Assert.Equal(10, PlayerPrefs.GetInt("MyDiamonds"));
     }
 
@@ -148,9 +145,9 @@ public class DogMenuTests
     {
         Start();
         Play.Run("call DogMenuControlCSharp.TakeScreenShot", "wait 0.1");
-        Assert.False(Shown("HeaderGO"));
+        Assert.False(Play.Shown("HeaderGO"));
         Assert.Contains("[screenshot] saved", Play.Run("wait 0.3"));
-        Assert.True(Shown("HeaderGO"));
+        Assert.True(Play.Shown("HeaderGO"));
         Assert.Equal("Photo saved to your device's album", Play.Text("messagelabel"));
     }
 }

@@ -4,10 +4,9 @@ using Xunit;
 public class IntroTests
 {
     [Fact]
-    public void Intro001InitialisesBillingAndLoadsTheMenuAfterItsWait()
+    public void Intro001LoadsTheMenuAfterItsWait()
     {
         Play.Start("001", "Intro");
-        Assert.True(GoogleIAB.billingSupported);
         Play.Run("wait 4.9");
         Assert.Equal("Intro", Application.loadedLevelName);
         Play.Run("wait 0.2");

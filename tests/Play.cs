@@ -36,6 +36,10 @@ public static class Play
 
     public static GameObject Object(string name) { return Host.Find(name); }
 
+    public static bool Shown(string name) { return Object(name).activeSelf; }
+
+    public static float Bar(string name) { return Object(name).GetComponent<UIProgressBar>().value; }
+
     /// <summary>The text a label shows, NGUI's or the legacy GUI's.</summary>
     public static string Text(string name)
     {

@@ -209,7 +209,7 @@ public class PuppyControlScene07 : MonoBehaviour
         totaltime.enabled = false;
         bonus.enabled = false;
         controller = ((CharacterController)GetComponent(typeof(CharacterController)));
-        // The saved MyTruck value is used as an index into MyMaterial, so it must stay below
+        // The saved MyDog value is used as an index into MyMaterial, so it must stay below
         // MyMaterial.Length.
         if (PlayerPrefs.HasKey("MyDog") == installed)
         {

@@ -14,7 +14,7 @@ public static class CaptureAndSaveEventListener
 
 public class CaptureAndSave : MonoBehaviour
 {
-    // A 1x1 white PNG.
+    // A 1x1 PNG: one yellow pixel at half opacity.
     static readonly byte[] blank = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mP8/5+hHgAHggJ/PchI7wAAAABJRU5ErkJggg==");
 
     public void CaptureAndSaveToAlbum()

@@ -23,14 +23,14 @@ public class FingerGestures : MonoBehaviour
     public static event FingerDragEndEventHandler OnFingerDragEnd;
 
     /// <summary>Pixels a finger moves before it drags, and before a quick stroke is a swipe.</summary>
-    public float dragThreshold = 5, swipeThreshold = 50;
+    const float dragThreshold = 5, swipeThreshold = 50;
     /// <summary>A stroke longer than this (seconds) is no swipe.</summary>
-    public float swipeMaxDuration = 0.5f;
+    const float swipeMaxDuration = 0.5f;
 
     public class Finger
     {
         public int Index;
-        public bool IsDown, dragging;
+        public bool dragging;
         public Vector2 Position, StartPosition;
         public float startTime;
         public float DistanceFromStart { get { return (Position - StartPosition).magnitude; } }
@@ -51,7 +51,7 @@ public class FingerGestures : MonoBehaviour
             Vector2 pos = touch.position, delta = pos - f.Position;
             if (touch.phase == TouchPhase.Began)
             {
-                f.IsDown = true; f.dragging = false;
+                f.dragging = false;
                 f.Position = f.StartPosition = pos;
                 f.startTime = Time.time;
                 if (OnFingerDown != null) OnFingerDown(f.Index, pos);
@@ -74,7 +74,6 @@ public class FingerGestures : MonoBehaviour
             }
             else
             {
-                f.IsDown = false;
                 if (OnFingerUp != null) OnFingerUp(f.Index, pos, held);
                 if (f.dragging && OnFingerDragEnd != null) OnFingerDragEnd(f.Index, pos);
                 Vector2 move = pos - f.StartPosition;

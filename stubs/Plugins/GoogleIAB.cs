@@ -19,11 +19,8 @@ public class GoogleSkuInfo
 
 public static class GoogleIAB
 {
-    public static bool billingSupported { get; private set; }
-
     public static void init(string publicKey)
     {
-        billingSupported = true;
         Debug.Log("[billing] init: billing supported");
         GoogleIABManager.Answer(() => GoogleIABManager.billingSupportedEvent?.Invoke());
     }
@@ -49,7 +46,6 @@ public static class GoogleIAB
 public class GoogleIABManager : MonoBehaviour
 {
     public static Action billingSupportedEvent;
-    public static Action<string> billingNotSupportedEvent;
     public static Action<List<GooglePurchase>, List<GoogleSkuInfo>> queryInventorySucceededEvent;
     public static Action<string> queryInventoryFailedEvent;
     public static Action<GooglePurchase> purchaseSucceededEvent;

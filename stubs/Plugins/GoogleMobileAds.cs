@@ -15,11 +15,7 @@ namespace GoogleMobileAds.Api
         }
     }
 
-    public class Reward : EventArgs
-    {
-        public string Type;
-        public double Amount;
-    }
+    public class Reward : EventArgs { }
 
     public class BannerView
     {
@@ -35,7 +31,6 @@ namespace GoogleMobileAds.Api
         public void LoadAd(AdRequest request) { Debug.Log("[ads] interstitial: no fill"); }
         public bool IsLoaded() { return false; }
         public void Show() { }
-        public void Destroy() { }
     }
 
     public class RewardBasedVideoAd

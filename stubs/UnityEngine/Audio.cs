@@ -19,8 +19,7 @@ namespace UnityEngine
             Log("Play", clip);
         }
         public void Stop() { playingUntil = -1; }
-        public void PlayOneShot(AudioClip oneShot) { PlayOneShot(oneShot, 1); }
-        public void PlayOneShot(AudioClip oneShot, float volumeScale) { Log("PlayOneShot", oneShot); }
+        public void PlayOneShot(AudioClip oneShot) { Log("PlayOneShot", oneShot); }
         void Log(string what, AudioClip c) { Debug.Log("[sound] " + gameObject.name + ": " + what + " " + (c == null ? "(no clip)" : c.name)); }
     }
 }

@@ -3,12 +3,12 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum TouchPhase { Began, Moved, Stationary, Ended }
 
     public struct Touch
     {
         public int fingerId;
-        public Vector2 position, deltaPosition;
+        public Vector2 position;
         public float deltaTime;
         public int tapCount;
         public TouchPhase phase;

@@ -5,7 +5,6 @@ namespace UnityEngine.AI
     public struct NavMeshHit
     {
         public Vector3 position;
-        public bool hit;
     }
 
     public class NavMeshPath
@@ -18,7 +17,7 @@ namespace UnityEngine.AI
         /// <summary>Every point is on the mesh here, so the sample is the point itself.</summary>
         public static bool SamplePosition(Vector3 sourcePosition, out NavMeshHit hit, float maxDistance, int areaMask)
         {
-            hit = new NavMeshHit { position = sourcePosition, hit = true };
+            hit = new NavMeshHit { position = sourcePosition };
             return true;
         }
 

@@ -30,16 +30,13 @@ namespace UnityEngine
         public static void Destroy(Object obj) { Destroy(obj, 0); }
         public static void Destroy(Object obj, float t) { PlayerLoop.Destroy(obj, t); }
         public static void DontDestroyOnLoad(Object obj) { GameObject go = PlayerLoop.GameObjectOf(obj); if (go != null) go.keepOnLoad = true; }
-        public static Object Instantiate(Object original) { return Cloner.Clone(original, null, null); }
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Cloner.Clone(original, position, rotation); }
-        public static T Instantiate<T>(T original) where T : Object { return (T)Cloner.Clone(original, null, null); }
         public static Object FindObjectOfType(Type type)
         {
             foreach (GameObject go in PlayerLoop.SceneObjects())
                 if (go.activeInHierarchy) { Component c = go.GetComponent(type); if (c != null) return c; }
             return null;
         }
-        public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
     }
 
     public sealed class GameObject : Object
@@ -51,7 +48,6 @@ namespace UnityEngine
         public Transform transform { get; private set; }
         public GameObject gameObject { get { return this; } }
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name) : this(name, true) { }
         internal GameObject(string name, bool inScene)
         {
@@ -115,13 +111,6 @@ namespace UnityEngine
 
         public static GameObject Find(string name)
         {
-            if (name.Contains("/"))
-            {
-                string[] path = name.Trim('/').Split('/');
-                GameObject root = Find(path[0]);
-                Transform t = root == null ? null : root.transform.Find(string.Join("/", path.Skip(1)));
-                return t == null ? null : t.gameObject;
-            }
             return PlayerLoop.SceneObjects().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
         }
         public static GameObject FindWithTag(string tag) { return FindGameObjectsWithTag(tag).FirstOrDefault(); }
@@ -140,11 +129,6 @@ namespace UnityEngine
         public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
         public T[] GetComponents<T>() { return gameObject.GetComponents<T>(); }
-        public T GetComponentInChildren<T>() { return gameObject.GetComponentInChildren<T>(); }
-        public T[] GetComponentsInChildren<T>() { return gameObject.GetComponentsInChildren<T>(); }
-        public void SendMessage(string methodName) { gameObject.SendMessage(methodName); }
-        public void SendMessage(string methodName, object value) { gameObject.SendMessage(methodName, value); }
-        public void SendMessage(string methodName, object value, SendMessageOptions options) { gameObject.SendMessage(methodName, value, options); }
     }
 
     public class Behaviour : Component
@@ -167,13 +151,9 @@ namespace UnityEngine
     public class MonoBehaviour : Behaviour
     {
         internal bool awoken, started;
-        public bool useGUILayout = true;
         public Coroutine StartCoroutine(IEnumerator routine) { return PlayerLoop.StartCoroutine(this, routine); }
-        public Coroutine StartCoroutine(string methodName) { return StartCoroutine((IEnumerator)PlayerLoop.Method(GetType(), methodName, 0).Invoke(this, null)); }
-        public void Invoke(string methodName, float time) { PlayerLoop.Invoke(this, methodName, time, -1); }
         public void InvokeRepeating(string methodName, float time, float repeatRate) { PlayerLoop.Invoke(this, methodName, time, repeatRate); }
         public void CancelInvoke() { PlayerLoop.CancelInvoke(this, null); }
-        public void CancelInvoke(string methodName) { PlayerLoop.CancelInvoke(this, methodName); }
         public static void print(object message) { Debug.Log(message); }
     }
 
@@ -196,16 +176,6 @@ namespace UnityEngine
             if (worldPositionStays) { position = pos; rotation = rot; }
         }
         public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
-        public Transform Find(string path)
-        {
-            Transform t = this;
-            foreach (string part in path.Split('/'))
-            {
-                t = t.children.FirstOrDefault(c => c.gameObject.name == part);
-                if (t == null) return null;
-            }
-            return t;
-        }
 
         public Vector3 position
         {
@@ -230,7 +200,6 @@ namespace UnityEngine
         public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
         public Vector3 InverseTransformDirection(Vector3 d) { return Quaternion.Inverse(rotation) * d; }
 
-        public void Translate(Vector3 translation) { Translate(translation, Space.Self); }
         public void Translate(Vector3 translation, Space relativeTo) { position += relativeTo == Space.World ? translation : TransformDirection(translation); }
         public void Rotate(Vector3 eulers) { Rotate(eulers, Space.Self); }
         public void Rotate(Vector3 eulers, Space relativeTo)
@@ -297,7 +266,7 @@ namespace UnityEngine
         {
             for (Type t = from.GetType(); t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    if (f.DeclaringType != typeof(MonoBehaviour) || f.Name == "useGUILayout") f.SetValue(to, Remap(f.GetValue(from), map));
+                    if (f.DeclaringType != typeof(MonoBehaviour)) f.SetValue(to, Remap(f.GetValue(from), map));
             if (from is Behaviour) ((Behaviour)to).enabled = ((Behaviour)from).enabled;
         }
         static object Remap(object value, Dictionary<Object, Object> map)

@@ -7,7 +7,7 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
+    public enum ForceMode { VelocityChange }
 
     public struct LayerMask
     {
@@ -42,14 +42,12 @@ namespace UnityEngine
     public struct RaycastHit
     {
         public Vector3 point;
-        public float distance;
         public Collider collider;
-        public Transform transform { get { return collider == null ? null : collider.transform; } }
     }
 
     public class Collider : Component
     {
-        public bool isTrigger, enabled = true;
+        public bool isTrigger;
         public Vector3 center = Vector3.zero, size = Vector3.one;
         public Rigidbody attachedRigidbody { get { return GetComponent<Rigidbody>(); } }
         internal Vector3 Min { get { return transform.TransformPoint(center) - Extents; } }
@@ -83,9 +81,7 @@ namespace UnityEngine
     public class ControllerColliderHit
     {
         public Collider collider;
-        public Vector3 point, normal, moveDirection;
         public GameObject gameObject { get { return collider.gameObject; } }
-        public Transform transform { get { return collider.transform; } }
     }
 
     public class CharacterController : Collider
@@ -106,7 +102,7 @@ namespace UnityEngine
             {
                 Vector3 shift = Physics.PushOut(this, other);
                 flags |= shift.y > 0 ? CollisionFlags.Below : shift.y < 0 ? CollisionFlags.Above : CollisionFlags.Sides;
-                gameObject.SendMessage("OnControllerColliderHit", new ControllerColliderHit { collider = other, point = transform.position, normal = shift.normalized, moveDirection = motion.normalized }, SendMessageOptions.DontRequireReceiver);
+                gameObject.SendMessage("OnControllerColliderHit", new ControllerColliderHit { collider = other }, SendMessageOptions.DontRequireReceiver);
             }
             isGrounded = (flags & CollisionFlags.Below) != 0;
             velocity = Time.deltaTime > 0 ? (transform.position - start) / Time.deltaTime : Vector3.zero;
@@ -117,20 +113,13 @@ namespace UnityEngine
     public class Collision
     {
         public Collider collider;
-        public Vector3 relativeVelocity;
-        public GameObject gameObject { get { return collider.gameObject; } }
     }
 
     public class Rigidbody : Component
     {
         public Vector3 velocity = Vector3.zero;
-        public bool isKinematic, useGravity = true;
-        public float mass = 1;
-        public void AddForce(Vector3 force, ForceMode mode)
-        {
-            float dt = Time.fixedDeltaTime;
-            velocity += mode == ForceMode.VelocityChange ? force : mode == ForceMode.Impulse ? force / mass : mode == ForceMode.Acceleration ? force * dt : force * dt / mass;
-        }
+        public bool useGravity = true;
+        public void AddForce(Vector3 force, ForceMode mode) { velocity += force; }
         public void AddRelativeForce(Vector3 force, ForceMode mode) { AddForce(transform.TransformDirection(force), mode); }
     }
 
@@ -142,14 +131,14 @@ namespace UnityEngine
 
         internal static IEnumerable<Collider> Colliders()
         {
-            return PlayerLoop.AllObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<Collider>()).Where(c => c.enabled);
+            return PlayerLoop.AllObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<Collider>());
         }
 
         /// <summary>One physics step: bodies move and rest on what they hit; contacts that begin or end are sent.</summary>
         internal static void Step()
         {
             Collider[] all = Colliders().ToArray();
-            foreach (Rigidbody body in PlayerLoop.AllObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<Rigidbody>()).Where(b => !b.isKinematic))
+            foreach (Rigidbody body in PlayerLoop.AllObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<Rigidbody>()))
             {
                 float dt = Time.fixedDeltaTime;
                 if (body.useGravity) body.velocity += gravity * dt;
@@ -201,10 +190,8 @@ namespace UnityEngine
         static void Send(Collider to, Collider other, string phase, bool trigger)
         {
             if (trigger) to.gameObject.SendMessage("OnTrigger" + phase, other, SendMessageOptions.DontRequireReceiver);
-            else to.gameObject.SendMessage("OnCollision" + phase, new Collision { collider = other, relativeVelocity = Velocity(other) - Velocity(to) }, SendMessageOptions.DontRequireReceiver);
+            else to.gameObject.SendMessage("OnCollision" + phase, new Collision { collider = other }, SendMessageOptions.DontRequireReceiver);
         }
-
-        static Vector3 Velocity(Collider c) { Rigidbody b = c.attachedRigidbody; return b == null ? Vector3.zero : b.velocity; }
 
         public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance, int layerMask)
         {
@@ -214,7 +201,7 @@ namespace UnityEngine
                 if ((layerMask & (1 << c.gameObject.layer)) != 0 && c.Raycast(ray, maxDistance, out d) && d < best)
                 {
                     best = d;
-                    hit = new RaycastHit { collider = c, distance = d, point = ray.GetPoint(d) };
+                    hit = new RaycastHit { collider = c, point = ray.GetPoint(d) };
                 }
             return hit.collider != null;
         }

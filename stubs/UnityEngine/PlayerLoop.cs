@@ -279,7 +279,7 @@ namespace UnityEngine
             HoldAwake();
             if (SceneLoader != null) SceneLoader(name);
             ReleaseAwake();
-            foreach (AsyncOperation op in loading) { op.isDone = true; op.progress = 1; }
+            foreach (AsyncOperation op in loading) { op.isDone = true; }
             loading.Clear();
         }
 
@@ -310,7 +310,6 @@ namespace UnityEngine
     public class AsyncOperation : YieldInstruction
     {
         public bool isDone { get; internal set; }
-        public float progress { get; internal set; }
     }
 
     public static class Time
@@ -329,7 +328,7 @@ namespace UnityEngine
         }
     }
 
-    public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+    public enum NetworkReachability { ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
 
     public static class Application
     {
@@ -339,7 +338,6 @@ namespace UnityEngine
         public static void LoadLevel(string name) { PlayerLoop.RequestLevel(name); }
         public static void LoadLevel(int index) { LoadLevel(PlayerLoop.LevelName(index)); }
         public static AsyncOperation LoadLevelAsync(string name) { return PlayerLoop.RequestLevel(name); }
-        public static AsyncOperation LoadLevelAsync(int index) { return LoadLevelAsync(PlayerLoop.LevelName(index)); }
     }
 
     public static class Debug

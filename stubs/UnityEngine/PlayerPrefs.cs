@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's PlayerPrefs: kept in memory, saved to the file the host names (tests name none).
+// Stand-in for the Unity engine's PlayerPrefs: kept in memory, saved to the file the host names (or none).
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
@@ -10,7 +10,7 @@ namespace UnityEngine
     {
         static readonly SortedDictionary<string, object> values = new SortedDictionary<string, object>(System.StringComparer.Ordinal);
         /// <summary>The file Save writes and Load reads; null keeps the values in memory only.</summary>
-        public static string path;
+        static string path;
 
         public static int GetInt(string key) { return GetInt(key, 0); }
         public static int GetInt(string key, int defaultValue) { object v; return values.TryGetValue(key, out v) && v is int ? (int)v : defaultValue; }

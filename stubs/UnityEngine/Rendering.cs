@@ -20,7 +20,6 @@ namespace UnityEngine
     public class Renderer : Component
     {
         Material shared;
-        public bool enabled = true;
         public Material material { get { return shared ?? (shared = new Material { name = gameObject.name }); } set { shared = value; } }
     }
     public class MeshRenderer : Renderer { }
@@ -80,8 +79,7 @@ namespace UnityEngine
 
     public class AnimationState
     {
-        public string name;
-        public float length = 1, speed = 1, time;
+        public float length = 1, speed = 1;
         public WrapMode wrapMode;
     }
 
@@ -98,7 +96,7 @@ namespace UnityEngine
             get
             {
                 AnimationState s;
-                if (!states.TryGetValue(name, out s)) states[name] = s = new AnimationState { name = name, wrapMode = wrapMode };
+                if (!states.TryGetValue(name, out s)) states[name] = s = new AnimationState { wrapMode = wrapMode };
                 return s;
             }
         }
@@ -113,7 +111,6 @@ namespace UnityEngine
         public void CrossFade(string name, float fadeLength) { Start("CrossFade", name); }
         public bool Play(string name) { Start("Play", name); return true; }
         public void Stop() { playing = null; }
-        public void Rewind() { startedAt = Time.time; }
         public void Rewind(string name) { if (playing == name) startedAt = Time.time; }
         void Start(string how, string name)
         {
@@ -136,7 +133,7 @@ namespace UnityEngine
 
     public struct Particle
     {
-        public Vector3 position, velocity;
+        public Vector3 position;
         public float energy;
     }
 
