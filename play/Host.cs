@@ -148,8 +148,12 @@ public static class Host
             else if (w.StartsWith("parent=")) go.transform.SetParent(Find(w.Substring(7)).transform, false);
             else if (w == "inactive") go.SetActive(false);
             else if (w == "asset") continue;
-            else if (typeof(Component).IsAssignableFrom(TypeNamed(w))) go.AddComponent(TypeNamed(w));
-            else throw new ArgumentException(w + ": not a component");
+            else
+            {
+                Type t = TypeNamed(w);
+                if (!typeof(Component).IsAssignableFrom(t)) throw new ArgumentException(w + ": not a component");
+                go.AddComponent(t);
+            }
         }
     }
 

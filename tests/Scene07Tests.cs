@@ -49,7 +49,7 @@ public class Scene07Tests
     }
 
     [Theory, InlineData("001", "$1"), InlineData("002", "$5")]
-    public void CoinsAddUpAndTheWallEndsTheRunWithResultsAndSavedCoins(string part, string cash)
+    public void CoinsAddUpAndAnObstacleEndsTheRunWithResultsAndSavedCoins(string part, string cash)
     {
         Play.Start(part, "Scene07");
         Play.Run("tilt 0 0 -0.7", "wait 2");
