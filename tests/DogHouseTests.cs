@@ -31,7 +31,7 @@ public class DogHouseTests
         Play.Run("click SofaRotate");
         Assert.Equal(15, Play.Object("SofaItem").transform.localEulerAngles.z, 1);
         string log = Play.Run("drag SofaWindow(Clone) 100 0", "click SofaOk", "wait 0.12");
-        Assert.Equal("(0),(1.0, -2512.0, 0.0)(-0.7, 0.1, 0.1, 0.7)", PlayerPrefs.GetString("Sofas10H1"));
+        Assert.StartsWith("(0),(1.00000, -2512.00000, 0.00000)(-0.70", PlayerPrefs.GetString("Sofas10H1"));
         Assert.Equal(0, PlayerPrefs.GetInt("SofasMul1H1"));
         Assert.NotNull(Play.Object("Sofas10H1"));
         Assert.Contains("CrossFade dance", log);
@@ -83,10 +83,11 @@ public class DogHouseTests
         // Rotate turns the item about the same axis as the purchase window's Rotate.
         Assert.InRange(Vector3.Distance(new Vector3(270, 15, 0), Play.Object("Sofas10H1").transform.eulerAngles), 0, 0.01f);
         Play.Run("click SetNewPos", "wait 0.6");
-        Assert.Matches(@"^\(0\),\(1\.0, -2511\.0, -?0\.0\)", PlayerPrefs.GetString("Sofas10H1"));
+        Assert.Matches(@"^\(0\),\(1\.00000, -251[01]\.\d{5}, -?0\.00000\)", PlayerPrefs.GetString("Sofas10H1"));
         PlayerLoop.LoadScene("DogHouse");
         Play.Run("wait 0.02");
-        Assert.InRange(Play.Object("Sofas10H1").transform.eulerAngles.y, 14, 17);
+        // The saved rotation is precise enough to come back as placed.
+        Assert.InRange(Vector3.Distance(new Vector3(270, 15, 0), Play.Object("Sofas10H1").transform.eulerAngles), 0, 0.01f);
         Play.Run("hold 535 250 0.3", "drag MoveDrag 100 0", "click ResetItem", "wait 0.6");
         Assert.InRange(Vector3.Distance(new Vector3(1, -2511, 0), Play.Object("Sofas10H1").transform.position), 0, 0.01f);
         Play.Run("hold 535 250 0.3", "click DeleteItem", "wait 0.2");

@@ -28,9 +28,9 @@ public class OnClickPurchasedOk : MonoBehaviour {
 	IEnumerator SetCurrentItemTrans()
 	{
 		yield return new WaitForSeconds(0.1f);
-		// Position and rotation are joined with default ToString formatting into one string for
-		// the controller.
-		string str = ItemToPlace.position.ToString() + ItemToPlace.rotation.ToString();
+		// Position and rotation are joined into one string for the controller, five decimals each
+		// so the reloaded pose matches the placed one.
+		string str = ItemToPlace.position.ToString("F5") + ItemToPlace.rotation.ToString("F5");
 		
 		print("Inside OnClickPurchaseOk s: " + str);
 		CurDogHouseController.SetCurrentItemTrans(str ,ItemToPlace);

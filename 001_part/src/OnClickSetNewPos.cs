@@ -28,7 +28,7 @@ public class OnClickSetNewPos : MonoBehaviour {
 	{
 		yield return new WaitForSeconds(0.1f);
 		// Only the string is passed on; the controller is not given the transform itself.
-		string str = ItemToPlace.position.ToString() + ItemToPlace.rotation.ToString();
+		string str = ItemToPlace.position.ToString("F5") + ItemToPlace.rotation.ToString("F5");
 		
 		print("Inside OnClickSetNewPos s: " + str);
 		CurDogHouseController.SetDragableItemNewTrans(str);
