@@ -31,21 +31,27 @@ public class Scene07Tests
         Assert.Contains(PlayerLoop.AllObjects(), g => g.name.StartsWith("Obstecle") && g.transform.position.x > Puppy.position.x);
     }
 
+    static string RunClearOfLines()
+    {
+        foreach (GameObject g in PlayerLoop.AllObjects()) if (g.name.StartsWith("Obstecle54")) Object.Destroy(g);
+        return Play.Run("wait 1");
+    }
+
     [Theory, InlineData("001"), InlineData("002")]
-    public void ARunHeldClearOfObstaclesSpeedsUpAfterThirtySpawns(string part)
+    public void ARunHeldClearOfObstaclesSpeedsUpAndSpawnsFasterAfterThirtySpawns(string part)
     {
         Play.Start(part, "Scene07");
         Play.Run("tilt 0 0 -0.4");
         // The lines of obstacles along x may come in any lane: the run is held clear of them.
-        for (int s = 0; s < 70 && !Play.Log.Contains("howhard = 31\n"); s++)
-        {
-            foreach (GameObject g in PlayerLoop.AllObjects()) if (g.name.StartsWith("Obstecle54")) Object.Destroy(g);
-            Play.Run("wait 1");
-        }
-        Assert.DoesNotContain("WallHit", Play.Log);
+        for (int s = 0; s < 70 && !Play.Log.Contains("howhard = 31\n"); s++) RunClearOfLines();
         float x = Puppy.position.x;
         Play.Run("wait 1");
         Assert.InRange(Puppy.position.x - x, 7.8f, 8.2f);
+        // Past 30 spawns they come every 0.5 to 1 s.
+        string later = "";
+        for (int s = 0; s < 5; s++) later += RunClearOfLines();
+        Assert.True(later.Split("howhard = ").Length > 6, "more than 5 spawns in 5 s");
+        Assert.DoesNotContain("WallHit", Play.Log);
     }
 
     [Theory, InlineData("001", "$1"), InlineData("002", "$5")]

@@ -178,11 +178,12 @@ public class PuppyControlScene04CSharp : MonoBehaviour
                          }
 
                  Instantiate(Obstecles[whichObstecle], ObteclePos, Obstecles[whichObstecle].transform.rotation);
+                 Invoke("MakeCoins", ObsteclesHowOften);
 
         }
         else
         {
-          // Once dead, stop the repeating spawn.
+          // Once dead, stop the spawns.
           CancelInvoke();
         }
     }
@@ -259,9 +260,8 @@ public class PuppyControlScene04CSharp : MonoBehaviour
 
         MyAnim.CrossFade("run", 0.5f);
 
-        // The first spawn comes after 5 seconds. The repeat interval is 3 or 4 seconds, taken from
-        // Awake's integer draw.
-        InvokeRepeating("MakeCoins", 5F, ObsteclesHowOften);
+        // The first spawn comes after 5 seconds; each spawn schedules the next at its band's interval.
+        Invoke("MakeCoins", 5F);
         
 
     }

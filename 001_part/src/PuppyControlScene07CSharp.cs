@@ -201,6 +201,7 @@ public class PuppyControlScene07CSharp : MonoBehaviour
                     Instantiate(Obstecles[whichObstecle], ObteclePos, Obstecles[whichObstecle].transform.rotation);
                 }
 
+            Invoke("MakeCoins", ObsteclesHowOften);
         }
         else
         {
@@ -280,8 +281,8 @@ public class PuppyControlScene07CSharp : MonoBehaviour
         MyAnim["walk"].speed  = 2.0f;
         MyAnim.CrossFade("walk", 0.5f);
 
-        // The first spawn comes after 5 seconds, then repeats every 1–2 seconds from Awake's draw.
-        InvokeRepeating("MakeCoins", 5F, ObsteclesHowOften);
+        // The first spawn comes after 5 seconds; each spawn schedules the next at its band's interval.
+        Invoke("MakeCoins", 5F);
         
 
     }

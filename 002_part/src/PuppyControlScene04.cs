@@ -120,7 +120,7 @@ public class PuppyControlScene04 : MonoBehaviour
 	private int mycars;
 
 	/// <summary>
-	/// Spawns one obstacle ahead of the player; it is driven by InvokeRepeating from Main and
+	/// Spawns one obstacle ahead of the player and schedules the next; Main starts it, and it
 	/// cancels itself once dead.
 	/// </summary>
 	public virtual void MakeCoins()
@@ -133,8 +133,7 @@ public class PuppyControlScene04 : MonoBehaviour
 		// howhard counts the spawns made so far and selects the difficulty tiers below.
 		howhard++;
 		print(RuntimeServices.op_Addition("howhard = ", howhard));
-		// This value is never passed back to InvokeRepeating, so changing it here does not alter
-		// the spawn rate.
+		// The next spawn comes after this many seconds, or a band's value below.
 		ObsteclesHowOften = UnityEngine.Random.Range(3, 5);
 		ObteclePos.x = myTransform.position.x;
 		ObteclePos.x += UnityEngine.Random.Range(10f, 20f);
@@ -171,6 +170,7 @@ public class PuppyControlScene04 : MonoBehaviour
 		}
 		// Spawned obstacles are never destroyed by this class.
 		UnityEngine.Object.Instantiate(Obstecles[whichObstecle], ObteclePos, Obstecles[whichObstecle].transform.rotation);
+		Invoke("MakeCoins", ObsteclesHowOften);
 	}
 
 	public virtual void Awake()
@@ -444,8 +444,7 @@ public class PuppyControlScene04 : MonoBehaviour
 
 	public virtual void Main()
 	{
-		// The interval is read once when this runs, so it stays at the 3 or 4 picked in Awake for
-		// the whole run.
-		InvokeRepeating("MakeCoins", 5f, (float)ObsteclesHowOften);
+		// The first spawn comes after 5 s; each spawn schedules the next.
+		Invoke("MakeCoins", 5f);
 	}
 }

@@ -180,10 +180,11 @@ public class PuppyControlScene07 : MonoBehaviour
                     }
                 }
             }
+            Invoke("MakeCoins", ObsteclesHowOften);
         }
         else
         {
-            // After death, this stops the repeating spawn call started in Main.
+            // After death, this stops the spawn call scheduled last.
             CancelInvoke();
         }
     }
@@ -195,8 +196,6 @@ public class PuppyControlScene07 : MonoBehaviour
         minutes = 0;
         curseconds = Time.time;
         myTransform = transform;
-        // This is the repeat rate Main hands to InvokeRepeating. That call reads it once, so the
-        // later values set in MakeCoins do not change it.
         ObsteclesHowOften = Random.Range(1f, 2f);
     }
 
@@ -476,8 +475,7 @@ public class PuppyControlScene07 : MonoBehaviour
 
     public virtual void Main()
     {
-        // The first spawn happens after 5 s. The interval is whatever ObsteclesHowOften held when
-        // this call was made.
-        InvokeRepeating("MakeCoins", 5f, ObsteclesHowOften);
+        // The first spawn happens after 5 s; each spawn schedules the next at its band's interval.
+        Invoke("MakeCoins", 5f);
     }
 }

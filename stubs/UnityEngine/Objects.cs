@@ -152,6 +152,7 @@ namespace UnityEngine
     {
         internal bool awoken, started;
         public Coroutine StartCoroutine(IEnumerator routine) { return PlayerLoop.StartCoroutine(this, routine); }
+        public void Invoke(string methodName, float time) { PlayerLoop.Invoke(this, methodName, time, 0); }
         public void InvokeRepeating(string methodName, float time, float repeatRate) { PlayerLoop.Invoke(this, methodName, time, repeatRate); }
         public void CancelInvoke() { PlayerLoop.CancelInvoke(this, null); }
         public static void print(object message) { Debug.Log(message); }
