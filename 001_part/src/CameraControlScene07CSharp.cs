@@ -52,6 +52,15 @@ public class CameraControlScene07CSharp : MonoBehaviour {
 		
 	}
 	
+	void OnDestroy()
+	{
+		// The interstitial goes with the scene; the shared video ad keeps no handler of this one.
+		interstitial.OnAdClosed -= HandleOnAdClosed;
+		interstitial.Destroy();
+		rewardBasedVideo.OnAdRewarded -= AdRewarded;
+		rewardBasedVideo.OnAdClosed -= HandleOnAdClosed;
+	}
+	
 	
 	// Use this for initialization
 	void Start () {
@@ -214,8 +223,10 @@ public class CameraControlScene07CSharp : MonoBehaviour {
 		}else 
 		{
 			string adUnitId = "YOUR_INTERSTITIAL_AD_UNIT_ID";
-			// The new interstitial has no OnAdClosed handler, unlike the one built in Awake.
+			// The old interstitial is released; the new one gets the same close handler as Awake's.
+			interstitial.Destroy();
 			interstitial = new InterstitialAd(adUnitId);
+			interstitial.OnAdClosed += HandleOnAdClosed;
 			
 			// Create an empty ad request.
 			AdRequest request = new AdRequest.Builder().Build();
@@ -225,7 +236,7 @@ public class CameraControlScene07CSharp : MonoBehaviour {
 			
 			string adUnitIdVideo = "YOUR_REWARDED_VIDEO_AD_UNIT_ID";
 			// RewardBasedVideoAd.Instance is a shared singleton, so the handlers attached in Awake
-			// stay on it.
+			// stay on it until OnDestroy.
 			rewardBasedVideo = RewardBasedVideoAd.Instance;
 			
 			// Create an empty ad request.

@@ -31,6 +31,7 @@ namespace GoogleMobileAds.Api
         public void LoadAd(AdRequest request) { Debug.Log("[ads] interstitial: no fill"); }
         public bool IsLoaded() { return false; }
         public void Show() { }
+        public void Destroy() { }
     }
 
     public class RewardBasedVideoAd
