@@ -361,6 +361,14 @@ public class DogMenuControlCSharp : MonoBehaviour {
 
 	}
 	
+	void OnDestroy () {
+		//Release the interstitial and take the handlers off the shared video ad
+		interstitial.OnAdClosed -= HandleOnAdClosed;
+		interstitial.Destroy();
+		rewardBasedVideo.OnAdRewarded -= AdRewarded;
+		rewardBasedVideo.OnAdClosed -= HandleOnAdClosed;
+	}
+	
 	void Awake () {
 		#region - Ads -
 
@@ -700,7 +708,7 @@ public class DogMenuControlCSharp : MonoBehaviour {
 			if(DistanceFromBall < 2.5f && CantGetBall == false){
 				
 				//Actual View of the dog to use a ball IK 2.5f to look at from
-				Quaternion LookRot = Quaternion.LookRotation (Ball.position);
+				Quaternion LookRot = Quaternion.LookRotation (Ball.position - MyTrans.position);
 				MyTrans.rotation = Quaternion.Lerp(MyTrans.rotation, LookRot, 0.1f);
 				
 				aim.enabled = true;
@@ -2914,7 +2922,9 @@ public class DogMenuControlCSharp : MonoBehaviour {
 			string InterstitialID = "YOUR_INTERSTITIAL_AD_UNIT_ID";
 			
 			// Initialize an InterstitialAd.
+			interstitial.Destroy();
 			interstitial = new InterstitialAd (InterstitialID);
+			interstitial.OnAdClosed += HandleOnAdClosed;
 			
 			// Create an empty ad request.
 			AdRequest request = new AdRequest.Builder ().Build ();
