@@ -89,6 +89,7 @@ public class PuppyControlScene01CSharp : MonoBehaviour
         curseconds = Time.time;
         
         myTransform=transform;
+        lastPosition = myTransform.position;
         MyAudio = GetComponent<AudioSource>();
 		MyAnim = GetComponent<Animation>();
     }

@@ -197,6 +197,7 @@ public class PuppyControlScene04CSharp : MonoBehaviour
         // The run timer counts from the moment the scene loads.
         curseconds = Time.time;
         myTransform = transform;
+        lastPosition = myTransform.position;
         ObsteclesHowOften = Random.Range(3, 5);
     }
     public AudioClip PuppyDieSound;

@@ -217,6 +217,7 @@ public class PuppyControlScene07CSharp : MonoBehaviour
         minutes = 0;
         curseconds = Time.time;
         myTransform = transform;
+        lastPosition = myTransform.position;
         ObsteclesHowOften = Random.Range(1F, 2F);
     }
     public AudioClip PuppyDieSound;

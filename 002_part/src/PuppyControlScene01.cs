@@ -112,6 +112,7 @@ public class PuppyControlScene01 : MonoBehaviour
 		// when the object wakes.
 		curseconds = Time.time;
 		myTransform = (Transform)((Component)this).transform;
+		lastPosition = myTransform.position;
 	}
 
 	public virtual void Start()

@@ -180,6 +180,7 @@ public class PuppyControlScene04 : MonoBehaviour
 		minutes = 0;
 		curseconds = Time.time;
 		myTransform = (Transform)((Component)this).transform;
+		lastPosition = myTransform.position;
 		ObsteclesHowOften = UnityEngine.Random.Range(3, 5);
 	}
 

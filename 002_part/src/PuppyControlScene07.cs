@@ -196,6 +196,7 @@ public class PuppyControlScene07 : MonoBehaviour
         minutes = 0;
         curseconds = Time.time;
         myTransform = transform;
+        lastPosition = myTransform.position;
         ObsteclesHowOften = Random.Range(1f, 2f);
     }
 
