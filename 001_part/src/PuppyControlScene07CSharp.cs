@@ -306,8 +306,8 @@ public class PuppyControlScene07CSharp : MonoBehaviour
 
         }
 
-		// Apply gravity
-		movement.y = 0f; 
+		// Apply gravity: the fall speed builds up while off the ground
+		if (controller.isGrounded) movement.y = 0f; 
 
         if (!controller.isGrounded)
         {

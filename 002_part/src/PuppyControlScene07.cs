@@ -279,7 +279,7 @@ public class PuppyControlScene07 : MonoBehaviour
         {
             // Forward speed comes from the speed tier. Sideways motion comes from tilt: an
             // acceleration.z of -0.7 gives no drift, and -0.5 gives -(0.2)*30 = -6.
-            movement = new Vector3(1, 0, 1);
+            movement = new Vector3(1, movement.y, 1);
             movement.x = movement.x * speed;
             GetComponent<Animation>().wrapMode = WrapMode.Loop;
             GetComponent<Animation>()["walk"].speed = 2;
@@ -287,8 +287,8 @@ public class PuppyControlScene07 : MonoBehaviour
             movement.z = -(Input.acceleration.z + 0.7f) * 30;
         }
         // Once dead, x and z keep their last values, so the body keeps sliding until Detonate
-        // disables this component.
-        movement.y = 0;
+        // disables this component. The fall speed builds up while off the ground.
+        if (controller.isGrounded) movement.y = 0;
         if (!controller.isGrounded)
         {
             movement.y = movement.y - gravity * Time.deltaTime;
