@@ -21,8 +21,12 @@ public class Scene01Tests
         Assert.True(Puppy.position.y > low + 3, "bounced more than 3 units off the pad");
         Play.Run(part == "001" ? "tilt 0.5 0 0" : "tilt 0 -0.5 0", "wait 0.1");
         Assert.True(Puppy.position.x > 0.5f, "tilt steers right");
+        Play.Run("tilt 0 0 0", "wait 1");
+        float x = Puppy.position.x;
+        Play.Run("wait 0.5");
+        Assert.True(Mathf.Abs(Puppy.position.x - x) < 0.5f, "level again, the bounces keep no sideways speed");
         Puppy.position = new Vector3(4.9f, 8.5f, 3);
-        Play.Run("tilt 0 0 0", "wait 0.02");
+        Play.Run("wait 0.02");
         Assert.Equal(-4.8f, Puppy.position.x);
         Assert.Null(Play.Object("Pad1"));
         Assert.True(Play.Object("NewPad(Clone)").transform.position.y >= 9, "respawned above the top pad");

@@ -217,9 +217,9 @@ public class PuppyControlScene01CSharp : MonoBehaviour
         if (hit.gameObject.tag == "JumpPad")
         {
             timer = Time.time + 2;
-            // Keeps the current sideways speed and replaces only the vertical part with the jump
-            // speed.
-            velocity = controller.velocity;
+            // The pad pushes straight up; sideways speed comes from the tilt each frame, so it does
+            // not build up from bounce to bounce.
+            velocity = Vector3.zero;
             velocity.y = jumpSpeed;
             
             MyAudio.PlayOneShot(airbornsound);

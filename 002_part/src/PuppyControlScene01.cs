@@ -274,9 +274,9 @@ public class PuppyControlScene01 : MonoBehaviour
 		{
 			// Landing on a jump pad restarts the three-second survival window.
 			timer = Time.time + 3f;
-			// Keeps the current controller velocity and only replaces the vertical part with
-			// jumpSpeed.
-			velocity = controller.velocity;
+			// The pad pushes straight up; sideways speed comes from the tilt each frame, so it
+			// does not build up from bounce to bounce.
+			velocity = Vector3.zero;
 			velocity.y = jumpSpeed;
 			((Component)this).GetComponent<AudioSource>().PlayOneShot(airbornsound);
 			((Component)this).GetComponent<Animation>().Stop();
