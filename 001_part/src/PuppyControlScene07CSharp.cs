@@ -133,9 +133,8 @@ public class PuppyControlScene07CSharp : MonoBehaviour
 
                 ObteclePos.z =Random.Range(-3.1f, .1f);
 
-                // The loop bound is redrawn on every pass, so the row length varies from test to
-                // test.
-                for (int i = 0; i < Random.Range(2, 4); i++)
+                // The row length is drawn once per row.
+                for (int i = 0, count = Random.Range(2, 4); i < count; i++)
                 {
 
                     // z steps by 2 before each spawn, so the first piece sits 2 past the drawn
@@ -152,7 +151,7 @@ public class PuppyControlScene07CSharp : MonoBehaviour
                 ObteclePos.y = -4.5F;
                 ObteclePos.z = Random.Range(-4f, 1f);
 
-                for (int i = 0; i < Random.Range(1, 3); i++)
+                for (int i = 0, count = Random.Range(1, 3); i < count; i++)
                 {
 
                     ObteclePos.z += 2F;
@@ -167,7 +166,7 @@ public class PuppyControlScene07CSharp : MonoBehaviour
                     ObteclePos.y = -4.3F;
                     ObteclePos.z = Random.Range(-3.8f, 1.8f);
 
-                    for (int i = 0; i < Random.Range(1, 3); i++)
+                    for (int i = 0, count = Random.Range(1, 3); i < count; i++)
                     {
 
                         ObteclePos.z += 2F;
@@ -182,7 +181,7 @@ public class PuppyControlScene07CSharp : MonoBehaviour
                     ObteclePos.x += Random.Range(11F, 20F);
                     ObteclePos.z = Random.Range(-4f, 4f);
 
-                    for (int i = 0; i < Random.Range(5, 10); i++)
+                    for (int i = 0, count = Random.Range(5, 10); i < count; i++)
                     {
 
                         ObteclePos.x += 1;

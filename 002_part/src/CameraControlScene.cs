@@ -62,13 +62,12 @@ public class CameraControlScene04 : MonoBehaviour
 
 		}
 
-		var newX = 0f;
+		var newX = transform.position.x;
 		// Once carexploded is set, the camera stops following and holds its last x.
 		if (!carexploded)
 		{
             
-			// When the target sits at exactly x = 0, newX stays 0 and the camera jumps to x = 0
-			// instead of smoothing.
+			// When the target sits at exactly x = 0, the camera holds its x for that frame.
 			if (target.position.x != 0)
 				newX = Mathf.SmoothDamp(transform.position.x, target.position.x + 2.5f, ref yVelocity, smoothTime);
 			transform.position = new Vector3(newX, transform.position.y, transform.position.z);
@@ -331,10 +330,10 @@ public class CameraControlScene07 : MonoBehaviour
 		{
 			if (!(smoothTime < 0.001f)) smoothTime -= 0.001f;
 		}
-		var newX = 0f;
+		var newX = transform.position.x;
 		if (!carexploded)
 		{
-			// An exact x of 0 leaves newX at 0, so the camera snaps to the origin.
+			// At an exact x of 0 the camera holds its x for that frame.
 			if (target.position.x != 0)
 				newX = Mathf.SmoothDamp(transform.position.x, target.position.x + 4, ref yVelocity, smoothTime);
 			transform.position = new Vector3(newX, transform.position.y, transform.position.z);

@@ -328,7 +328,7 @@ public class DogCustomiseControl : MonoBehaviour
 			{
 				// The enabled check makes a hidden arrow ignore taps even though its rectangle
 				// still hit-tests.
-				if (RightArrow.HitTest(touch.position) && RightArrow.enabled)
+				if (RightArrow.HitTest(touch.position) && RightArrow.enabled && randmaterial < 26)
 				{
 					GetComponent<AudioSource>().volume = 1f;
 					GetComponent<AudioSource>().PlayOneShot(click);
@@ -338,7 +338,7 @@ public class DogCustomiseControl : MonoBehaviour
 					ChangeTruck();
 					truckbody.SendMessage("NewPosition");
 				}
-				else if (LeftArrow.HitTest(touch.position) && LeftArrow.enabled)
+				else if (LeftArrow.HitTest(touch.position) && LeftArrow.enabled && randmaterial > 0)
 				{
 					GetComponent<AudioSource>().volume = 1f;
 					GetComponent<AudioSource>().PlayOneShot(click);

@@ -126,7 +126,7 @@ public class PuppyControlScene07 : MonoBehaviour
             {
                 ObteclePos.y = -4.2f;
                 ObteclePos.z = Random.Range(-3.1f, 0.1f);
-                for (int i = 0; i < Random.Range(2, 4); i++)
+                for (int i = 0, count = Random.Range(2, 4); i < count; i++)
                 {
                     ObteclePos.z = ObteclePos.z + 2;
                     Instantiate(Obstecles[whichObstecle], ObteclePos, Obstecles[whichObstecle].transform.rotation);
@@ -138,7 +138,7 @@ public class PuppyControlScene07 : MonoBehaviour
                 {
                     ObteclePos.y = -4.5f;
                     ObteclePos.z = Random.Range(-4f, 1f);
-                    for (int i = 0; i < Random.Range(1, 3); i++)
+                    for (int i = 0, count = Random.Range(1, 3); i < count; i++)
                     {
                         ObteclePos.z = ObteclePos.z + 2;
                         Instantiate(Obstecles[whichObstecle], ObteclePos, Obstecles[whichObstecle].transform.rotation);
@@ -150,7 +150,7 @@ public class PuppyControlScene07 : MonoBehaviour
                     {
                         ObteclePos.y = -4.3f;
                         ObteclePos.z = Random.Range(-3.8f, 1.8f);
-                        for (int i = 0; i < Random.Range(1, 3); i++)
+                        for (int i = 0, count = Random.Range(1, 3); i < count; i++)
                         {
                             ObteclePos.z = ObteclePos.z + 2;
                             Instantiate(Obstecles[whichObstecle], ObteclePos, Obstecles[whichObstecle].transform.rotation);
@@ -164,7 +164,7 @@ public class PuppyControlScene07 : MonoBehaviour
                         {
                             ObteclePos.x = ObteclePos.x + Random.Range(11f, 20f);
                             ObteclePos.z = Random.Range(-4f, 4f);
-                            for (int i = 0; i < Random.Range(5, 10); i++)
+                            for (int i = 0, count = Random.Range(5, 10); i < count; i++)
                             {
                                 ObteclePos.x = ObteclePos.x + 1;
                                 ObteclePos.y = -4f;

@@ -230,6 +230,7 @@ public class SellectControl : MonoBehaviour
     {
         // Buttons are disabled during the 0.5 s delay so repeat taps cannot start a second load.
         Continue.enabled = false;
+        menu.enabled = false;
         yield return new WaitForSeconds(0.5f);
         Application.LoadLevel("Sellect2");
     }

@@ -570,8 +570,8 @@ public class SellectControl2 : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Shows the loading screen, blocks further level taps, then loads the scene after 2 seconds so
-	/// the overlay is visible first.
+	/// Shows the loading screen, blocks further level and menu taps, then loads the scene after 2
+	/// seconds so the overlay is visible first.
 	/// </summary>
 	public virtual IEnumerator loadselect(string val)
 	{
@@ -588,6 +588,7 @@ public class SellectControl2 : MonoBehaviour
 		Level1.enabled = false;
 		Level2.enabled = false;
 		Level3.enabled = false;
+		menu.enabled = false;
 		yield return new WaitForSeconds(2f);
 		Application.LoadLevel(val);
 		yield break;

@@ -183,7 +183,7 @@ public class SpringFollowCameraMultiPlayer : MonoBehaviour {
 		a = Mathf.Repeat(a, 360);
 		b = Mathf.Repeat(b, 360);
 		
-		return Mathf.Abs(b - a);
+		return Mathf.Abs(Mathf.DeltaAngle(a, b));
 	}
 
 	public virtual IEnumerator rotate(){
