@@ -394,17 +394,18 @@ public class DogCustomiseControlCSharp : MonoBehaviour {
 			}
 		}
 		
-		if(randmaterial == 0)
+		// While a purchase is processing the arrows stay as alloff left them.
+		if(!processing && randmaterial == 0)
 		{
 			NGUITools.SetActive(LeftArrow,false);
 			NGUITools.SetActive(RightArrow,true);
 		}
-		else if (randmaterial == 26)
+		else if (!processing && randmaterial == 26)
 		{
 			NGUITools.SetActive(LeftArrow,true);	
 			NGUITools.SetActive(RightArrow,false);
 		}
-		else
+		else if (!processing)
 		{
 			NGUITools.SetActive(LeftArrow,true);	
 			NGUITools.SetActive(RightArrow,true);	
