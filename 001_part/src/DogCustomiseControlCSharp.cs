@@ -395,17 +395,19 @@ public class DogCustomiseControlCSharp : MonoBehaviour {
 		}
 		
 		// While a purchase is processing the arrows stay as alloff left them.
-		if(!processing && randmaterial == 0)
+		if(processing) return;
+		
+		if(randmaterial == 0)
 		{
 			NGUITools.SetActive(LeftArrow,false);
 			NGUITools.SetActive(RightArrow,true);
 		}
-		else if (!processing && randmaterial == 26)
+		else if (randmaterial == 26)
 		{
 			NGUITools.SetActive(LeftArrow,true);	
 			NGUITools.SetActive(RightArrow,false);
 		}
-		else if (!processing)
+		else
 		{
 			NGUITools.SetActive(LeftArrow,true);	
 			NGUITools.SetActive(RightArrow,true);	
