@@ -91,13 +91,10 @@ public class CameraControlScene04 : MonoBehaviour
 							GetComponent<AudioSource>().PlayOneShot(click);
 							StartCoroutine(loadmenu());
 						}
-						else
+						else if (restart.HitTest(touch.position) && restart.enabled == true)
 						{
-							if (restart.HitTest(touch.position) && restart.enabled == true)
-							{
-								GetComponent<AudioSource>().PlayOneShot(click);
-								StartCoroutine(restartlevel());
-							}
+							GetComponent<AudioSource>().PlayOneShot(click);
+							StartCoroutine(restartlevel());
 						}
 					}
 				}
@@ -154,19 +151,13 @@ public class CameraControlScene04 : MonoBehaviour
 		{
 			stars.texture = frames[0];
 		}
-		else
+		else if (myvalueconverted == 2)
 		{
-			if (myvalueconverted == 2)
-			{
-				stars.texture = frames[1];
-			}
-			else
-			{
-				if (myvalueconverted == 3)
-				{
-					stars.texture = frames[2];
-				}
-			}
+			stars.texture = frames[1];
+		}
+		else if (myvalueconverted == 3)
+		{
+			stars.texture = frames[2];
 		}
 		GetComponent<AudioSource>().PlayOneShot(starssnd);
 		stars.enabled = true;
@@ -176,82 +167,49 @@ public class CameraControlScene04 : MonoBehaviour
 		{
 			PlayerPrefs.SetInt("CouchJumpLevel1Stars", myvalueconverted);
 		}
-		else
+		else if (Application.loadedLevelName == "Scene02")
 		{
-			if (Application.loadedLevelName == "Scene02")
-			{
-				PlayerPrefs.SetInt("CouchJumpLevel2Stars", myvalueconverted);
-			}
-			else
-			{
-				if (Application.loadedLevelName == "Scene03")
-				{
-					PlayerPrefs.SetInt("CouchJumpLevel3Stars", myvalueconverted);
-				}
-				else
-				{
-					if (Application.loadedLevelName == "Scene04")
-					{
-						PlayerPrefs.SetInt("HouseRunLevel1Stars", myvalueconverted);
-					}
-					else
-					{
-						if (Application.loadedLevelName == "Scene05")
-						{
-							PlayerPrefs.SetInt("HouseRunLevel2Stars", myvalueconverted);
-						}
-						else
-						{
-							if (Application.loadedLevelName == "Scene06")
-							{
-								PlayerPrefs.SetInt("HouseRunLevel3Stars", myvalueconverted);
-							}
-							else
-							{
-								if (Application.loadedLevelName == "Scene07")
-								{
-									PlayerPrefs.SetInt("OutFlyLevel1Stars", myvalueconverted);
-								}
-								else
-								{
-									if (Application.loadedLevelName == "Scene08")
-									{
-										PlayerPrefs.SetInt("OutFlyLevel2Stars", myvalueconverted);
-									}
-									else
-									{
-										if (Application.loadedLevelName == "Scene09")
-										{
-											PlayerPrefs.SetInt("OutFlyLevel3Stars", myvalueconverted);
-										}
-										else
-										{
-											if (Application.loadedLevelName == "Scene10")
-											{
-												PlayerPrefs.SetInt("ColoradoLevel1Stars", myvalueconverted);
-											}
-											else
-											{
-												if (Application.loadedLevelName == "Scene11")
-												{
-													PlayerPrefs.SetInt("ColoradoLevel2Stars", myvalueconverted);
-												}
-												else
-												{
-													if (Application.loadedLevelName == "Scene12")
-													{
-														PlayerPrefs.SetInt("ColoradoLevel3Stars", myvalueconverted);
-													}
-												}
-											}
-										}
-									}
-								}
-							}
-						}
-					}
-				}
-			}
+			PlayerPrefs.SetInt("CouchJumpLevel2Stars", myvalueconverted);
+		}
+		else if (Application.loadedLevelName == "Scene03")
+		{
+			PlayerPrefs.SetInt("CouchJumpLevel3Stars", myvalueconverted);
+		}
+		else if (Application.loadedLevelName == "Scene04")
+		{
+			PlayerPrefs.SetInt("HouseRunLevel1Stars", myvalueconverted);
+		}
+		else if (Application.loadedLevelName == "Scene05")
+		{
+			PlayerPrefs.SetInt("HouseRunLevel2Stars", myvalueconverted);
+		}
+		else if (Application.loadedLevelName == "Scene06")
+		{
+			PlayerPrefs.SetInt("HouseRunLevel3Stars", myvalueconverted);
+		}
+		else if (Application.loadedLevelName == "Scene07")
+		{
+			PlayerPrefs.SetInt("OutFlyLevel1Stars", myvalueconverted);
+		}
+		else if (Application.loadedLevelName == "Scene08")
+		{
+			PlayerPrefs.SetInt("OutFlyLevel2Stars", myvalueconverted);
+		}
+		else if (Application.loadedLevelName == "Scene09")
+		{
+			PlayerPrefs.SetInt("OutFlyLevel3Stars", myvalueconverted);
+		}
+		else if (Application.loadedLevelName == "Scene10")
+		{
+			PlayerPrefs.SetInt("ColoradoLevel1Stars", myvalueconverted);
+		}
+		else if (Application.loadedLevelName == "Scene11")
+		{
+			PlayerPrefs.SetInt("ColoradoLevel2Stars", myvalueconverted);
+		}
+		else if (Application.loadedLevelName == "Scene12")
+		{
+			PlayerPrefs.SetInt("ColoradoLevel3Stars", myvalueconverted);
 		}
 	}
 
@@ -326,10 +284,7 @@ public class CameraControlScene07 : MonoBehaviour
 			// 0.001 per frame, capped near 0.3. The decay branch floors it near 0.
 			if (!(smoothTime > 0.299f)) smoothTime += 0.001f;
 		}
-		else
-		{
-			if (!(smoothTime < 0.001f)) smoothTime -= 0.001f;
-		}
+		else if (!(smoothTime < 0.001f)) smoothTime -= 0.001f;
 		var newX = transform.position.x;
 		if (!carexploded)
 		{
@@ -353,13 +308,10 @@ public class CameraControlScene07 : MonoBehaviour
 							GetComponent<AudioSource>().PlayOneShot(click);
 							StartCoroutine(loadmenu());
 						}
-						else
+						else if (restart.HitTest(touch.position) && restart.enabled == true)
 						{
-							if (restart.HitTest(touch.position) && restart.enabled == true)
-							{
-								GetComponent<AudioSource>().PlayOneShot(click);
-								StartCoroutine(restartlevel());
-							}
+							GetComponent<AudioSource>().PlayOneShot(click);
+							StartCoroutine(restartlevel());
 						}
 					}
 				}
@@ -408,19 +360,13 @@ public class CameraControlScene07 : MonoBehaviour
 		{
 			stars.texture = frames[0];
 		}
-		else
+		else if (myvalueconverted == 2)
 		{
-			if (myvalueconverted == 2)
-			{
-				stars.texture = frames[1];
-			}
-			else
-			{
-				if (myvalueconverted == 3)
-				{
-					stars.texture = frames[2];
-				}
-			}
+			stars.texture = frames[1];
+		}
+		else if (myvalueconverted == 3)
+		{
+			stars.texture = frames[2];
 		}
 		GetComponent<AudioSource>().PlayOneShot(starssnd);
 		stars.enabled = true;
@@ -429,82 +375,49 @@ public class CameraControlScene07 : MonoBehaviour
 		{
 			PlayerPrefs.SetInt("CouchJumpLevel1Stars", myvalueconverted);
 		}
-		else
+		else if (Application.loadedLevelName == "Scene02")
 		{
-			if (Application.loadedLevelName == "Scene02")
-			{
-				PlayerPrefs.SetInt("CouchJumpLevel2Stars", myvalueconverted);
-			}
-			else
-			{
-				if (Application.loadedLevelName == "Scene03")
-				{
-					PlayerPrefs.SetInt("CouchJumpLevel3Stars", myvalueconverted);
-				}
-				else
-				{
-					if (Application.loadedLevelName == "Scene04")
-					{
-						PlayerPrefs.SetInt("HouseRunLevel1Stars", myvalueconverted);
-					}
-					else
-					{
-						if (Application.loadedLevelName == "Scene05")
-						{
-							PlayerPrefs.SetInt("HouseRunLevel2Stars", myvalueconverted);
-						}
-						else
-						{
-							if (Application.loadedLevelName == "Scene06")
-							{
-								PlayerPrefs.SetInt("HouseRunLevel3Stars", myvalueconverted);
-							}
-							else
-							{
-								if (Application.loadedLevelName == "Scene07")
-								{
-									PlayerPrefs.SetInt("OutFlyLevel1Stars", myvalueconverted);
-								}
-								else
-								{
-									if (Application.loadedLevelName == "Scene08")
-									{
-										PlayerPrefs.SetInt("OutFlyLevel2Stars", myvalueconverted);
-									}
-									else
-									{
-										if (Application.loadedLevelName == "Scene09")
-										{
-											PlayerPrefs.SetInt("OutFlyLevel3Stars", myvalueconverted);
-										}
-										else
-										{
-											if (Application.loadedLevelName == "Scene10")
-											{
-												PlayerPrefs.SetInt("ColoradoLevel1Stars", myvalueconverted);
-											}
-											else
-											{
-												if (Application.loadedLevelName == "Scene11")
-												{
-													PlayerPrefs.SetInt("ColoradoLevel2Stars", myvalueconverted);
-												}
-												else
-												{
-													if (Application.loadedLevelName == "Scene12")
-													{
-														PlayerPrefs.SetInt("ColoradoLevel3Stars", myvalueconverted);
-													}
-												}
-											}
-										}
-									}
-								}
-							}
-						}
-					}
-				}
-			}
+			PlayerPrefs.SetInt("CouchJumpLevel2Stars", myvalueconverted);
+		}
+		else if (Application.loadedLevelName == "Scene03")
+		{
+			PlayerPrefs.SetInt("CouchJumpLevel3Stars", myvalueconverted);
+		}
+		else if (Application.loadedLevelName == "Scene04")
+		{
+			PlayerPrefs.SetInt("HouseRunLevel1Stars", myvalueconverted);
+		}
+		else if (Application.loadedLevelName == "Scene05")
+		{
+			PlayerPrefs.SetInt("HouseRunLevel2Stars", myvalueconverted);
+		}
+		else if (Application.loadedLevelName == "Scene06")
+		{
+			PlayerPrefs.SetInt("HouseRunLevel3Stars", myvalueconverted);
+		}
+		else if (Application.loadedLevelName == "Scene07")
+		{
+			PlayerPrefs.SetInt("OutFlyLevel1Stars", myvalueconverted);
+		}
+		else if (Application.loadedLevelName == "Scene08")
+		{
+			PlayerPrefs.SetInt("OutFlyLevel2Stars", myvalueconverted);
+		}
+		else if (Application.loadedLevelName == "Scene09")
+		{
+			PlayerPrefs.SetInt("OutFlyLevel3Stars", myvalueconverted);
+		}
+		else if (Application.loadedLevelName == "Scene10")
+		{
+			PlayerPrefs.SetInt("ColoradoLevel1Stars", myvalueconverted);
+		}
+		else if (Application.loadedLevelName == "Scene11")
+		{
+			PlayerPrefs.SetInt("ColoradoLevel2Stars", myvalueconverted);
+		}
+		else if (Application.loadedLevelName == "Scene12")
+		{
+			PlayerPrefs.SetInt("ColoradoLevel3Stars", myvalueconverted);
 		}
 	}
 

@@ -93,31 +93,22 @@ public class PuppyControlScene07 : MonoBehaviour
                 ObsteclesHowOften = Random.Range(0.1f, 0.5f);
                 speed = 10;
             }
-            else
+            else if (howhard > 40)
             {
-                if (howhard > 40)
-                {
-                    ObteclePos.x = ObteclePos.x + Random.Range(3f, 7f);
-                    ObsteclesHowOften = Random.Range(0.3f, 0.8f);
-                    speed = 9;
-                }
-                else
-                {
-                    if (howhard > 30)
-                    {
-                        ObteclePos.x = ObteclePos.x + Random.Range(5f, 9f);
-                        ObsteclesHowOften = Random.Range(0.5f, 1f);
-                        speed = 8;
-                    }
-                    else
-                    {
-                        if (howhard > 15)
-                        {
-                            ObteclePos.x = ObteclePos.x + Random.Range(7f, 11f);
-                            ObsteclesHowOften = Random.Range(1f, 2f);
-                        }
-                    }
-                }
+                ObteclePos.x = ObteclePos.x + Random.Range(3f, 7f);
+                ObsteclesHowOften = Random.Range(0.3f, 0.8f);
+                speed = 9;
+            }
+            else if (howhard > 30)
+            {
+                ObteclePos.x = ObteclePos.x + Random.Range(5f, 9f);
+                ObsteclesHowOften = Random.Range(0.5f, 1f);
+                speed = 8;
+            }
+            else if (howhard > 15)
+            {
+                ObteclePos.x = ObteclePos.x + Random.Range(7f, 11f);
+                ObsteclesHowOften = Random.Range(1f, 2f);
             }
             // Index ranges pick a height and a lane spread for each obstacle family. The lane
             // offset is stepped by 2 before every spawn, so a row begins 2 units past its random
@@ -132,52 +123,46 @@ public class PuppyControlScene07 : MonoBehaviour
                     Instantiate(Obstecles[whichObstecle], ObteclePos, Obstecles[whichObstecle].transform.rotation);
                 }
             }
+            else if (whichObstecle < 15)
+            {
+                ObteclePos.y = -4.5f;
+                ObteclePos.z = Random.Range(-4f, 1f);
+                for (int i = 0, count = Random.Range(1, 3); i < count; i++)
+                {
+                    ObteclePos.z = ObteclePos.z + 2;
+                    Instantiate(Obstecles[whichObstecle], ObteclePos, Obstecles[whichObstecle].transform.rotation);
+                }
+            }
+            else if (whichObstecle < 29)
+            {
+                ObteclePos.y = -4.3f;
+                ObteclePos.z = Random.Range(-3.8f, 1.8f);
+                for (int i = 0, count = Random.Range(1, 3); i < count; i++)
+                {
+                    ObteclePos.z = ObteclePos.z + 2;
+                    Instantiate(Obstecles[whichObstecle], ObteclePos, Obstecles[whichObstecle].transform.rotation);
+                }
+            }
             else
             {
-                if (whichObstecle < 15)
+                // Index 54 is laid out as a line along x, 1 unit apart, pushed a further
+                // 11-20 units ahead.
+                if (whichObstecle == 54)
                 {
-                    ObteclePos.y = -4.5f;
-                    ObteclePos.z = Random.Range(-4f, 1f);
-                    for (int i = 0, count = Random.Range(1, 3); i < count; i++)
+                    ObteclePos.x = ObteclePos.x + Random.Range(11f, 20f);
+                    ObteclePos.z = Random.Range(-4f, 4f);
+                    for (int i = 0, count = Random.Range(5, 10); i < count; i++)
                     {
-                        ObteclePos.z = ObteclePos.z + 2;
+                        ObteclePos.x = ObteclePos.x + 1;
+                        ObteclePos.y = -4f;
                         Instantiate(Obstecles[whichObstecle], ObteclePos, Obstecles[whichObstecle].transform.rotation);
                     }
                 }
                 else
                 {
-                    if (whichObstecle < 29)
-                    {
-                        ObteclePos.y = -4.3f;
-                        ObteclePos.z = Random.Range(-3.8f, 1.8f);
-                        for (int i = 0, count = Random.Range(1, 3); i < count; i++)
-                        {
-                            ObteclePos.z = ObteclePos.z + 2;
-                            Instantiate(Obstecles[whichObstecle], ObteclePos, Obstecles[whichObstecle].transform.rotation);
-                        }
-                    }
-                    else
-                    {
-                        // Index 54 is laid out as a line along x, 1 unit apart, pushed a further
-                        // 11-20 units ahead.
-                        if (whichObstecle == 54)
-                        {
-                            ObteclePos.x = ObteclePos.x + Random.Range(11f, 20f);
-                            ObteclePos.z = Random.Range(-4f, 4f);
-                            for (int i = 0, count = Random.Range(5, 10); i < count; i++)
-                            {
-                                ObteclePos.x = ObteclePos.x + 1;
-                                ObteclePos.y = -4f;
-                                Instantiate(Obstecles[whichObstecle], ObteclePos, Obstecles[whichObstecle].transform.rotation);
-                            }
-                        }
-                        else
-                        {
-                            ObteclePos.y = -4.5f;
-                            ObteclePos.z = Random.Range(-1.6f, 1.6f);
-                            Instantiate(Obstecles[whichObstecle], ObteclePos, Obstecles[whichObstecle].transform.rotation);
-                        }
-                    }
+                    ObteclePos.y = -4.5f;
+                    ObteclePos.z = Random.Range(-1.6f, 1.6f);
+                    Instantiate(Obstecles[whichObstecle], ObteclePos, Obstecles[whichObstecle].transform.rotation);
                 }
             }
             Invoke("MakeCoins", ObsteclesHowOften);
@@ -235,37 +220,25 @@ public class PuppyControlScene07 : MonoBehaviour
         {
             CoinsValue = PlayerPrefs.GetInt("CashVal05");
         }
+        else if (PlayerPrefs.HasKey("CashVal04") == installed)
+        {
+            CoinsValue = PlayerPrefs.GetInt("CashVal04");
+        }
+        else if (PlayerPrefs.HasKey("CashVal03") == installed)
+        {
+            CoinsValue = PlayerPrefs.GetInt("CashVal03");
+        }
+        else if (PlayerPrefs.HasKey("CashVal02") == installed)
+        {
+            CoinsValue = PlayerPrefs.GetInt("CashVal02");
+        }
+        else if (PlayerPrefs.HasKey("CashVal01") == installed)
+        {
+            CoinsValue = PlayerPrefs.GetInt("CashVal01");
+        }
         else
         {
-            if (PlayerPrefs.HasKey("CashVal04") == installed)
-            {
-                CoinsValue = PlayerPrefs.GetInt("CashVal04");
-            }
-            else
-            {
-                if (PlayerPrefs.HasKey("CashVal03") == installed)
-                {
-                    CoinsValue = PlayerPrefs.GetInt("CashVal03");
-                }
-                else
-                {
-                    if (PlayerPrefs.HasKey("CashVal02") == installed)
-                    {
-                        CoinsValue = PlayerPrefs.GetInt("CashVal02");
-                    }
-                    else
-                    {
-                        if (PlayerPrefs.HasKey("CashVal01") == installed)
-                        {
-                            CoinsValue = PlayerPrefs.GetInt("CashVal01");
-                        }
-                        else
-                        {
-                            CoinsValue = 5;
-                        }
-                    }
-                }
-            }
+            CoinsValue = 5;
         }
         GetComponent<Animation>().wrapMode = WrapMode.Loop;
         GetComponent<Animation>()["walk"].speed = 2;
@@ -308,14 +281,11 @@ public class PuppyControlScene07 : MonoBehaviour
                         GetComponent<AudioSource>().PlayOneShot(click);
                         StartCoroutine(loadmenu());
                     }
-                    else
+                    else if (restart.HitTest(touch.position))
                     {
-                        if (restart.HitTest(touch.position))
-                        {
-                            GetComponent<AudioSource>().Stop();
-                            GetComponent<AudioSource>().PlayOneShot(click);
-                            StartCoroutine(loadrestart());
-                        }
+                        GetComponent<AudioSource>().Stop();
+                        GetComponent<AudioSource>().PlayOneShot(click);
+                        StartCoroutine(loadrestart());
                     }
                 }
             }
@@ -330,15 +300,12 @@ public class PuppyControlScene07 : MonoBehaviour
             temp128.z = temp127;
             transform.position = temp128;
         }
-        else
+        else if (transform.position.z < -4)
         {
-            if (transform.position.z < -4)
-            {
-                float temp129 = -4f;
-                Vector3 temp130 = transform.position;
-                temp130.z = temp129;
-                transform.position = temp130;
-            }
+            float temp129 = -4f;
+            Vector3 temp130 = transform.position;
+            temp130.z = temp129;
+            transform.position = temp130;
         }
     }
 

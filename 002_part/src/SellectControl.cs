@@ -86,13 +86,10 @@ public class SellectControl : MonoBehaviour
             Unlock.enabled = true;
             Continue.enabled = false;
         }
-        else
+        else if (Unlock.enabled && currentlock == "No")
         {
-            if (Unlock.enabled && currentlock == "No")
-            {
-                Continue.enabled = true;
-                Unlock.enabled = false;
-            }
+            Continue.enabled = true;
+            Unlock.enabled = false;
         }
         if (Input.touchCount > 0)
         {
@@ -141,20 +138,17 @@ public class SellectControl : MonoBehaviour
                             buystate = "OutFlyState";
                             alloff();
                         }
-                        else
+                        else if (CurrentState == "HouseRun")
                         {
-                            if (CurrentState == "HouseRun")
-                            {
-                                GetComponent<AudioSource>().PlayOneShot(click);
-                                timeout = Time.time + 30f;
-                                processing = true;
-                                timer = Time.time + 5f;
-                                nointernet.text = "In Progress... Please Wait for confirmation!";
-                                nointernet.enabled = true;
-                                productIdentifier1 = "LanraFen.MonsterTruck.HouseRun";
-                                buystate = "HouseRunState";
-                                alloff();
-                            }
+                            GetComponent<AudioSource>().PlayOneShot(click);
+                            timeout = Time.time + 30f;
+                            processing = true;
+                            timer = Time.time + 5f;
+                            nointernet.text = "In Progress... Please Wait for confirmation!";
+                            nointernet.enabled = true;
+                            productIdentifier1 = "LanraFen.MonsterTruck.HouseRun";
+                            buystate = "HouseRunState";
+                            alloff();
                         }
                     }
                 }
@@ -279,22 +273,16 @@ public class SellectControl : MonoBehaviour
                 PlayerPrefs.SetString("OutFlyState", buystate);
                 LevelOutFly.texture = MyMaterial[4];
             }
-            else
+            else if (buystate == "HouseRunState")
             {
-                if (buystate == "HouseRunState")
-                {
-                    PlayerPrefs.SetString("HouseRunState", buystate);
-                    LevelHouseRun.texture = MyMaterial[4];
-                }
-                else
-                {
-                    if (buystate == "MTMADS")
-                    {
-                        PlayerPrefs.SetString("NoAds", buystate);
-                        removeads.enabled = false;
-                        nointernet.text = "Purchase Completed! Ads removed (Restart Game)";
-                    }
-                }
+                PlayerPrefs.SetString("HouseRunState", buystate);
+                LevelHouseRun.texture = MyMaterial[4];
+            }
+            else if (buystate == "MTMADS")
+            {
+                PlayerPrefs.SetString("NoAds", buystate);
+                removeads.enabled = false;
+                nointernet.text = "Purchase Completed! Ads removed (Restart Game)";
             }
         }
         // Unlocking everything puts Unlock back too. Since currentlock is now "No", Update then

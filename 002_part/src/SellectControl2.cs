@@ -68,61 +68,37 @@ public class SellectControl2 : MonoBehaviour
 		{
 			tips.text = "Tips: To earn bonus, smash all vehicles";
 		}
-		else
+		else if (tipsmsg == 2)
 		{
-			if (tipsmsg == 2)
-			{
-				tips.text = "Tips: Keep holding gas while in air";
-			}
-			else
-			{
-				if (tipsmsg == 3)
-				{
-					tips.text = "Tips: Lean backward when descending and forward when climbing";
-				}
-				else
-				{
-					if (tipsmsg == 4)
-					{
-						tips.text = "Tips: Lean backward when you are airborne";
-					}
-					else
-					{
-						if (tipsmsg == 5)
-						{
-							tips.text = "Tips: Don't flip the truck";
-						}
-						else
-						{
-							if (tipsmsg == 6)
-							{
-								tips.text = "Tips: If you are stuck, touch Restart button";
-							}
-							else
-							{
-								if (tipsmsg == 7)
-								{
-									tips.text = "Tips: To jump higher, give the truck time to speed up";
-								}
-								else
-								{
-									if (tipsmsg == 8)
-									{
-										tips.text = "Tips: Touch the Camera button, to zoom in and out";
-									}
-									else
-									{
-										if (tipsmsg == 9)
-										{
-											tips.text = "Tips: Upgrade your truck, bigger is better";
-										}
-									}
-								}
-							}
-						}
-					}
-				}
-			}
+			tips.text = "Tips: Keep holding gas while in air";
+		}
+		else if (tipsmsg == 3)
+		{
+			tips.text = "Tips: Lean backward when descending and forward when climbing";
+		}
+		else if (tipsmsg == 4)
+		{
+			tips.text = "Tips: Lean backward when you are airborne";
+		}
+		else if (tipsmsg == 5)
+		{
+			tips.text = "Tips: Don't flip the truck";
+		}
+		else if (tipsmsg == 6)
+		{
+			tips.text = "Tips: If you are stuck, touch Restart button";
+		}
+		else if (tipsmsg == 7)
+		{
+			tips.text = "Tips: To jump higher, give the truck time to speed up";
+		}
+		else if (tipsmsg == 8)
+		{
+			tips.text = "Tips: Touch the Camera button, to zoom in and out";
+		}
+		else if (tipsmsg == 9)
+		{
+			tips.text = "Tips: Upgrade your truck, bigger is better";
 		}
 		// Saves the next index, so the next visit opens on the following tip. For example, a
 		// stored 9 shows tip 9 and saves 10, which the next visit wraps to 1.
@@ -162,211 +138,151 @@ public class SellectControl2 : MonoBehaviour
 			{
 				Level1.texture = MyMaterial[1];
 			}
-			else
+			else if (level1stars == 2)
 			{
-				if (level1stars == 2)
-				{
-					Level1.texture = MyMaterial[2];
-				}
-				else
-				{
-					if (level1stars == 3)
-					{
-						Level1.texture = MyMaterial[3];
-					}
-				}
+				Level1.texture = MyMaterial[2];
+			}
+			else if (level1stars == 3)
+			{
+				Level1.texture = MyMaterial[3];
 			}
 			if (level2stars == 1)
 			{
 				Level2.texture = MyMaterial[5];
 			}
-			else
+			else if (level2stars == 2)
 			{
-				if (level2stars == 2)
-				{
-					Level2.texture = MyMaterial[6];
-				}
-				else
-				{
-					if (level2stars == 3)
-					{
-						Level2.texture = MyMaterial[7];
-					}
-				}
+				Level2.texture = MyMaterial[6];
+			}
+			else if (level2stars == 3)
+			{
+				Level2.texture = MyMaterial[7];
 			}
 			if (level3stars == 1)
 			{
 				Level3.texture = MyMaterial[9];
 			}
-			else
+			else if (level3stars == 2)
 			{
-				if (level3stars == 2)
-				{
-					Level3.texture = MyMaterial[10];
-				}
-				else
-				{
-					if (level3stars == 3)
-					{
-						Level3.texture = MyMaterial[11];
-					}
-				}
+				Level3.texture = MyMaterial[10];
+			}
+			else if (level3stars == 3)
+			{
+				Level3.texture = MyMaterial[11];
 			}
 		}
-		else
+		else if (SellectControl.CurrentState == "OutFly")
 		{
-			if (SellectControl.CurrentState == "OutFly")
+			if (PlayerPrefs.HasKey("OutFlyLevel1Stars") == flag)
 			{
-				if (PlayerPrefs.HasKey("OutFlyLevel1Stars") == flag)
-				{
-					level1stars = PlayerPrefs.GetInt("OutFlyLevel1Stars");
-					Color level2Color = Level2.color;
-					level2Color.a = 0.5f;
-					Level2.color = level2Color;
-				}
-				if (PlayerPrefs.HasKey("OutFlyLevel2Stars") == flag)
-				{
-					level2stars = PlayerPrefs.GetInt("OutFlyLevel2Stars");
-					Color level3Color = Level3.color;
-					level3Color.a = 0.5f;
-					Level3.color = level3Color;
-				}
-				if (PlayerPrefs.HasKey("OutFlyLevel3Stars") == flag)
-				{
-					level3stars = PlayerPrefs.GetInt("OutFlyLevel3Stars");
-				}
-				if (level1stars == 1)
-				{
-					Level1.texture = MyMaterial[1];
-				}
-				else
-				{
-					if (level1stars == 2)
-					{
-						Level1.texture = MyMaterial[2];
-					}
-					else
-					{
-						if (level1stars == 3)
-						{
-							Level1.texture = MyMaterial[3];
-						}
-					}
-				}
-				if (level2stars == 1)
-				{
-					Level2.texture = MyMaterial[5];
-				}
-				else
-				{
-					if (level2stars == 2)
-					{
-						Level2.texture = MyMaterial[6];
-					}
-					else
-					{
-						if (level2stars == 3)
-						{
-							Level2.texture = MyMaterial[7];
-						}
-					}
-				}
-				if (level3stars == 1)
-				{
-					Level3.texture = MyMaterial[9];
-				}
-				else
-				{
-					if (level3stars == 2)
-					{
-						Level3.texture = MyMaterial[10];
-					}
-					else
-					{
-						if (level3stars == 3)
-						{
-							Level3.texture = MyMaterial[11];
-						}
-					}
-				}
+				level1stars = PlayerPrefs.GetInt("OutFlyLevel1Stars");
+				Color level2Color = Level2.color;
+				level2Color.a = 0.5f;
+				Level2.color = level2Color;
 			}
-			else
+			if (PlayerPrefs.HasKey("OutFlyLevel2Stars") == flag)
 			{
-				if (SellectControl.CurrentState == "HouseRun")
-				{
-					if (PlayerPrefs.HasKey("HouseRunLevel1Stars") == flag)
-					{
-						level1stars = PlayerPrefs.GetInt("HouseRunLevel1Stars");
-						Color level2Color = Level2.color;
-						level2Color.a = 0.5f;
-						Level2.color = level2Color;
-					}
-					if (PlayerPrefs.HasKey("HouseRunLevel2Stars") == flag)
-					{
-						level2stars = PlayerPrefs.GetInt("HouseRunLevel2Stars");
-						Color level3Color = Level3.color;
-						level3Color.a = 0.5f;
-						Level3.color = level3Color;
-					}
-					if (PlayerPrefs.HasKey("HouseRunLevel3Stars") == flag)
-					{
-						level3stars = PlayerPrefs.GetInt("HouseRunLevel3Stars");
-					}
-					if (level1stars == 1)
-					{
-						Level1.texture = MyMaterial[1];
-					}
-					else
-					{
-						if (level1stars == 2)
-						{
-							Level1.texture = MyMaterial[2];
-						}
-						else
-						{
-							if (level1stars == 3)
-							{
-								Level1.texture = MyMaterial[3];
-							}
-						}
-					}
-					if (level2stars == 1)
-					{
-						Level2.texture = MyMaterial[5];
-					}
-					else
-					{
-						if (level2stars == 2)
-						{
-							Level2.texture = MyMaterial[6];
-						}
-						else
-						{
-							if (level2stars == 3)
-							{
-								Level2.texture = MyMaterial[7];
-							}
-						}
-					}
-					if (level3stars == 1)
-					{
-						Level3.texture = MyMaterial[9];
-					}
-					else
-					{
-						if (level3stars == 2)
-						{
-							Level3.texture = MyMaterial[10];
-						}
-						else
-						{
-							if (level3stars == 3)
-							{
-								Level3.texture = MyMaterial[11];
-							}
-						}
-					}
-				}
+				level2stars = PlayerPrefs.GetInt("OutFlyLevel2Stars");
+				Color level3Color = Level3.color;
+				level3Color.a = 0.5f;
+				Level3.color = level3Color;
+			}
+			if (PlayerPrefs.HasKey("OutFlyLevel3Stars") == flag)
+			{
+				level3stars = PlayerPrefs.GetInt("OutFlyLevel3Stars");
+			}
+			if (level1stars == 1)
+			{
+				Level1.texture = MyMaterial[1];
+			}
+			else if (level1stars == 2)
+			{
+				Level1.texture = MyMaterial[2];
+			}
+			else if (level1stars == 3)
+			{
+				Level1.texture = MyMaterial[3];
+			}
+			if (level2stars == 1)
+			{
+				Level2.texture = MyMaterial[5];
+			}
+			else if (level2stars == 2)
+			{
+				Level2.texture = MyMaterial[6];
+			}
+			else if (level2stars == 3)
+			{
+				Level2.texture = MyMaterial[7];
+			}
+			if (level3stars == 1)
+			{
+				Level3.texture = MyMaterial[9];
+			}
+			else if (level3stars == 2)
+			{
+				Level3.texture = MyMaterial[10];
+			}
+			else if (level3stars == 3)
+			{
+				Level3.texture = MyMaterial[11];
+			}
+		}
+		else if (SellectControl.CurrentState == "HouseRun")
+		{
+			if (PlayerPrefs.HasKey("HouseRunLevel1Stars") == flag)
+			{
+				level1stars = PlayerPrefs.GetInt("HouseRunLevel1Stars");
+				Color level2Color = Level2.color;
+				level2Color.a = 0.5f;
+				Level2.color = level2Color;
+			}
+			if (PlayerPrefs.HasKey("HouseRunLevel2Stars") == flag)
+			{
+				level2stars = PlayerPrefs.GetInt("HouseRunLevel2Stars");
+				Color level3Color = Level3.color;
+				level3Color.a = 0.5f;
+				Level3.color = level3Color;
+			}
+			if (PlayerPrefs.HasKey("HouseRunLevel3Stars") == flag)
+			{
+				level3stars = PlayerPrefs.GetInt("HouseRunLevel3Stars");
+			}
+			if (level1stars == 1)
+			{
+				Level1.texture = MyMaterial[1];
+			}
+			else if (level1stars == 2)
+			{
+				Level1.texture = MyMaterial[2];
+			}
+			else if (level1stars == 3)
+			{
+				Level1.texture = MyMaterial[3];
+			}
+			if (level2stars == 1)
+			{
+				Level2.texture = MyMaterial[5];
+			}
+			else if (level2stars == 2)
+			{
+				Level2.texture = MyMaterial[6];
+			}
+			else if (level2stars == 3)
+			{
+				Level2.texture = MyMaterial[7];
+			}
+			if (level3stars == 1)
+			{
+				Level3.texture = MyMaterial[9];
+			}
+			else if (level3stars == 2)
+			{
+				Level3.texture = MyMaterial[10];
+			}
+			else if (level3stars == 3)
+			{
+				Level3.texture = MyMaterial[11];
 			}
 		}
 	}
@@ -385,61 +301,37 @@ public class SellectControl2 : MonoBehaviour
 			{
 				tips.text = "Tips: To earn bonus, smash all vehicles";
 			}
-			else
+			else if (tipsmsg == 3)
 			{
-				if (tipsmsg == 3)
-				{
-					tips.text = "Tips: Keep holding gas while in air";
-				}
-				else
-				{
-					if (tipsmsg == 4)
-					{
-						tips.text = "Tips: Lean backward when descending and forward when climbing";
-					}
-					else
-					{
-						if (tipsmsg == 5)
-						{
-							tips.text = "Tips: Lean backward when you are airborne";
-						}
-						else
-						{
-							if (tipsmsg == 6)
-							{
-								tips.text = "Tips: Don't flip the truck";
-							}
-							else
-							{
-								if (tipsmsg == 7)
-								{
-									tips.text = "Tips: If you are stuck, touch Restart button";
-								}
-								else
-								{
-									if (tipsmsg == 8)
-									{
-										tips.text = "Tips: To jump higher, give the truck time to speed up";
-									}
-									else
-									{
-										if (tipsmsg == 9)
-										{
-											tips.text = "Tips: Touch the Camera button, to zoom in and out";
-										}
-										else
-										{
-											if (tipsmsg == 1)
-											{
-												tips.text = "Tips: Upgrade your truck, bigger is better";
-											}
-										}
-									}
-								}
-							}
-						}
-					}
-				}
+				tips.text = "Tips: Keep holding gas while in air";
+			}
+			else if (tipsmsg == 4)
+			{
+				tips.text = "Tips: Lean backward when descending and forward when climbing";
+			}
+			else if (tipsmsg == 5)
+			{
+				tips.text = "Tips: Lean backward when you are airborne";
+			}
+			else if (tipsmsg == 6)
+			{
+				tips.text = "Tips: Don't flip the truck";
+			}
+			else if (tipsmsg == 7)
+			{
+				tips.text = "Tips: If you are stuck, touch Restart button";
+			}
+			else if (tipsmsg == 8)
+			{
+				tips.text = "Tips: To jump higher, give the truck time to speed up";
+			}
+			else if (tipsmsg == 9)
+			{
+				tips.text = "Tips: Touch the Camera button, to zoom in and out";
+			}
+			else if (tipsmsg == 1)
+			{
+				tips.text = "Tips: Upgrade your truck, bigger is better";
 			}
 			tipsmsg++;
 			if (tipsmsg >= 10)
@@ -474,94 +366,67 @@ public class SellectControl2 : MonoBehaviour
 							{
 								Level = "Scene01";
 							}
-							else
+							else if (SellectControl.CurrentState == "OutFly")
 							{
-								if (SellectControl.CurrentState == "OutFly")
-								{
-									Level = "Scene07";
-								}
-								else
-								{
-									if (SellectControl.CurrentState == "HouseRun")
-									{
-										Level = "Scene04";
-									}
-								}
+								Level = "Scene07";
+							}
+							else if (SellectControl.CurrentState == "HouseRun")
+							{
+								Level = "Scene04";
 							}
 							StartCoroutine(loadselect(Level));
 						}
-						else
+						else if (Level2.HitTest(touch.position) && Level2.enabled == true)
 						{
-							if (Level2.HitTest(touch.position) && Level2.enabled == true)
+							// Taps on a locked button (alpha 0.1) are ignored.
+							if (Level2.color.a == 0.5f)
 							{
-								// Taps on a locked button (alpha 0.1) are ignored.
-								if (Level2.color.a == 0.5f)
+								GetComponent<AudioSource>().Stop();
+								GetComponent<AudioSource>().volume = 1f;
+								GetComponent<AudioSource>().PlayOneShot(click);
+								if (SellectControl.CurrentState == "CouchJump")
 								{
-									GetComponent<AudioSource>().Stop();
-									GetComponent<AudioSource>().volume = 1f;
-									GetComponent<AudioSource>().PlayOneShot(click);
-									if (SellectControl.CurrentState == "CouchJump")
-									{
-										Level = "Scene02";
-									}
-									else
-									{
-										if (SellectControl.CurrentState == "OutFly")
-										{
-											Level = "Scene08";
-										}
-										else
-										{
-											if (SellectControl.CurrentState == "HouseRun")
-											{
-												Level = "Scene05";
-											}
-										}
-									}
-									StartCoroutine(loadselect(Level));
+									Level = "Scene02";
 								}
+								else if (SellectControl.CurrentState == "OutFly")
+								{
+									Level = "Scene08";
+								}
+								else if (SellectControl.CurrentState == "HouseRun")
+								{
+									Level = "Scene05";
+								}
+								StartCoroutine(loadselect(Level));
 							}
-							else
+						}
+						else if (Level3.HitTest(touch.position) && Level3.enabled == true)
+						{
+							if (Level3.color.a == 0.5f)
 							{
-								if (Level3.HitTest(touch.position) && Level3.enabled == true)
+								GetComponent<AudioSource>().Stop();
+								GetComponent<AudioSource>().volume = 1f;
+								GetComponent<AudioSource>().PlayOneShot(click);
+								if (SellectControl.CurrentState == "CouchJump")
 								{
-									if (Level3.color.a == 0.5f)
-									{
-										GetComponent<AudioSource>().Stop();
-										GetComponent<AudioSource>().volume = 1f;
-										GetComponent<AudioSource>().PlayOneShot(click);
-										if (SellectControl.CurrentState == "CouchJump")
-										{
-											Level = "Scene03";
-										}
-										else
-										{
-											if (SellectControl.CurrentState == "OutFly")
-											{
-												Level = "Scene09";
-											}
-											else
-											{
-												if (SellectControl.CurrentState == "HouseRun")
-												{
-													Level = "Scene06";
-												}
-											}
-										}
-										StartCoroutine(loadselect(Level));
-									}
+									Level = "Scene03";
 								}
-								else
+								else if (SellectControl.CurrentState == "OutFly")
 								{
-									if (menu.HitTest(touch.position) && menu.enabled == true)
-									{
-										GetComponent<AudioSource>().Stop();
-										GetComponent<AudioSource>().volume = 1f;
-										GetComponent<AudioSource>().PlayOneShot(click);
-										StartCoroutine(loadmenu());
-									}
+									Level = "Scene09";
 								}
+								else if (SellectControl.CurrentState == "HouseRun")
+								{
+									Level = "Scene06";
+								}
+								StartCoroutine(loadselect(Level));
 							}
+						}
+						else if (menu.HitTest(touch.position) && menu.enabled == true)
+						{
+							GetComponent<AudioSource>().Stop();
+							GetComponent<AudioSource>().volume = 1f;
+							GetComponent<AudioSource>().PlayOneShot(click);
+							StartCoroutine(loadmenu());
 						}
 					}
 				}

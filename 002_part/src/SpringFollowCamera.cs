@@ -66,13 +66,10 @@ public class SpringFollowCamera : MonoBehaviour
 								GetComponent<AudioSource>().PlayOneShot(click);
 								StartCoroutine(loadmenu());
 							}
-							else
+							else if (restart.HitTest(touch.position) && restart.enabled == true)
 							{
-								if (restart.HitTest(touch.position) && restart.enabled == true)
-								{
-									GetComponent<AudioSource>().PlayOneShot(click);
-									StartCoroutine(restartlevel());
-								}
+								GetComponent<AudioSource>().PlayOneShot(click);
+								StartCoroutine(restartlevel());
 							}
 						}
 						if (CameraView.HitTest(touch.position))
@@ -85,29 +82,20 @@ public class SpringFollowCamera : MonoBehaviour
 								GetComponent<Camera>().fieldOfView = 90;
 								camerazoom = 2;
 							}
-							else
+							else if (camerazoom == 2)
 							{
-								if (camerazoom == 2)
-								{
-									GetComponent<Camera>().fieldOfView = 100;
-									camerazoom = 3;
-								}
-								else
-								{
-									if (camerazoom == 3)
-									{
-										GetComponent<Camera>().fieldOfView = 90;
-										camerazoom = 4;
-									}
-									else
-									{
-										if (camerazoom == 4)
-										{
-											GetComponent<Camera>().fieldOfView = 80;
-											camerazoom = 1;
-										}
-									}
-								}
+								GetComponent<Camera>().fieldOfView = 100;
+								camerazoom = 3;
+							}
+							else if (camerazoom == 3)
+							{
+								GetComponent<Camera>().fieldOfView = 90;
+								camerazoom = 4;
+							}
+							else if (camerazoom == 4)
+							{
+								GetComponent<Camera>().fieldOfView = 80;
+								camerazoom = 1;
 							}
 						}
 					}
@@ -323,19 +311,13 @@ public class SpringFollowCamera : MonoBehaviour
 			// image is still shown.
 			stars.texture = frames[0];
 		}
-		else
+		else if (myvalueconverted == 2)
 		{
-			if (myvalueconverted == 2)
-			{
-				stars.texture = frames[1];
-			}
-			else
-			{
-				if (myvalueconverted == 3)
-				{
-					stars.texture = frames[2];
-				}
-			}
+			stars.texture = frames[1];
+		}
+		else if (myvalueconverted == 3)
+		{
+			stars.texture = frames[2];
 		}
 		stars.enabled = true;
 		GetComponent<AudioSource>().PlayOneShot(starssnd);
@@ -345,82 +327,49 @@ public class SpringFollowCamera : MonoBehaviour
 		{
 			PlayerPrefs.SetInt("FloridaLevel1Stars", myvalueconverted);
 		}
-		else
+		else if (Application.loadedLevelName == "Scene02")
 		{
-			if (Application.loadedLevelName == "Scene02")
-			{
-				PlayerPrefs.SetInt("FloridaLevel2Stars", myvalueconverted);
-			}
-			else
-			{
-				if (Application.loadedLevelName == "Scene03")
-				{
-					PlayerPrefs.SetInt("FloridaLevel3Stars", myvalueconverted);
-				}
-				else
-				{
-					if (Application.loadedLevelName == "Scene04")
-					{
-						PlayerPrefs.SetInt("CaliforniaLevel1Stars", myvalueconverted);
-					}
-					else
-					{
-						if (Application.loadedLevelName == "Scene05")
-						{
-							PlayerPrefs.SetInt("CaliforniaLevel2Stars", myvalueconverted);
-						}
-						else
-						{
-							if (Application.loadedLevelName == "Scene06")
-							{
-								PlayerPrefs.SetInt("CaliforniaLevel3Stars", myvalueconverted);
-							}
-							else
-							{
-								if (Application.loadedLevelName == "Scene07")
-								{
-									PlayerPrefs.SetInt("TexasLevel1Stars", myvalueconverted);
-								}
-								else
-								{
-									if (Application.loadedLevelName == "Scene08")
-									{
-										PlayerPrefs.SetInt("TexasLevel2Stars", myvalueconverted);
-									}
-									else
-									{
-										if (Application.loadedLevelName == "Scene09")
-										{
-											PlayerPrefs.SetInt("TexasLevel3Stars", myvalueconverted);
-										}
-										else
-										{
-											if (Application.loadedLevelName == "Scene10")
-											{
-												PlayerPrefs.SetInt("ColoradoLevel1Stars", myvalueconverted);
-											}
-											else
-											{
-												if (Application.loadedLevelName == "Scene11")
-												{
-													PlayerPrefs.SetInt("ColoradoLevel2Stars", myvalueconverted);
-												}
-												else
-												{
-													if (Application.loadedLevelName == "Scene12")
-													{
-														PlayerPrefs.SetInt("ColoradoLevel3Stars", myvalueconverted);
-													}
-												}
-											}
-										}
-									}
-								}
-							}
-						}
-					}
-				}
-			}
+			PlayerPrefs.SetInt("FloridaLevel2Stars", myvalueconverted);
+		}
+		else if (Application.loadedLevelName == "Scene03")
+		{
+			PlayerPrefs.SetInt("FloridaLevel3Stars", myvalueconverted);
+		}
+		else if (Application.loadedLevelName == "Scene04")
+		{
+			PlayerPrefs.SetInt("CaliforniaLevel1Stars", myvalueconverted);
+		}
+		else if (Application.loadedLevelName == "Scene05")
+		{
+			PlayerPrefs.SetInt("CaliforniaLevel2Stars", myvalueconverted);
+		}
+		else if (Application.loadedLevelName == "Scene06")
+		{
+			PlayerPrefs.SetInt("CaliforniaLevel3Stars", myvalueconverted);
+		}
+		else if (Application.loadedLevelName == "Scene07")
+		{
+			PlayerPrefs.SetInt("TexasLevel1Stars", myvalueconverted);
+		}
+		else if (Application.loadedLevelName == "Scene08")
+		{
+			PlayerPrefs.SetInt("TexasLevel2Stars", myvalueconverted);
+		}
+		else if (Application.loadedLevelName == "Scene09")
+		{
+			PlayerPrefs.SetInt("TexasLevel3Stars", myvalueconverted);
+		}
+		else if (Application.loadedLevelName == "Scene10")
+		{
+			PlayerPrefs.SetInt("ColoradoLevel1Stars", myvalueconverted);
+		}
+		else if (Application.loadedLevelName == "Scene11")
+		{
+			PlayerPrefs.SetInt("ColoradoLevel2Stars", myvalueconverted);
+		}
+		else if (Application.loadedLevelName == "Scene12")
+		{
+			PlayerPrefs.SetInt("ColoradoLevel3Stars", myvalueconverted);
 		}
 		// The result stays on screen for 10 seconds before the level picker loads.
 		yield return new WaitForSeconds(10);
