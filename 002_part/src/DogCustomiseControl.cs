@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
@@ -312,7 +311,7 @@ public class DogCustomiseControl : MonoBehaviour
 		}
 
 		// Redrawn every frame, so changes to mycash after a purchase appear on the next frame.
-		mycashgui.text = RuntimeServices.op_Addition("$", mycash);
+		mycashgui.text = "$" + mycash;
 		if (Input.touchCount <= 0)
 		{
 			return;
@@ -323,8 +322,7 @@ public class DogCustomiseControl : MonoBehaviour
 		for (int i = 0; i < Input.touchCount; i++)
 		{
 			Touch touch = Input.GetTouch(i);
-			TouchPhase phase = touch.phase;
-			if (phase == TouchPhase.Began)
+			if (touch.phase == TouchPhase.Began)
 			{
 				// The enabled check makes a hidden arrow ignore taps even though its rectangle
 				// still hit-tests.
@@ -399,9 +397,7 @@ public class DogCustomiseControl : MonoBehaviour
 		truck.transform.rotation = new Quaternion(0f, 130f, 0f, 0f);
 		// Renderer.material gives this renderer its own material instance, so the texture swap
 		// does not affect other users of the shared material.
-		Material material = MyBody.material;
-		Texture mainTexture = MyMaterial[randmaterial];
-		material.mainTexture = mainTexture;
+		MyBody.material.mainTexture = MyMaterial[randmaterial];
 		emitnow = true;
 		fireworks.Emit();
 		GetComponent<AudioSource>().PlayOneShot(fireworkssound);

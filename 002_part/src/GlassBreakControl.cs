@@ -18,14 +18,12 @@ public class GlassBreakControl : MonoBehaviour
         if (!broken)
         {
             broken = true;
-            int i = 0;
-            ParticleEmitter[] emitters = Emitter;
-            for (int count = emitters.Length; i < count; i++) emitters[i].Emit();
+            foreach (ParticleEmitter emitter in Emitter) emitter.Emit();
             this.GetComponent<AudioSource>().PlayOneShot(glassbreak);
             // This writes the label text on the assigned TextMesh itself, and the clone copies it.
-            points3d.text = ((string)Boo.Lang.Runtime.RuntimeServices.op_Addition("$", (object)75));
-            UnityEngine.Object.Instantiate(points3d, this.transform.position, points3d.transform.rotation);
-            UnityEngine.Object.Destroy(this.gameObject, 3);
+            points3d.text = "$75";
+            Instantiate(points3d, this.transform.position, points3d.transform.rotation);
+            Destroy(this.gameObject, 3);
         }
     }
 }

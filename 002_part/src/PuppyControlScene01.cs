@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
@@ -111,22 +110,21 @@ public class PuppyControlScene01 : MonoBehaviour
 		// Run timer base; the displayed time is Time.time minus this, so it starts counting from
 		// when the object wakes.
 		curseconds = Time.time;
-		myTransform = (Transform)((Component)this).transform;
+		myTransform = transform;
 		lastPosition = myTransform.position;
 	}
 
 	public virtual void Start()
 	{
-		bool flag = true;
 		finishlinestats.enabled = false;
 		carsdestroyed.enabled = false;
 		cashearned.enabled = false;
 		totaltime.enabled = false;
 		bonus.enabled = false;
-		controller = (CharacterController)((Component)this).GetComponent(typeof(CharacterController));
+		controller = (CharacterController)GetComponent(typeof(CharacterController));
 		// HasKey guards each read so a first launch gets the default instead of GetInt's fallback
 		// value.
-		if (PlayerPrefs.HasKey("MyDog") == flag)
+		if (PlayerPrefs.HasKey("MyDog"))
 		{
 			mycars = PlayerPrefs.GetInt("MyDog");
 		}
@@ -137,7 +135,7 @@ public class PuppyControlScene01 : MonoBehaviour
 		// mycars indexes MyMaterial directly, so the saved value must stay within the array length
 		// or this throws.
 		carbody.material.mainTexture = MyMaterial[mycars];
-		if (PlayerPrefs.HasKey("MyCoins") == flag)
+		if (PlayerPrefs.HasKey("MyCoins"))
 		{
 			Cash = PlayerPrefs.GetInt("MyCoins");
 		}
@@ -148,23 +146,23 @@ public class PuppyControlScene01 : MonoBehaviour
 		carsleft = 0;
 		// The highest saved coin-value key wins; lower keys are only read when all higher ones are
 		// absent, and 5 is used when none exist.
-		if (PlayerPrefs.HasKey("CashVal05") == flag)
+		if (PlayerPrefs.HasKey("CashVal05"))
 		{
 			CoinsValue = PlayerPrefs.GetInt("CashVal05");
 		}
-		else if (PlayerPrefs.HasKey("CashVal04") == flag)
+		else if (PlayerPrefs.HasKey("CashVal04"))
 		{
 			CoinsValue = PlayerPrefs.GetInt("CashVal04");
 		}
-		else if (PlayerPrefs.HasKey("CashVal03") == flag)
+		else if (PlayerPrefs.HasKey("CashVal03"))
 		{
 			CoinsValue = PlayerPrefs.GetInt("CashVal03");
 		}
-		else if (PlayerPrefs.HasKey("CashVal02") == flag)
+		else if (PlayerPrefs.HasKey("CashVal02"))
 		{
 			CoinsValue = PlayerPrefs.GetInt("CashVal02");
 		}
-		else if (PlayerPrefs.HasKey("CashVal01") == flag)
+		else if (PlayerPrefs.HasKey("CashVal01"))
 		{
 			CoinsValue = PlayerPrefs.GetInt("CashVal01");
 		}
@@ -178,10 +176,10 @@ public class PuppyControlScene01 : MonoBehaviour
 
 	public virtual void Update()
 	{
-		CashGUI.text = RuntimeServices.op_Addition("$", Cash);
+		CashGUI.text = "$" + Cash;
 		// Tilt steers sideways only; acceleration.y is negated and scaled by 5 before force is
 		// applied.
-		movement.x = (float)(-Input.acceleration.y) * 5f;
+		movement.x = -Input.acceleration.y * 5f;
 		movement.z = 0f;
 		if (!controller.isGrounded)
 		{
@@ -198,19 +196,17 @@ public class PuppyControlScene01 : MonoBehaviour
 		movement *= Time.deltaTime;
 		controller.Move(movement * force);
 		// Wraps around the edge: leaving past x 4.8 reappears at -4.8 and the other way round.
-		if (((Component)this).transform.position.x > 4.8f)
+		if (transform.position.x > 4.8f)
 		{
-			float num = -4.8f;
-			Vector3 position = ((Component)this).transform.position;
-			position.x = num;
-			((Component)this).transform.position = position;
+			Vector3 position = transform.position;
+			position.x = -4.8f;
+			transform.position = position;
 		}
-		if (((Component)this).transform.position.x < -4.8f)
+		if (transform.position.x < -4.8f)
 		{
-			float num2 = 4.8f;
-			Vector3 position2 = ((Component)this).transform.position;
-			position2.x = num2;
-			((Component)this).transform.position = position2;
+			Vector3 position = transform.position;
+			position.x = 4.8f;
+			transform.position = position;
 		}
 		// Once the timer runs out Detonate is started every frame; the dead flag inside keeps the
 		// ending sequence from running twice.
@@ -229,13 +225,13 @@ public class PuppyControlScene01 : MonoBehaviour
 			seconds = (int)(Time.time - curseconds);
 			secondsconverted = seconds % 60;
 			minutes = seconds / 60;
-			curtime.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, minutes), ":"), secondsconverted);
+			curtime.text = string.Empty + minutes + ":" + secondsconverted;
 			distanceTravelled += (myTransform.position - lastPosition).magnitude;
 			lastPosition = myTransform.position;
 			// Distance in hundreds of units, rounded to one decimal, for example 1234 units shows
 			// as 12.3.
 			trip = Mathf.Round(distanceTravelled / 100f * 10f) / 10f;
-			carsleftgui.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, trip), "/M");
+			carsleftgui.text = string.Empty + trip + "/M";
 			// Menu and restart are checked only while queryUserInput is true, and only on the
 			// frame a touch begins.
 			if (0 < Input.touchCount)
@@ -245,16 +241,16 @@ public class PuppyControlScene01 : MonoBehaviour
 					Touch touch = Input.GetTouch(i);
 					if (touch.phase == TouchPhase.Began)
 					{
-						if (((GUIElement)menu).HitTest(touch.position))
+						if (menu.HitTest(touch.position))
 						{
-							((Component)this).GetComponent<AudioSource>().Stop();
-							((Component)this).GetComponent<AudioSource>().PlayOneShot(click);
+							GetComponent<AudioSource>().Stop();
+							GetComponent<AudioSource>().PlayOneShot(click);
 							StartCoroutine(loadmenu());
 						}
-						else if (((GUIElement)restart).HitTest(touch.position))
+						else if (restart.HitTest(touch.position))
 						{
-							((Component)this).GetComponent<AudioSource>().Stop();
-							((Component)this).GetComponent<AudioSource>().PlayOneShot(click);
+							GetComponent<AudioSource>().Stop();
+							GetComponent<AudioSource>().PlayOneShot(click);
 							StartCoroutine(loadrestart());
 						}
 					}
@@ -262,10 +258,9 @@ public class PuppyControlScene01 : MonoBehaviour
 			}
 		}
 		// Pins z to 3 after every physics step so the controller never drifts off the lane.
-		float num = 3f;
-		Vector3 position = ((Component)this).transform.position;
-		position.z = num;
-		((Component)this).transform.position = position;
+		Vector3 position = transform.position;
+		position.z = 3f;
+		transform.position = position;
 	}
 
 	public virtual void OnControllerColliderHit(ControllerColliderHit hit)
@@ -278,29 +273,29 @@ public class PuppyControlScene01 : MonoBehaviour
 			// does not build up from bounce to bounce.
 			velocity = Vector3.zero;
 			velocity.y = jumpSpeed;
-			((Component)this).GetComponent<AudioSource>().PlayOneShot(airbornsound);
-			((Component)this).GetComponent<Animation>().Stop();
-			((Component)this).GetComponent<Animation>().wrapMode = WrapMode.Once;
-			((Component)this).GetComponent<Animation>().CrossFade("land");
-			((Component)this).GetComponent<Animation>().Stop();
-			((Component)this).GetComponent<Animation>().Rewind("jump");
-			((Component)this).GetComponent<Animation>().CrossFade("jump");
+			GetComponent<AudioSource>().PlayOneShot(airbornsound);
+			GetComponent<Animation>().Stop();
+			GetComponent<Animation>().wrapMode = WrapMode.Once;
+			GetComponent<Animation>().CrossFade("land");
+			GetComponent<Animation>().Stop();
+			GetComponent<Animation>().Rewind("jump");
+			GetComponent<Animation>().CrossFade("jump");
 		}
 	}
 
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		if (((Component)other).gameObject.tag == "Coin")
+		if (other.gameObject.tag == "Coin")
 		{
-			((Component)this).GetComponent<AudioSource>().PlayOneShot(CoinSound);
+			GetComponent<AudioSource>().PlayOneShot(CoinSound);
 			// Cash is the running saved total; CashEarned counts only this run for the summary.
 			Cash += CoinsValue;
 			CashEarned += CoinsValue;
 			carsleft++;
-			UnityEngine.Object.Destroy((UnityEngine.Object)((Component)other).gameObject);
-			Points3D.text = RuntimeServices.op_Addition("Cash $", CoinsValue);
+			Destroy(other.gameObject);
+			Points3D.text = "Cash $" + CoinsValue;
 			// Spawns a floating label showing the coin value at the coin's former position.
-			UnityEngine.Object.Instantiate((UnityEngine.Object)Points3D, ((Component)other).gameObject.transform.position, ((Component)Points3D).gameObject.transform.rotation);
+			Instantiate(Points3D, other.gameObject.transform.position, Points3D.gameObject.transform.rotation);
 		}
 	}
 
@@ -332,41 +327,41 @@ public class PuppyControlScene01 : MonoBehaviour
 			// once.
 			dead = true;
 			camera1.gameObject.SendMessage("rotate");
-			((Component)this).GetComponent<AudioSource>().Stop();
-			((Component)this).GetComponent<AudioSource>().PlayOneShot(PuppyDieSound);
+			GetComponent<AudioSource>().Stop();
+			GetComponent<AudioSource>().PlayOneShot(PuppyDieSound);
 			camera1.GetComponent<AudioSource>().Stop();
 			yield return new WaitForSeconds(1f);
-			((Behaviour)this).enabled = false;
-			((Component)this).GetComponent<AudioSource>().loop = true;
-			if (!((Component)this).GetComponent<AudioSource>().isPlaying)
+			enabled = false;
+			GetComponent<AudioSource>().loop = true;
+			if (!GetComponent<AudioSource>().isPlaying)
 			{
-				((Component)this).GetComponent<AudioSource>().Play();
+				GetComponent<AudioSource>().Play();
 			}
 			Vector3 firepos = myTransform.position;
 			firepos.y += 0.847f;
 			yield return new WaitForSeconds(1f);
-			((Component)this).GetComponent<AudioSource>().PlayOneShot(scorecount);
+			GetComponent<AudioSource>().PlayOneShot(scorecount);
 			finishlinestats.enabled = true;
 			yield return new WaitForSeconds(0.5f);
-			((Component)this).GetComponent<AudioSource>().PlayOneShot(scorecount);
-			carsdestroyed.text = RuntimeServices.op_Addition(string.Empty, carsleft);
+			GetComponent<AudioSource>().PlayOneShot(scorecount);
+			carsdestroyed.text = string.Empty + carsleft;
 			carsdestroyed.enabled = true;
 			yield return new WaitForSeconds(0.5f);
-			((Component)this).GetComponent<AudioSource>().PlayOneShot(scorecount);
-			cashearned.text = RuntimeServices.op_Addition("$", CashEarned);
+			GetComponent<AudioSource>().PlayOneShot(scorecount);
+			cashearned.text = "$" + CashEarned;
 			cashearned.enabled = true;
 			yield return new WaitForSeconds(0.5f);
-			((Component)this).GetComponent<AudioSource>().PlayOneShot(scorecount);
-			totaltime.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, minutes), ":"), secondsconverted);
+			GetComponent<AudioSource>().PlayOneShot(scorecount);
+			totaltime.text = string.Empty + minutes + ":" + secondsconverted;
 			totaltime.enabled = true;
 			yield return new WaitForSeconds(0.5f);
-			((Component)this).GetComponent<AudioSource>().PlayOneShot(scorecount);
+			GetComponent<AudioSource>().PlayOneShot(scorecount);
 			// As in the 001 part: 1 star for a run under a minute, 2 under two minutes, else 3.
 			camera1.gameObject.SendMessage("TotalDamage", minutes < 1 ? 1 : minutes < 2 ? 2 : 3);
 			// Bonus is coins times trip, rounded, for example 10 coins over 12.3 gives $123.
-			bonus.text = RuntimeServices.op_Addition("$", Mathf.RoundToInt((float)carsleft * trip));
+			bonus.text = "$" + Mathf.RoundToInt(carsleft * trip);
 			bonus.enabled = true;
-			Cash += Mathf.RoundToInt((float)carsleft * trip);
+			Cash += Mathf.RoundToInt(carsleft * trip);
 			// Only the final total is saved; coin cash picked up in a run that ends without
 			// reaching this point is lost.
 			PlayerPrefs.SetInt("MyCoins", Cash);

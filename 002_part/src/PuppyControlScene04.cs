@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
@@ -132,7 +131,7 @@ public class PuppyControlScene04 : MonoBehaviour
 		}
 		// howhard counts the spawns made so far and selects the difficulty tiers below.
 		howhard++;
-		print(RuntimeServices.op_Addition("howhard = ", howhard));
+		print("howhard = " + howhard);
 		// The next spawn comes after this many seconds, or a band's value below.
 		ObsteclesHowOften = UnityEngine.Random.Range(3, 5);
 		ObteclePos.x = myTransform.position.x;
@@ -169,7 +168,7 @@ public class PuppyControlScene04 : MonoBehaviour
 			ObsteclesHowOften = UnityEngine.Random.Range(4, 5);
 		}
 		// Spawned obstacles are never destroyed by this class.
-		UnityEngine.Object.Instantiate(Obstecles[whichObstecle], ObteclePos, Obstecles[whichObstecle].transform.rotation);
+		Instantiate(Obstecles[whichObstecle], ObteclePos, Obstecles[whichObstecle].transform.rotation);
 		Invoke("MakeCoins", ObsteclesHowOften);
 	}
 
@@ -179,21 +178,20 @@ public class PuppyControlScene04 : MonoBehaviour
 		secondsconverted = 0;
 		minutes = 0;
 		curseconds = Time.time;
-		myTransform = (Transform)((Component)this).transform;
+		myTransform = transform;
 		lastPosition = myTransform.position;
 		ObsteclesHowOften = UnityEngine.Random.Range(3, 5);
 	}
 
 	public virtual void Start()
 	{
-		bool flag = true;
 		finishlinestats.enabled = false;
 		carsdestroyed.enabled = false;
 		cashearned.enabled = false;
 		totaltime.enabled = false;
 		bonus.enabled = false;
-		controller = (CharacterController)((Component)this).GetComponent(typeof(CharacterController));
-		if (PlayerPrefs.HasKey("MyDog") == flag)
+		controller = (CharacterController)GetComponent(typeof(CharacterController));
+		if (PlayerPrefs.HasKey("MyDog"))
 		{
 			mycars = PlayerPrefs.GetInt("MyDog");
 		}
@@ -202,7 +200,7 @@ public class PuppyControlScene04 : MonoBehaviour
 			mycars = 0;
 		}
 		carbody.material.mainTexture = MyMaterial[mycars];
-		if (PlayerPrefs.HasKey("MyCoins") == flag)
+		if (PlayerPrefs.HasKey("MyCoins"))
 		{
 			Cash = PlayerPrefs.GetInt("MyCoins");
 		}
@@ -211,23 +209,23 @@ public class PuppyControlScene04 : MonoBehaviour
 			Cash = 0;
 		}
 		carsleft = 0;
-		if (PlayerPrefs.HasKey("CashVal05") == flag)
+		if (PlayerPrefs.HasKey("CashVal05"))
 		{
 			CoinsValue = PlayerPrefs.GetInt("CashVal05");
 		}
-		else if (PlayerPrefs.HasKey("CashVal04") == flag)
+		else if (PlayerPrefs.HasKey("CashVal04"))
 		{
 			CoinsValue = PlayerPrefs.GetInt("CashVal04");
 		}
-		else if (PlayerPrefs.HasKey("CashVal03") == flag)
+		else if (PlayerPrefs.HasKey("CashVal03"))
 		{
 			CoinsValue = PlayerPrefs.GetInt("CashVal03");
 		}
-		else if (PlayerPrefs.HasKey("CashVal02") == flag)
+		else if (PlayerPrefs.HasKey("CashVal02"))
 		{
 			CoinsValue = PlayerPrefs.GetInt("CashVal02");
 		}
-		else if (PlayerPrefs.HasKey("CashVal01") == flag)
+		else if (PlayerPrefs.HasKey("CashVal01"))
 		{
 			CoinsValue = PlayerPrefs.GetInt("CashVal01");
 		}
@@ -235,21 +233,21 @@ public class PuppyControlScene04 : MonoBehaviour
 		{
 			CoinsValue = 5;
 		}
-		((Component)this).GetComponent<Animation>().wrapMode = WrapMode.Loop;
-		((Component)this).GetComponent<Animation>().CrossFade("run");
+		GetComponent<Animation>().wrapMode = WrapMode.Loop;
+		GetComponent<Animation>().CrossFade("run");
 	}
 
 	public virtual void Update()
 	{
-		CashGUI.text = RuntimeServices.op_Addition("$", Cash);
+		CashGUI.text = "$" + Cash;
 		if (controller.isGrounded && !dead && !docking)
 		{
 			// On the ground it resets to a fixed forward run of 6 units per second plus y 1,
 			// dropping any leftover jump speed.
 			movement = new Vector3(1f, 1f, 0f);
 			movement.x *= 6f;
-			((Component)this).GetComponent<Animation>().wrapMode = WrapMode.Loop;
-			((Component)this).GetComponent<Animation>().CrossFade("run");
+			GetComponent<Animation>().wrapMode = WrapMode.Loop;
+			GetComponent<Animation>().CrossFade("run");
 			// Restores the standing capsule after a duck; ducking uses the smaller radius and
 			// lower centre set below.
 			controller.center = new Vector3(0f, 0.49f, 0f);
@@ -271,24 +269,24 @@ public class PuppyControlScene04 : MonoBehaviour
 				{
 					// A new touch on the duck area starts the duck animation once; holding the
 					// finger there keeps the small capsule.
-					if (((GUIElement)dockarea).HitTest(touch.position) && !dead)
+					if (dockarea.HitTest(touch.position) && !dead)
 					{
 						docking = true;
 						controller.radius = 0.2f;
 						controller.center = new Vector3(0f, 0.25f, 0f);
-						((Component)this).GetComponent<Animation>().wrapMode = WrapMode.Once;
-						((Component)this).GetComponent<Animation>().Play("dock");
+						GetComponent<Animation>().wrapMode = WrapMode.Once;
+						GetComponent<Animation>().Play("dock");
 					}
-					if (((GUIElement)menu).HitTest(touch.position))
+					if (menu.HitTest(touch.position))
 					{
-						((Component)this).GetComponent<AudioSource>().Stop();
-						((Component)this).GetComponent<AudioSource>().PlayOneShot(click);
+						GetComponent<AudioSource>().Stop();
+						GetComponent<AudioSource>().PlayOneShot(click);
 						StartCoroutine(loadmenu());
 					}
-					else if (((GUIElement)restart).HitTest(touch.position))
+					else if (restart.HitTest(touch.position))
 					{
-						((Component)this).GetComponent<AudioSource>().Stop();
-						((Component)this).GetComponent<AudioSource>().PlayOneShot(click);
+						GetComponent<AudioSource>().Stop();
+						GetComponent<AudioSource>().PlayOneShot(click);
 						StartCoroutine(loadrestart());
 					}
 				}
@@ -296,16 +294,16 @@ public class PuppyControlScene04 : MonoBehaviour
 				{
 					// Jumping needs a held touch and the ground; the animation restarts only if
 					// jump is not already playing.
-					if (((GUIElement)jumparea).HitTest(touch.position) && controller.isGrounded && !dead)
+					if (jumparea.HitTest(touch.position) && controller.isGrounded && !dead)
 					{
-						((Component)this).GetComponent<Animation>().wrapMode = WrapMode.Once;
-						if (!((Component)this).GetComponent<Animation>().IsPlaying("jump"))
+						GetComponent<Animation>().wrapMode = WrapMode.Once;
+						if (!GetComponent<Animation>().IsPlaying("jump"))
 						{
-							((Component)this).GetComponent<Animation>().CrossFade("jump");
+							GetComponent<Animation>().CrossFade("jump");
 						}
 						movement.y = jumpSpeed;
 					}
-					if (((GUIElement)dockarea).HitTest(touch.position) && !dead)
+					if (dockarea.HitTest(touch.position) && !dead)
 					{
 						docking = true;
 						controller.radius = 0.2f;
@@ -336,30 +334,29 @@ public class PuppyControlScene04 : MonoBehaviour
 			seconds = (int)(Time.time - curseconds);
 			secondsconverted = seconds % 60;
 			minutes = seconds / 60;
-			curtime.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, minutes), ":"), secondsconverted);
+			curtime.text = string.Empty + minutes + ":" + secondsconverted;
 			distanceTravelled += (myTransform.position - lastPosition).magnitude;
 			lastPosition = myTransform.position;
 			trip = Mathf.Round(distanceTravelled / 100f * 10f) / 10f;
-			carsleftgui.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, trip), "/M");
+			carsleftgui.text = string.Empty + trip + "/M";
 		}
 		// Keeps the player on the z 0 lane, unlike z 3 in the tilt level.
-		float num = 0f;
-		Vector3 position = ((Component)this).transform.position;
-		position.z = num;
-		((Component)this).transform.position = position;
+		Vector3 position = transform.position;
+		position.z = 0f;
+		transform.position = position;
 	}
 
 	public virtual void OnControllerColliderHit(ControllerColliderHit hit)
 	{
 		if (hit.gameObject.tag == "Wall")
 		{
-			((Component)this).GetComponent<Animation>().wrapMode = WrapMode.Once;
-			((Component)this).GetComponent<Animation>().CrossFade("land");
+			GetComponent<Animation>().wrapMode = WrapMode.Once;
+			GetComponent<Animation>().CrossFade("land");
 			// The Wall sound and Detonate start only on the first hit; the land crossfade plays on
 			// every hit.
 			if (!dead)
 			{
-				((Component)this).GetComponent<AudioSource>().PlayOneShot(WallHit);
+				GetComponent<AudioSource>().PlayOneShot(WallHit);
 				StartCoroutine(Detonate());
 			}
 		}
@@ -367,15 +364,15 @@ public class PuppyControlScene04 : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		if (((Component)other).gameObject.tag == "Coin")
+		if (other.gameObject.tag == "Coin")
 		{
-			((Component)this).GetComponent<AudioSource>().PlayOneShot(CoinSound);
+			GetComponent<AudioSource>().PlayOneShot(CoinSound);
 			Cash += CoinsValue;
 			CashEarned += CoinsValue;
 			carsleft++;
-			UnityEngine.Object.Destroy((UnityEngine.Object)((Component)other).gameObject);
-			Points3D.text = RuntimeServices.op_Addition("Cash $", CoinsValue);
-			UnityEngine.Object.Instantiate((UnityEngine.Object)Points3D, ((Component)other).gameObject.transform.position, ((Component)Points3D).gameObject.transform.rotation);
+			Destroy(other.gameObject);
+			Points3D.text = "Cash $" + CoinsValue;
+			Instantiate(Points3D, other.gameObject.transform.position, Points3D.gameObject.transform.rotation);
 		}
 	}
 
@@ -404,41 +401,41 @@ public class PuppyControlScene04 : MonoBehaviour
 		{
 			dead = true;
 			camera1.gameObject.SendMessage("rotate");
-			((Component)this).GetComponent<AudioSource>().Stop();
-			((Component)this).GetComponent<AudioSource>().PlayOneShot(PuppyDieSound);
+			GetComponent<AudioSource>().Stop();
+			GetComponent<AudioSource>().PlayOneShot(PuppyDieSound);
 			camera1.GetComponent<AudioSource>().Stop();
 			yield return new WaitForSeconds(1f);
-			((Behaviour)this).enabled = false;
-			((Component)this).GetComponent<AudioSource>().loop = true;
-			if (!((Component)this).GetComponent<AudioSource>().isPlaying)
+			enabled = false;
+			GetComponent<AudioSource>().loop = true;
+			if (!GetComponent<AudioSource>().isPlaying)
 			{
-				((Component)this).GetComponent<AudioSource>().Play();
+				GetComponent<AudioSource>().Play();
 			}
 			Vector3 firepos = myTransform.position;
 			firepos.y += 0.847f;
 			yield return new WaitForSeconds(1f);
-			((Component)this).GetComponent<AudioSource>().PlayOneShot(scorecount);
+			GetComponent<AudioSource>().PlayOneShot(scorecount);
 			finishlinestats.enabled = true;
 			yield return new WaitForSeconds(0.5f);
-			((Component)this).GetComponent<AudioSource>().PlayOneShot(scorecount);
-			carsdestroyed.text = RuntimeServices.op_Addition(string.Empty, carsleft);
+			GetComponent<AudioSource>().PlayOneShot(scorecount);
+			carsdestroyed.text = string.Empty + carsleft;
 			carsdestroyed.enabled = true;
 			yield return new WaitForSeconds(0.5f);
-			((Component)this).GetComponent<AudioSource>().PlayOneShot(scorecount);
-			cashearned.text = RuntimeServices.op_Addition("$", CashEarned);
+			GetComponent<AudioSource>().PlayOneShot(scorecount);
+			cashearned.text = "$" + CashEarned;
 			cashearned.enabled = true;
 			yield return new WaitForSeconds(0.5f);
-			((Component)this).GetComponent<AudioSource>().PlayOneShot(scorecount);
-			totaltime.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, minutes), ":"), secondsconverted);
+			GetComponent<AudioSource>().PlayOneShot(scorecount);
+			totaltime.text = string.Empty + minutes + ":" + secondsconverted;
 			totaltime.enabled = true;
 			yield return new WaitForSeconds(0.5f);
-			((Component)this).GetComponent<AudioSource>().PlayOneShot(scorecount);
+			GetComponent<AudioSource>().PlayOneShot(scorecount);
 			// As in the 001 part: 1 star for a run under a minute, 2 under two minutes, else 3.
 			camera1.gameObject.SendMessage("TotalDamage", minutes < 1 ? 1 : minutes < 2 ? 2 : 3);
-			bonus.text = RuntimeServices.op_Addition("$", Mathf.RoundToInt((float)carsleft * trip));
+			bonus.text = "$" + Mathf.RoundToInt(carsleft * trip);
 			bonus.enabled = true;
 			// Bonus is coins times trip, rounded, added to the total and saved in one write.
-			Cash += Mathf.RoundToInt((float)carsleft * trip);
+			Cash += Mathf.RoundToInt(carsleft * trip);
 			PlayerPrefs.SetInt("MyCoins", Cash);
 		}
 	}

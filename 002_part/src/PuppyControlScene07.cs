@@ -187,16 +187,15 @@ public class PuppyControlScene07 : MonoBehaviour
 
     public virtual void Start()
     {
-        bool installed = true;
         finishlinestats.enabled = false;
         carsdestroyed.enabled = false;
         cashearned.enabled = false;
         totaltime.enabled = false;
         bonus.enabled = false;
-        controller = ((CharacterController)GetComponent(typeof(CharacterController)));
+        controller = (CharacterController)GetComponent(typeof(CharacterController));
         // The saved MyDog value is used as an index into MyMaterial, so it must stay below
         // MyMaterial.Length.
-        if (PlayerPrefs.HasKey("MyDog") == installed)
+        if (PlayerPrefs.HasKey("MyDog"))
         {
             mycars = PlayerPrefs.GetInt("MyDog");
         }
@@ -205,7 +204,7 @@ public class PuppyControlScene07 : MonoBehaviour
             mycars = 0;
         }
         carbody.material.mainTexture = MyMaterial[mycars];
-        if (PlayerPrefs.HasKey("MyCoins") == installed)
+        if (PlayerPrefs.HasKey("MyCoins"))
         {
             Cash = PlayerPrefs.GetInt("MyCoins");
         }
@@ -216,23 +215,23 @@ public class PuppyControlScene07 : MonoBehaviour
         carsleft = 0;
         // Keys are tried from CashVal05 down, so the highest one saved sets the coin value. With
         // no key saved, each coin is worth 5.
-        if (PlayerPrefs.HasKey("CashVal05") == installed)
+        if (PlayerPrefs.HasKey("CashVal05"))
         {
             CoinsValue = PlayerPrefs.GetInt("CashVal05");
         }
-        else if (PlayerPrefs.HasKey("CashVal04") == installed)
+        else if (PlayerPrefs.HasKey("CashVal04"))
         {
             CoinsValue = PlayerPrefs.GetInt("CashVal04");
         }
-        else if (PlayerPrefs.HasKey("CashVal03") == installed)
+        else if (PlayerPrefs.HasKey("CashVal03"))
         {
             CoinsValue = PlayerPrefs.GetInt("CashVal03");
         }
-        else if (PlayerPrefs.HasKey("CashVal02") == installed)
+        else if (PlayerPrefs.HasKey("CashVal02"))
         {
             CoinsValue = PlayerPrefs.GetInt("CashVal02");
         }
-        else if (PlayerPrefs.HasKey("CashVal01") == installed)
+        else if (PlayerPrefs.HasKey("CashVal01"))
         {
             CoinsValue = PlayerPrefs.GetInt("CashVal01");
         }
@@ -295,17 +294,15 @@ public class PuppyControlScene07 : MonoBehaviour
         // track.
         if (transform.position.z > 4)
         {
-            float temp127 = 4f;
-            Vector3 temp128 = transform.position;
-            temp128.z = temp127;
-            transform.position = temp128;
+            Vector3 position = transform.position;
+            position.z = 4f;
+            transform.position = position;
         }
         else if (transform.position.z < -4)
         {
-            float temp129 = -4f;
-            Vector3 temp130 = transform.position;
-            temp130.z = temp129;
-            transform.position = temp130;
+            Vector3 position = transform.position;
+            position.z = -4f;
+            transform.position = position;
         }
     }
 
@@ -314,7 +311,7 @@ public class PuppyControlScene07 : MonoBehaviour
         if (queryUserInput)
         {
             // Seconds are not zero-padded: 65 s shows as "1:5".
-            seconds = ((int)(Time.time - curseconds));
+            seconds = (int)(Time.time - curseconds);
             secondsconverted = seconds % 60;
             minutes = seconds / 60;
             curtime.text = string.Empty + minutes + ":" + secondsconverted;
