@@ -19,33 +19,25 @@ public class FloorControlScene04 : MonoBehaviour
 	public virtual void Start()
 	{
 		myTransform = transform;
-		UnityEngine.Object @object = FindObjectOfType(typeof(PuppyControlScene04));
-		player = (PuppyControlScene04)@object;
-		Vector3 vector = myTransform.position;
-		newpos = vector;
+		player = (PuppyControlScene04)FindObjectOfType(typeof(PuppyControlScene04));
+		newpos = myTransform.position;
 		// Next spot is one 40-unit step ahead, e.g. a piece at x = 0 moves to 40.
-		float x = newpos.x + 40f;
-		newpos.x = x;
+		newpos.x += 40f;
 	}
 
 	public virtual void Update()
 	{
-		Vector3 vector = player.Target();
-		float x = vector.x;
-		Vector3 vector2 = transform.position;
-		float x2 = vector2.x;
-		dis = x - x2;
+		dis = player.Target().x - transform.position.x;
 		// Checked once per frame, so the piece moves at most one step per frame even if the player
 		// is far ahead.
-		if (!(dis <= 19f))
+		if (dis > 19f)
 		{
-			Vector3 vector3 = myTransform.position;
-			vector3.x = newpos.x;
-			myTransform.position = vector3;
+			Vector3 position = myTransform.position;
+			position.x = newpos.x;
+			myTransform.position = position;
 			// The next target is based on the spot just reached: 40 leads to 80, and so on.
 			newpos = myTransform.position;
-			float x4 = newpos.x + 40f;
-			newpos.x = x4;
+			newpos.x += 40f;
 		}
 	}
 

@@ -19,31 +19,23 @@ public class FloorControlScene07 : MonoBehaviour
 	public virtual void Start()
 	{
 		myTransform = transform;
-		UnityEngine.Object @object = FindObjectOfType(typeof(PuppyControlScene07));
-		player = (PuppyControlScene07)@object;
-		Vector3 vector = myTransform.position;
-		newpos = vector;
+		player = (PuppyControlScene07)FindObjectOfType(typeof(PuppyControlScene07));
+		newpos = myTransform.position;
 		// Step is 60, e.g. a piece at x = 0 first moves to 60.
-		float x = newpos.x + 60f;
-		newpos.x = x;
+		newpos.x += 60f;
 	}
 
 	public virtual void Update()
 	{
-		Vector3 vector = player.Target();
-		float x = vector.x;
-		Vector3 vector2 = transform.position;
-		float x2 = vector2.x;
-		dis = x - x2;
-		if (!(dis <= 30f))
+		dis = player.Target().x - transform.position.x;
+		if (dis > 30f)
 		{
-			Vector3 vector3 = myTransform.position;
-			vector3.x = newpos.x;
-			myTransform.position = vector3;
+			Vector3 position = myTransform.position;
+			position.x = newpos.x;
+			myTransform.position = position;
 			// The next target builds on the current position: 60 leads to 120.
 			newpos = myTransform.position;
-			float x4 = newpos.x + 60f;
-			newpos.x = x4;
+			newpos.x += 60f;
 		}
 	}
 

@@ -9,9 +9,9 @@ using UnityEngine;
 [System.Serializable]
 public class GUIControl : MonoBehaviour
 {
-    private float fadeDuration = 0.500000F;
-    private float initialDelay = 2.00000F;
-    private float timeLeft = 0.500000F;
+    private float fadeDuration = 0.5f;
+    private float initialDelay = 2f;
+    private float timeLeft = 0.5f;
     private bool fadein;
     public virtual void Awake()
     {
@@ -21,8 +21,7 @@ public class GUIControl : MonoBehaviour
 
     public virtual void Update()
     {
-        var isTrue = true;
-        if (fadein == isTrue) this.fade(true);
+        if (fadein) this.fade(true);
     }
 
     public virtual System.Collections.IEnumerator FadeIn()
@@ -40,18 +39,16 @@ public class GUIControl : MonoBehaviour
         float alpha = 0F;
         if (direction)
         {
-            if (!(this.GetComponent<GUITexture>().color.a >= 0.5f))
+            if (this.GetComponent<GUITexture>().color.a < 0.5f)
             {
-                timeLeft -= UnityEngine.Time.deltaTime;
+                timeLeft -= Time.deltaTime;
                 // alpha runs from 1 to 0 as timeLeft counts down. With fadeDuration 0.5, after
                 // 0.25 s the texture alpha is 0.5 - 0.5/2 = 0.25.
                 alpha = timeLeft / fadeDuration;
                 var newcol = 0.5f - alpha / 2;
                 var col = this.GetComponent<GUITexture>().color;
-                float assignedAlpha;
-                col.a = assignedAlpha = newcol;
-                UnityEngine.Color assignedColor;
-                this.GetComponent<GUITexture>().color = assignedColor = col;
+                col.a = newcol;
+                this.GetComponent<GUITexture>().color = col;
             }
             else
             {
@@ -60,16 +57,14 @@ public class GUIControl : MonoBehaviour
                 timeLeft = fadeDuration;
             }
         }
-        else if (!(this.GetComponent<GUITexture>().color.a <= 0))
+        else if (this.GetComponent<GUITexture>().color.a > 0)
         {
-            timeLeft -= UnityEngine.Time.deltaTime;
+            timeLeft -= Time.deltaTime;
             alpha = timeLeft / fadeDuration;
             var newcol = alpha / 2;
             var col = this.GetComponent<GUITexture>().color;
-            float assignedAlpha;
-            col.a = assignedAlpha = newcol;
-            UnityEngine.Color assignedColor;
-            this.GetComponent<GUITexture>().color = assignedColor = col;
+            col.a = newcol;
+            this.GetComponent<GUITexture>().color = col;
         }
         else
         {

@@ -8,9 +8,9 @@ using UnityEngine;
 [System.Serializable]
 public class GUIControlInOut : MonoBehaviour
 {
-    private float fadeDuration = 0.500000F;
-    private float initialDelay = 2.00000F;
-    private float timeLeft = 0.500000F;
+    private float fadeDuration = 0.5f;
+    private float initialDelay = 2f;
+    private float timeLeft = 0.5f;
     private bool fadein;
     public virtual void Awake()
     {
@@ -20,8 +20,7 @@ public class GUIControlInOut : MonoBehaviour
 
     public virtual void Update()
     {
-        var isTrue = true;
-        if (fadein == isTrue) this.fade(true); else this.fade(false);
+        if (fadein) this.fade(true); else this.fade(false);
     }
 
     public virtual void fade(bool direction)
@@ -29,18 +28,16 @@ public class GUIControlInOut : MonoBehaviour
         float alpha = 0F;
         if (direction)
         {
-            if (!(this.GetComponent<GUITexture>().color.a >= 0.5f))
+            if (this.GetComponent<GUITexture>().color.a < 0.5f)
             {
-                timeLeft -= UnityEngine.Time.deltaTime;
+                timeLeft -= Time.deltaTime;
                 // timeLeft is not reset before it goes negative, so alpha/2 can push past 0.5 for
                 // one frame before the branch check flips.
                 alpha = timeLeft / fadeDuration;
                 var newcol = 0.5f - alpha / 2;
                 var col = this.GetComponent<GUITexture>().color;
-                float assignedAlpha;
-                col.a = assignedAlpha = newcol;
-                UnityEngine.Color assignedColor;
-                this.GetComponent<GUITexture>().color = assignedColor = col;
+                col.a = newcol;
+                this.GetComponent<GUITexture>().color = col;
             }
             else
             {
@@ -50,18 +47,16 @@ public class GUIControlInOut : MonoBehaviour
                 fadein = false;
             }
         }
-        else if (!(this.GetComponent<GUITexture>().color.a <= 0))
+        else if (this.GetComponent<GUITexture>().color.a > 0)
         {
-            timeLeft -= UnityEngine.Time.deltaTime;
+            timeLeft -= Time.deltaTime;
             alpha = timeLeft / fadeDuration;
             // Fading out maps alpha from 1 to 0 onto texture alpha 0.5 to 0. At 0.25 s left it is
             // 0.25.
             var newcol = alpha / 2;
             var col = this.GetComponent<GUITexture>().color;
-            float assignedAlpha;
-            col.a = assignedAlpha = newcol;
-            UnityEngine.Color assignedColor;
-            this.GetComponent<GUITexture>().color = assignedColor = col;
+            col.a = newcol;
+            this.GetComponent<GUITexture>().color = col;
         }
         else
         {

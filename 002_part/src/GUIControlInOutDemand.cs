@@ -8,9 +8,9 @@ using UnityEngine;
 [System.Serializable]
 public class GUIControlInOutDemand : MonoBehaviour
 {
-    private float fadeDuration = 0.500000F;
-    private float initialDelay = 2.00000F;
-    private float timeLeft = 0.500000F;
+    private float fadeDuration = 0.5f;
+    private float initialDelay = 2f;
+    private float timeLeft = 0.5f;
     private bool fadein;
     private bool startoperation;
     public virtual void Awake()
@@ -21,10 +21,9 @@ public class GUIControlInOutDemand : MonoBehaviour
 
     public virtual void Update()
     {
-        var isTrue = true;
         if (startoperation)
         {
-            if (fadein == isTrue) this.fade(true); else this.fade(false);
+            if (fadein) this.fade(true); else this.fade(false);
         }
     }
 
@@ -33,16 +32,14 @@ public class GUIControlInOutDemand : MonoBehaviour
         float alpha = 0F;
         if (direction)
         {
-            if (!(this.GetComponent<GUITexture>().color.a >= 0.5f))
+            if (this.GetComponent<GUITexture>().color.a < 0.5f)
             {
-                timeLeft -= UnityEngine.Time.deltaTime;
+                timeLeft -= Time.deltaTime;
                 alpha = timeLeft / fadeDuration;
                 var newcol = 0.5f - alpha / 2;
                 var col = this.GetComponent<GUITexture>().color;
-                float assignedAlpha;
-                col.a = assignedAlpha = newcol;
-                UnityEngine.Color assignedColor;
-                this.GetComponent<GUITexture>().color = assignedColor = col;
+                col.a = newcol;
+                this.GetComponent<GUITexture>().color = col;
             }
             else
             {
@@ -51,16 +48,14 @@ public class GUIControlInOutDemand : MonoBehaviour
                 fadein = false;
             }
         }
-        else if (!(this.GetComponent<GUITexture>().color.a <= 0))
+        else if (this.GetComponent<GUITexture>().color.a > 0)
         {
-            timeLeft -= UnityEngine.Time.deltaTime;
+            timeLeft -= Time.deltaTime;
             alpha = timeLeft / fadeDuration;
             var newcol = alpha / 2;
             var col = this.GetComponent<GUITexture>().color;
-            float assignedAlpha;
-            col.a = assignedAlpha = newcol;
-            UnityEngine.Color assignedColor;
-            this.GetComponent<GUITexture>().color = assignedColor = col;
+            col.a = newcol;
+            this.GetComponent<GUITexture>().color = col;
         }
         else
         {

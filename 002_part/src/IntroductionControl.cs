@@ -34,7 +34,7 @@ public class IntroductionControl : MonoBehaviour
     {
         // The half-second wait lets the click sound be heard before the scene changes.
         yield return new WaitForSeconds(0.5f);
-        UnityEngine.Application.LoadLevel("Menu");
+        Application.LoadLevel("Menu");
     }
 
     public virtual System.Collections.IEnumerator loadmenuinfive()
@@ -42,7 +42,7 @@ public class IntroductionControl : MonoBehaviour
         yield return new WaitForSeconds(5);
         // If a tap has already loaded the menu, this object is gone and the coroutine never
         // reaches this line.
-        async = UnityEngine.Application.LoadLevelAsync("Menu");
+        async = Application.LoadLevelAsync("Menu");
         yield return async;
     }
 }

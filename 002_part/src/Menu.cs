@@ -44,14 +44,14 @@ public class Menu : MonoBehaviour
                     play.texture = frames[0];
                     // timeScale is set back to 1 because WaitForSeconds in the coroutine scales
                     // with it. At 0 the load would never happen.
-                    UnityEngine.Time.timeScale = 1;
+                    Time.timeScale = 1;
                     this.GetComponent<AudioSource>().PlayOneShot(playsnd);
                     StartCoroutine(playscense());
                 }
                 if (touch.phase == TouchPhase.Began && highscore.HitTest(touch.position))
                 {
                     highscore.texture = frames[1];
-                    UnityEngine.Time.timeScale = 1;
+                    Time.timeScale = 1;
                     this.GetComponent<AudioSource>().PlayOneShot(highscoresnd);
                     StartCoroutine(playhighscore());
                 }
@@ -80,12 +80,12 @@ public class Menu : MonoBehaviour
     public virtual System.Collections.IEnumerator playscense()
     {
         yield return new WaitForSeconds(0.5f);
-        UnityEngine.Application.LoadLevel("Scene1");
+        Application.LoadLevel("Scene1");
     }
 
     public virtual System.Collections.IEnumerator playhighscore()
     {
         yield return new WaitForSeconds(0.5f);
-        UnityEngine.Application.LoadLevel("highscore");
+        Application.LoadLevel("highscore");
     }
 }

@@ -16,24 +16,23 @@ public class MenuCarControl : MonoBehaviour
     private float originalpos;
     public virtual void Awake()
     {
-        speed2 = 0.500000F;
+        speed2 = 0.5f;
         // Taking originalpos once in Awake means that NewPosition reuses the same centre.
-        originalpos = this.transform.position.y - 1.10000F;
+        originalpos = this.transform.position.y - 1.1f;
         StartCoroutine(StartPosition());
     }
 
     public virtual void Update()
     {
-        var isTrue = true;
         if (havestartpos)
         {
-            if (forward == isTrue)
+            if (forward)
             {
-                if (!(this.transform.position.y <= end))
+                if (this.transform.position.y > end)
                 {
                     // The speed is 0.5/2 = 0.25 units per second, so one 0.2 sweep takes about 0.8
                     // s.
-                    this.transform.Translate(UnityEngine.Vector3.up * UnityEngine.Time.deltaTime / 2 * speed2 * -1, UnityEngine.Space.World);
+                    this.transform.Translate(Vector3.up * Time.deltaTime / 2 * speed2 * -1, Space.World);
                 }
                 else
                 {
@@ -43,9 +42,9 @@ public class MenuCarControl : MonoBehaviour
             // This is not an else, so the direction can flip and move in the same frame.
             if (!forward)
             {
-                if (!(this.transform.position.y >= start))
+                if (this.transform.position.y < start)
                 {
-                    this.transform.Translate(UnityEngine.Vector3.up * UnityEngine.Time.deltaTime / 2 * speed2 * 1, UnityEngine.Space.World);
+                    this.transform.Translate(Vector3.up * Time.deltaTime / 2 * speed2 * 1, Space.World);
                 }
                 else
                 {
@@ -64,9 +63,9 @@ public class MenuCarControl : MonoBehaviour
 
     public virtual System.Collections.IEnumerator StartPosition()
     {
-        yield return new WaitForSeconds(1.50000F);
-        start = originalpos + .100000F;
-        end = originalpos - .100000F;
+        yield return new WaitForSeconds(1.5f);
+        start = originalpos + 0.1f;
+        end = originalpos - 0.1f;
         havestartpos = true;
     }
 }

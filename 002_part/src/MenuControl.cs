@@ -12,7 +12,7 @@ public class MenuControl : MonoBehaviour
     public Texture[] MyMaterial;
     public Renderer MyBody;
     private int randmaterial;
-    private float fireRate = 10.0000F;
+    private float fireRate = 10f;
     private float nextFire = 0.0F;
     public Transform target;
     public GUITexture play;
@@ -25,21 +25,20 @@ public class MenuControl : MonoBehaviour
     public static int MyTruck;
     public virtual void Awake()
     {
-        var isTrue = true;
         randmaterial = 0;
         MyBody.material.mainTexture = MyMaterial[randmaterial];
         // Set to -1 so the first Update tick increments to 0, which shows texture 0 again.
         randmaterial--;
         // MyTruck is static, so other scripts can read it after this Awake runs.
-        if (PlayerPrefs.HasKey("MyDog") == isTrue) MyTruck = PlayerPrefs.GetInt("MyDog"); else MyTruck = 0;
+        if (PlayerPrefs.HasKey("MyDog")) MyTruck = PlayerPrefs.GetInt("MyDog"); else MyTruck = 0;
     }
 
     public virtual void Update()
     {
         // nextFire starts at 0, so the first check passes on the first frame.
-        if (!(UnityEngine.Time.time <= nextFire))
+        if (Time.time > nextFire)
         {
-            nextFire = UnityEngine.Time.time + fireRate;
+            nextFire = Time.time + fireRate;
             randmaterial++;
             // This wraps after index 26, so MyMaterial must hold at least 27 textures.
             if (randmaterial > 26) randmaterial = 0;
@@ -81,36 +80,36 @@ public class MenuControl : MonoBehaviour
                     {
                         // The pressed size is smaller but keeps the button centred, because the
                         // inset stays at -w/2 and -h/2.
-                        play.pixelInset = new UnityEngine.Rect(-80, -40, 160, 80);
+                        play.pixelInset = new Rect(-80, -40, 160, 80);
                     }
                     else
                     {
-                        play.pixelInset = new UnityEngine.Rect(-100, -50, 200, 100);
+                        play.pixelInset = new Rect(-100, -50, 200, 100);
                     }
                     if ((shop.HitTest(touch.position) && shop.enabled))
                     {
-                        shop.pixelInset = new UnityEngine.Rect(-50, -20, 100, 40);
+                        shop.pixelInset = new Rect(-50, -20, 100, 40);
                     }
                     else
                     {
-                        shop.pixelInset = new UnityEngine.Rect(-70, -35, 140, 70);
+                        shop.pixelInset = new Rect(-70, -35, 140, 70);
                     }
                     if ((cash.HitTest(touch.position) && cash.enabled))
                     {
-                        cash.pixelInset = new UnityEngine.Rect(-60, -20, 120, 40);
+                        cash.pixelInset = new Rect(-60, -20, 120, 40);
                     }
                     else
                     {
-                        cash.pixelInset = new UnityEngine.Rect(-75, -37.5f, 150, 75);
+                        cash.pixelInset = new Rect(-75, -37.5f, 150, 75);
                     }
                 }
             }
         }
         else
         {
-            play.pixelInset = new UnityEngine.Rect(-100, -50, 200, 100);
-            shop.pixelInset = new UnityEngine.Rect(-70, -35, 140, 70);
-            cash.pixelInset = new UnityEngine.Rect(-75, -37.5f, 150, 75);
+            play.pixelInset = new Rect(-100, -50, 200, 100);
+            shop.pixelInset = new Rect(-70, -35, 140, 70);
+            cash.pixelInset = new Rect(-75, -37.5f, 150, 75);
         }
     }
 
@@ -118,26 +117,26 @@ public class MenuControl : MonoBehaviour
     {
         play.enabled = false;
         yield return new WaitForSeconds(0.5f);
-        UnityEngine.Application.LoadLevel("Sellect");
+        Application.LoadLevel("Sellect");
     }
 
     public virtual System.Collections.IEnumerator loadshop()
     {
         shop.enabled = false;
         yield return new WaitForSeconds(0.5f);
-        UnityEngine.Application.LoadLevel("Shop");
+        Application.LoadLevel("Shop");
     }
 
     public virtual System.Collections.IEnumerator loadmorecash()
     {
         // Unlike play and shop, cash stays enabled, so repeated taps start several loads.
         yield return new WaitForSeconds(0.5f);
-        UnityEngine.Application.LoadLevel("Cash");
+        Application.LoadLevel("Cash");
     }
 
     public virtual System.Collections.IEnumerator loadonline()
     {
         yield return new WaitForSeconds(0.5f);
-        UnityEngine.Application.LoadLevel("OnlineScene01");
+        Application.LoadLevel("OnlineScene01");
     }
 }

@@ -8,15 +8,15 @@ public class MenuLoadingJeep : MonoBehaviour
     /// Cycles four frames at 10 fps. frames needs at least four entries.
     /// </summary>
     public Texture2D[] frames;
-    private float fireRate = 0.100000F;
+    private float fireRate = 0.1f;
     private float nextFire = 0.0F;
     private int n;
     public GUITexture mytexture;
     public virtual void Update()
     {
-        if (!(UnityEngine.Time.time <= nextFire))
+        if (Time.time > nextFire)
         {
-            nextFire = UnityEngine.Time.time + fireRate;
+            nextFire = Time.time + fireRate;
             mytexture.texture = frames[n];
             n++;
             // n wraps after 3, which gives the frame order 0, 1, 2, 3, 0.

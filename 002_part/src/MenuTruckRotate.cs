@@ -9,13 +9,13 @@ public class MenuTruckRotate : MonoBehaviour
     /// </summary>
     public virtual void Update()
     {
-        this.transform.Rotate(UnityEngine.Vector3.up, 30 * UnityEngine.Time.deltaTime);
+        this.transform.Rotate(Vector3.up, 30 * Time.deltaTime);
     }
 
     public virtual void NewPosition()
     {
         // The quaternion components are raw values, not degrees. Unity normalises this one to a
         // 180-degree turn about z.
-        this.transform.rotation = new UnityEngine.Quaternion(0, 0, 270, 0);
+        this.transform.rotation = new Quaternion(0, 0, 270, 0);
     }
 }

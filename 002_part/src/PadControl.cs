@@ -9,52 +9,55 @@ using UnityEngine;
 public class PadControl : MonoBehaviour
 {
     private PuppyControlScene01 player;
-    private UnityEngine.Vector3 newpos;
+    private Vector3 newpos;
     private float dis;
-    private UnityEngine.Vector3 PadPos;
+    private Vector3 PadPos;
     private Transform myTransform;
     public GameObject NewPad;
     public virtual void Start()
     {
         myTransform = this.transform;
-        player = (PuppyControlScene01)UnityEngine.Object.FindObjectOfType(typeof(PuppyControlScene01));
+        player = (PuppyControlScene01)FindObjectOfType(typeof(PuppyControlScene01));
     }
 
     public virtual void Update()
     {
         dis = player.Target().y - this.transform.position.y;
-        if (!(dis <= 6))
+        if (dis > 6)
         {
             // FindFarthest measures from this pad, which is the lowest, so it returns the top pad.
             // It returns null if no other tagged pad is farther away.
             PadPos = FindFarthest().transform.position;
             // Each new pad is 1.5 to 3 units above the current top pad.
-            PadPos.y = PadPos.y + UnityEngine.Random.Range(1.5f, 3f);
+            PadPos.y += UnityEngine.Random.Range(1.5f, 3f);
             // Moves x back toward the centre. For example, at x 2.5 the pad moves 3 to 4 left, to
             // between -1.5 and -0.5. An x of exactly 0 matches no branch and stays.
-            if (!(PadPos.x <= 0) && !(PadPos.x > 1)) PadPos.x = PadPos.x + UnityEngine.Random.Range(1f, 2f); else if (!(PadPos.x <= 1) && !(PadPos.x > 2)) PadPos.x = PadPos.x - UnityEngine.Random.Range(2f, 3f); else if (!(PadPos.x <= 2) && !(PadPos.x > 3)) PadPos.x = PadPos.x - UnityEngine.Random.Range(3f, 4f); else if (!(PadPos.x <= 3)) PadPos.x = PadPos.x - UnityEngine.Random.Range(4f, 5f); else if (!(PadPos.x >= 0) && !(PadPos.x < -1)) PadPos.x = PadPos.x - UnityEngine.Random.Range(1f, 2f); else if (!(PadPos.x >= -1) && !(PadPos.x < -2)) PadPos.x = PadPos.x + UnityEngine.Random.Range(2f, 3f); else if (!(PadPos.x >= -2) && !(PadPos.x < -3)) PadPos.x = PadPos.x + UnityEngine.Random.Range(3f, 4f); else if (!(PadPos.x >= -3)) PadPos.x = PadPos.x + UnityEngine.Random.Range(4f, 5f);
-            UnityEngine.Object.Instantiate(NewPad, PadPos, NewPad.transform.rotation);
-            UnityEngine.Object.Destroy(this.gameObject);
+            if (PadPos.x > 0 && PadPos.x <= 1) PadPos.x += UnityEngine.Random.Range(1f, 2f);
+            else if (PadPos.x > 1 && PadPos.x <= 2) PadPos.x -= UnityEngine.Random.Range(2f, 3f);
+            else if (PadPos.x > 2 && PadPos.x <= 3) PadPos.x -= UnityEngine.Random.Range(3f, 4f);
+            else if (PadPos.x > 3) PadPos.x -= UnityEngine.Random.Range(4f, 5f);
+            else if (PadPos.x < 0 && PadPos.x >= -1) PadPos.x -= UnityEngine.Random.Range(1f, 2f);
+            else if (PadPos.x < -1 && PadPos.x >= -2) PadPos.x += UnityEngine.Random.Range(2f, 3f);
+            else if (PadPos.x < -2 && PadPos.x >= -3) PadPos.x += UnityEngine.Random.Range(3f, 4f);
+            else if (PadPos.x < -3) PadPos.x += UnityEngine.Random.Range(4f, 5f);
+            Instantiate(NewPad, PadPos, NewPad.transform.rotation);
+            Destroy(this.gameObject);
         }
     }
 
     public virtual GameObject FindFarthest()
     {
-        GameObject[] obs = GameObject.FindGameObjectsWithTag("JumpPad");
+        GameObject[] pads = GameObject.FindGameObjectsWithTag("JumpPad");
         // The start value of 0 and the strict comparison mean that pads at equal height never
         // replace the first found.
         float largestDistance = 0;
         GameObject returnOb = null;
-        float difference, distance;
-        int i = 0;
-        GameObject[] pads = obs;
-        for (int count = pads.Length; i < count; i++)
+        foreach (GameObject pad in pads)
         {
-            difference = UnityEngine.Mathf.Abs(pads[i].transform.position.y - myTransform.position.y);
-            distance = difference;
-            if (!(distance <= largestDistance))
+            float distance = Mathf.Abs(pad.transform.position.y - myTransform.position.y);
+            if (distance > largestDistance)
             {
-                returnOb = pads[i];
+                returnOb = pad;
                 largestDistance = distance;
             }
         }

@@ -9,31 +9,28 @@ using UnityEngine;
 public class PalmControlScene01 : MonoBehaviour
 {
     private PuppyControlScene01 player;
-    private UnityEngine.Vector3 newpos;
+    private Vector3 newpos;
     private float dis;
     private Transform myTransform;
     public virtual void Start()
     {
         myTransform = this.transform;
-        player = (PuppyControlScene01)UnityEngine.Object.FindObjectOfType(typeof(PuppyControlScene01));
+        player = (PuppyControlScene01)FindObjectOfType(typeof(PuppyControlScene01));
         newpos = myTransform.position;
-        newpos.y = newpos.y + 42;
+        newpos.y += 42;
     }
 
     public virtual void Update()
     {
         dis = player.Target().y - this.transform.position.y;
-        if (!(dis <= 21))
+        if (dis > 21)
         {
-            float targetY = newpos.y;
-            var pos = myTransform.position;
-            float assignedY;
-            pos.y = assignedY = targetY;
-            UnityEngine.Vector3 assignedPos;
-            myTransform.position = assignedPos = pos;
+            Vector3 pos = myTransform.position;
+            pos.y = newpos.y;
+            myTransform.position = pos;
             // The next target is taken from the new position, so jumps add up in steps of 42.
             newpos = myTransform.position;
-            newpos.y = newpos.y + 42;
+            newpos.y += 42;
         }
     }
 }

@@ -16,8 +16,8 @@ public class Points3DControl : MonoBehaviour
 
     public virtual void Update()
     {
-        this.transform.Translate(UnityEngine.Vector3.up * UnityEngine.Time.deltaTime * timing, UnityEngine.Space.World);
+        this.transform.Translate(Vector3.up * Time.deltaTime * timing, Space.World);
         // This growth is per frame, not time-scaled, so faster devices grow it more.
-        this.transform.localScale = this.transform.localScale + new UnityEngine.Vector3(.00100000F, .00100000F, 0);
+        this.transform.localScale = this.transform.localScale + new Vector3(0.001f, 0.001f, 0);
     }
 }

@@ -20,17 +20,15 @@ public class SpringDown : MonoBehaviour
 
 	public virtual void springDown()
 	{
-		float newY = transform.position.y - 0.1f;
 		Vector3 position = transform.position;
-		position.y = newY;
+		position.y -= 0.1f;
 		transform.position = position;
 	}
 
 	public virtual void springUp()
 	{
-		float newY = transform.position.y + 0.1f;
 		Vector3 position = transform.position;
-		position.y = newY;
+		position.y += 0.1f;
 		transform.position = position;
 	}
 
