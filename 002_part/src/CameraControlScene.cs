@@ -50,7 +50,7 @@ public class CameraControlScene04 : MonoBehaviour
 
 			// Grows by 0.001 per frame, not per second, so the ramp from 0 to 0.3 takes about 300
 			// frames and its speed depends on frame rate.
-			if (!(smoothTime > 0.299f)) smoothTime += 0.001f;
+			if (smoothTime <= 0.299f) smoothTime += 0.001f;
 
 		}
 		else
@@ -58,7 +58,7 @@ public class CameraControlScene04 : MonoBehaviour
 
 			// Outside a chase, the damping shrinks toward 0, which makes the camera follow almost
 			// rigidly.
-			if (!(smoothTime < 0.001f)) smoothTime -= 0.001f;
+			if (smoothTime >= 0.001f) smoothTime -= 0.001f;
 
 		}
 
@@ -282,9 +282,9 @@ public class CameraControlScene07 : MonoBehaviour
 		if (chasing)
 		{
 			// 0.001 per frame, capped near 0.3. The decay branch floors it near 0.
-			if (!(smoothTime > 0.299f)) smoothTime += 0.001f;
+			if (smoothTime <= 0.299f) smoothTime += 0.001f;
 		}
-		else if (!(smoothTime < 0.001f)) smoothTime -= 0.001f;
+		else if (smoothTime >= 0.001f) smoothTime -= 0.001f;
 		var newX = transform.position.x;
 		if (!carexploded)
 		{

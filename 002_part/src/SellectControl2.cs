@@ -343,91 +343,88 @@ public class SellectControl2 : MonoBehaviour
 		}
 		if (Input.touchCount > 0)
 		{
+			for (int i = 0; i < Input.touchCount; i++)
 			{
-				int i = 0;
-				for (; i < Input.touchCount; i++)
+				Touch touch = Input.GetTouch(i);
+				// Buttons act on release, not on press.
+				if (touch.phase == TouchPhase.Ended)
 				{
-					Touch touch = Input.GetTouch(i);
-					// Buttons act on release, not on press.
-					if (touch.phase == TouchPhase.Ended)
+					// The else-if chain lets one touch trigger at most one button. The enabled
+					// checks stop repeat taps once loadselect has disabled the level buttons.
+					if (Level1.HitTest(touch.position) && Level1.enabled == true)
 					{
-						// The else-if chain lets one touch trigger at most one button. The enabled
-						// checks stop repeat taps once loadselect has disabled the level buttons.
-						if (Level1.HitTest(touch.position) && Level1.enabled == true)
+						// Stops whatever the source is playing, so only the click is heard.
+						GetComponent<AudioSource>().Stop();
+						GetComponent<AudioSource>().volume = 1f;
+						GetComponent<AudioSource>().PlayOneShot(click);
+						// CouchJump uses Scene01 to Scene03, OutFly uses Scene07 to Scene09,
+						// and HouseRun uses Scene04 to Scene06. An unknown mode keeps the
+						// previous Level value.
+						if (SellectControl.CurrentState == "CouchJump")
 						{
-							// Stops whatever the source is playing, so only the click is heard.
+							Level = "Scene01";
+						}
+						else if (SellectControl.CurrentState == "OutFly")
+						{
+							Level = "Scene07";
+						}
+						else if (SellectControl.CurrentState == "HouseRun")
+						{
+							Level = "Scene04";
+						}
+						StartCoroutine(loadselect(Level));
+					}
+					else if (Level2.HitTest(touch.position) && Level2.enabled == true)
+					{
+						// Taps on a locked button (alpha 0.1) are ignored.
+						if (Level2.color.a == 0.5f)
+						{
 							GetComponent<AudioSource>().Stop();
 							GetComponent<AudioSource>().volume = 1f;
 							GetComponent<AudioSource>().PlayOneShot(click);
-							// CouchJump uses Scene01 to Scene03, OutFly uses Scene07 to Scene09,
-							// and HouseRun uses Scene04 to Scene06. An unknown mode keeps the
-							// previous Level value.
 							if (SellectControl.CurrentState == "CouchJump")
 							{
-								Level = "Scene01";
+								Level = "Scene02";
 							}
 							else if (SellectControl.CurrentState == "OutFly")
 							{
-								Level = "Scene07";
+								Level = "Scene08";
 							}
 							else if (SellectControl.CurrentState == "HouseRun")
 							{
-								Level = "Scene04";
+								Level = "Scene05";
 							}
 							StartCoroutine(loadselect(Level));
 						}
-						else if (Level2.HitTest(touch.position) && Level2.enabled == true)
-						{
-							// Taps on a locked button (alpha 0.1) are ignored.
-							if (Level2.color.a == 0.5f)
-							{
-								GetComponent<AudioSource>().Stop();
-								GetComponent<AudioSource>().volume = 1f;
-								GetComponent<AudioSource>().PlayOneShot(click);
-								if (SellectControl.CurrentState == "CouchJump")
-								{
-									Level = "Scene02";
-								}
-								else if (SellectControl.CurrentState == "OutFly")
-								{
-									Level = "Scene08";
-								}
-								else if (SellectControl.CurrentState == "HouseRun")
-								{
-									Level = "Scene05";
-								}
-								StartCoroutine(loadselect(Level));
-							}
-						}
-						else if (Level3.HitTest(touch.position) && Level3.enabled == true)
-						{
-							if (Level3.color.a == 0.5f)
-							{
-								GetComponent<AudioSource>().Stop();
-								GetComponent<AudioSource>().volume = 1f;
-								GetComponent<AudioSource>().PlayOneShot(click);
-								if (SellectControl.CurrentState == "CouchJump")
-								{
-									Level = "Scene03";
-								}
-								else if (SellectControl.CurrentState == "OutFly")
-								{
-									Level = "Scene09";
-								}
-								else if (SellectControl.CurrentState == "HouseRun")
-								{
-									Level = "Scene06";
-								}
-								StartCoroutine(loadselect(Level));
-							}
-						}
-						else if (menu.HitTest(touch.position) && menu.enabled == true)
+					}
+					else if (Level3.HitTest(touch.position) && Level3.enabled == true)
+					{
+						if (Level3.color.a == 0.5f)
 						{
 							GetComponent<AudioSource>().Stop();
 							GetComponent<AudioSource>().volume = 1f;
 							GetComponent<AudioSource>().PlayOneShot(click);
-							StartCoroutine(loadmenu());
+							if (SellectControl.CurrentState == "CouchJump")
+							{
+								Level = "Scene03";
+							}
+							else if (SellectControl.CurrentState == "OutFly")
+							{
+								Level = "Scene09";
+							}
+							else if (SellectControl.CurrentState == "HouseRun")
+							{
+								Level = "Scene06";
+							}
+							StartCoroutine(loadselect(Level));
 						}
+					}
+					else if (menu.HitTest(touch.position) && menu.enabled == true)
+					{
+						GetComponent<AudioSource>().Stop();
+						GetComponent<AudioSource>().volume = 1f;
+						GetComponent<AudioSource>().PlayOneShot(click);
+						StartCoroutine(loadmenu());
 					}
 				}
 			}
@@ -456,7 +453,6 @@ public class SellectControl2 : MonoBehaviour
 		menu.enabled = false;
 		yield return new WaitForSeconds(2f);
 		Application.LoadLevel(val);
-		yield break;
 	}
 
 	public virtual IEnumerator loadmenu()
@@ -466,7 +462,6 @@ public class SellectControl2 : MonoBehaviour
 		menu.enabled = false;
 		yield return new WaitForSeconds(0.5f);
 		Application.LoadLevel("Sellect");
-		yield break;
 	}
 
 	public virtual void Main()

@@ -51,52 +51,49 @@ public class SpringFollowCamera : MonoBehaviour
 	{
 		if (Input.touchCount > 0)
 		{
+			for (int i = 0; i < Input.touchCount; i++)
 			{
-				int i = 0;
-				for (; i < Input.touchCount; i++)
+				Touch touch = Input.GetTouch(i);
+				// Acts on touch press. Menu and restart respond only after carexploded is set.
+				if (touch.phase == TouchPhase.Began)
 				{
-					Touch touch = Input.GetTouch(i);
-					// Acts on touch press. Menu and restart respond only after carexploded is set.
-					if (touch.phase == TouchPhase.Began)
+					if (carexploded == true)
 					{
-						if (carexploded == true)
+						if (menu.HitTest(touch.position) && menu.enabled == true)
 						{
-							if (menu.HitTest(touch.position) && menu.enabled == true)
-							{
-								GetComponent<AudioSource>().PlayOneShot(click);
-								StartCoroutine(loadmenu());
-							}
-							else if (restart.HitTest(touch.position) && restart.enabled == true)
-							{
-								GetComponent<AudioSource>().PlayOneShot(click);
-								StartCoroutine(restartlevel());
-							}
+							GetComponent<AudioSource>().PlayOneShot(click);
+							StartCoroutine(loadmenu());
 						}
-						if (CameraView.HitTest(touch.position))
+						else if (restart.HitTest(touch.position) && restart.enabled == true)
 						{
-							GetComponent<AudioSource>().PlayOneShot(camerasound);
-							// Zoom cycles field of view 90, 100, 90, 80 over states 1→2→3→4→1.
-							// Until the first tap, the inspector value applies.
-							if (camerazoom == 1)
-							{
-								GetComponent<Camera>().fieldOfView = 90;
-								camerazoom = 2;
-							}
-							else if (camerazoom == 2)
-							{
-								GetComponent<Camera>().fieldOfView = 100;
-								camerazoom = 3;
-							}
-							else if (camerazoom == 3)
-							{
-								GetComponent<Camera>().fieldOfView = 90;
-								camerazoom = 4;
-							}
-							else if (camerazoom == 4)
-							{
-								GetComponent<Camera>().fieldOfView = 80;
-								camerazoom = 1;
-							}
+							GetComponent<AudioSource>().PlayOneShot(click);
+							StartCoroutine(restartlevel());
+						}
+					}
+					if (CameraView.HitTest(touch.position))
+					{
+						GetComponent<AudioSource>().PlayOneShot(camerasound);
+						// Zoom cycles field of view 90, 100, 90, 80 over states 1→2→3→4→1.
+						// Until the first tap, the inspector value applies.
+						if (camerazoom == 1)
+						{
+							GetComponent<Camera>().fieldOfView = 90;
+							camerazoom = 2;
+						}
+						else if (camerazoom == 2)
+						{
+							GetComponent<Camera>().fieldOfView = 100;
+							camerazoom = 3;
+						}
+						else if (camerazoom == 3)
+						{
+							GetComponent<Camera>().fieldOfView = 90;
+							camerazoom = 4;
+						}
+						else if (camerazoom == 4)
+						{
+							GetComponent<Camera>().fieldOfView = 80;
+							camerazoom = 1;
 						}
 					}
 				}
@@ -112,7 +109,6 @@ public class SpringFollowCamera : MonoBehaviour
 		// above uses scaled time and needs timeScale above zero.
 		Time.timeScale = 1f;
 		Application.LoadLevel("Menu");
-		yield break;
 	}
 
 	public virtual IEnumerator restartlevel()
@@ -122,7 +118,6 @@ public class SpringFollowCamera : MonoBehaviour
 		yield return new WaitForSeconds(0.5f);
 		Time.timeScale = 1f;
 		Application.LoadLevel(Application.loadedLevel);
-		yield break;
 	}
 
 	public virtual void LateUpdate()
@@ -292,7 +287,6 @@ public class SpringFollowCamera : MonoBehaviour
 		restart.enabled = true;
 		menu.gameObject.SendMessage("FadeIn");
 		restart.gameObject.SendMessage("FadeIn");
-		yield break;
 	}
 
 	public virtual IEnumerator TotalDamage(int val)
@@ -374,7 +368,6 @@ public class SpringFollowCamera : MonoBehaviour
 		// The result stays on screen for 10 seconds before the level picker loads.
 		yield return new WaitForSeconds(10);
 		Application.LoadLevel("Sellect2");
-		yield break;
 	}
 
 	public virtual void LookAtMe()
