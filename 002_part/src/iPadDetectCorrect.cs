@@ -57,16 +57,14 @@ public class iPadDetectCorrect : MonoBehaviour {
 			// A zero value means "leave as placed", so an element cannot be moved to exactly 0
 			// this way.
 			if(button01positionx!=0){
-			float tempbutton01posx=button01positionx;
 			Vector3 final01 = button01.transform.position;
-			final01.x = tempbutton01posx;
+			final01.x = button01positionx;
 			button01.transform.position=final01;
 			}
 			
 			if(button01positiony!=0){
-			float tempbutton01posy=button01positiony;
 			Vector3 final02 = button01.transform.position;
-			final02.y = tempbutton01posy;
+			final02.y = button01positiony;
 			button01.transform.position=final02;
 			
 			}
@@ -80,16 +78,14 @@ public class iPadDetectCorrect : MonoBehaviour {
 		
 		if(heatometer){
 			if(heatometerposx!=0){
-			float tempheatometerposx=heatometerposx;
 			Vector3 vecfinal3 = heatometer.transform.position;
-			vecfinal3.x = tempheatometerposx;
+			vecfinal3.x = heatometerposx;
 			heatometer.transform.position=vecfinal3;
 			}
 			
 			if(heatometerposy!=0){
-			float tempheatometerposy=heatometerposy;
 			Vector3 vecfinal4 = heatometer.transform.position;
-			vecfinal4.y = tempheatometerposy;
+			vecfinal4.y = heatometerposy;
 			heatometer.transform.position=vecfinal4;
 			
 			}
@@ -97,16 +93,14 @@ public class iPadDetectCorrect : MonoBehaviour {
 		
 		if(speedometer){
 			if(speedometerposx!=0){
-			float tempspeedometerposx=speedometerposx;
 			Vector3 vecfinal5 = speedometer.transform.position;
-			vecfinal5.x = tempspeedometerposx;
+			vecfinal5.x = speedometerposx;
 			speedometer.transform.position=vecfinal5;
 			}
 			
 			if(speedometerposy!=0){
-			float tempspeedometerposy=speedometerposy;
 			Vector3 vecfinal6 = speedometer.transform.position;
-			vecfinal6.y = tempspeedometerposy;
+			vecfinal6.y = speedometerposy;
 			speedometer.transform.position=vecfinal6;
 			
 			}
@@ -114,9 +108,8 @@ public class iPadDetectCorrect : MonoBehaviour {
 		
 		if(pricetext)
 		if(pricetextpositiony!=0){
-		float tempprice=pricetextpositiony;
 		Vector3 vecfinal7 = pricetext.transform.position;
-		vecfinal7.y = tempprice;
+		vecfinal7.y = pricetextpositiony;
 		pricetext.transform.position=vecfinal7;
 		
 			}
@@ -149,9 +142,8 @@ public class iPadDetectCorrect : MonoBehaviour {
 			}
 			
 			if(HiResbutton01positiony!=0){
-			float tempbutton01posyHi=HiResbutton01positiony;
 			Vector3 final02Hi = button01.transform.position;
-			final02Hi.y = tempbutton01posyHi;
+			final02Hi.y = HiResbutton01positiony;
 			button01.transform.position=final02Hi;
 			
 			}
@@ -165,16 +157,14 @@ public class iPadDetectCorrect : MonoBehaviour {
 		
 		if(heatometer){
 			if(HiResheatometerposx!=0){
-			float tempheatometerposxHi=HiResheatometerposx;
 			Vector3 vecfinalHi3 = heatometer.transform.position;
-			vecfinalHi3.x = tempheatometerposxHi;
+			vecfinalHi3.x = HiResheatometerposx;
 			heatometer.transform.position=vecfinalHi3;
 			}
 			
 			if(HiResheatometerposy!=0){
-			float tempheatometerposyHi=HiResheatometerposy;
 			Vector3 vecfinalHi4 = heatometer.transform.position;
-			vecfinalHi4.y = tempheatometerposyHi;
+			vecfinalHi4.y = HiResheatometerposy;
 			heatometer.transform.position=vecfinalHi4;
 			
 			}
@@ -182,16 +172,14 @@ public class iPadDetectCorrect : MonoBehaviour {
 		
 		if(speedometer){
 			if(HiResspeedometerposx!=0){
-			float tempspeedometerposxHi=HiResspeedometerposx;
 			Vector3 vecfinalHi5 = speedometer.transform.position;
-			vecfinalHi5.x = tempspeedometerposxHi;
+			vecfinalHi5.x = HiResspeedometerposx;
 			speedometer.transform.position=vecfinalHi5;
 			}
 			
 			if(HiResspeedometerposy!=0){
-			float tempspeedometerposyHi=HiResspeedometerposy;
 			Vector3 vecfinalHi6 = speedometer.transform.position;
-			vecfinalHi6.y = tempspeedometerposyHi;
+			vecfinalHi6.y = HiResspeedometerposy;
 			speedometer.transform.position=vecfinalHi6;
 			
 			}
@@ -200,9 +188,8 @@ public class iPadDetectCorrect : MonoBehaviour {
 		
 		if(pricetext)
 		if(HiRespricetextpositiony!=0){
-		float tempprice2=HiRespricetextpositiony;
 		Vector3 vecfinal8 = pricetext.transform.position;
-		vecfinal8.y = tempprice2;
+		vecfinal8.y = HiRespricetextpositiony;
 		pricetext.transform.position=vecfinal8;
 		
 			}
