@@ -102,113 +102,140 @@ public class CashControl : MonoBehaviour
 							// Locks every button so no second purchase starts until allon runs.
 							alloff();
 						}
-						else if (Cash200000.HitTest(touch.position) && Cash200000.enabled == true)
+						else
 						{
-							GetComponent<AudioSource>().PlayOneShot(click);
-							timeout = Time.time + 30;
-							processing = true;
-							timer = Time.time + 5;
-							message.text = "In Progress... Please Wait for confirmation!";
-							message.enabled = true;
-							productIdentifier1 = "LanraFen.MonsterTruck.MTM200000";
-							amount = 200000;
-							alloff();
-						}
-						else if (Cash300000.HitTest(touch.position) && Cash300000.enabled == true)
-						{
-							GetComponent<AudioSource>().PlayOneShot(click);
-							timeout = Time.time + 30;
-							processing = true;
-							timer = Time.time + 5;
-							message.text = "In Progress... Please Wait for confirmation!";
-							message.enabled = true;
-							productIdentifier1 = "LanraFen.MonsterTruck.MTM300000";
-							amount = 300000;
-							alloff();
-						}
-						else if (Cash400000.HitTest(touch.position) && Cash400000.enabled == true)
-						{
-							GetComponent<AudioSource>().PlayOneShot(click);
-							timeout = Time.time + 30;
-							processing = true;
-							timer = Time.time + 5;
-							message.text = "In Progress... Please Wait for confirmation!";
-							message.enabled = true;
-							productIdentifier1 = "LanraFen.MonsterTruck.MTM400000";
-							amount = 400000;
-							alloff();
-						}
-						else if (Cash500000.HitTest(touch.position) && Cash500000.enabled == true)
-						{
-							GetComponent<AudioSource>().PlayOneShot(click);
-							timeout = Time.time + 30;
-							processing = true;
-							timer = Time.time + 5;
-							message.text = "In Progress... Please Wait for confirmation!";
-							message.enabled = true;
-							productIdentifier1 = "LanraFen.MonsterTruck.MTM500000";
-							amount = 500000;
-							alloff();
-						}
-						else if (Cash600000.HitTest(touch.position) && Cash600000.enabled == true)
-						{
-							GetComponent<AudioSource>().PlayOneShot(click);
-							timeout = Time.time + 30;
-							processing = true;
-							timer = Time.time + 5;
-							message.text = "In Progress... Please Wait for confirmation!";
-							message.enabled = true;
-							productIdentifier1 = "LanraFen.MonsterTruck.MTM600000";
-							amount = 600000;
-							alloff();
-						}
-						else if (Cash700000.HitTest(touch.position) && Cash700000.enabled == true)
-						{
-							GetComponent<AudioSource>().PlayOneShot(click);
-							timeout = Time.time + 30;
-							processing = true;
-							timer = Time.time + 5;
-							message.text = "In Progress... Please Wait for confirmation!";
-							message.enabled = true;
-							productIdentifier1 = "LanraFen.MonsterTruck.MTM700000";
-							amount = 700000;
-							alloff();
-						}
-						else if (Cash800000.HitTest(touch.position) && Cash800000.enabled == true)
-						{
-							GetComponent<AudioSource>().PlayOneShot(click);
-							timeout = Time.time + 30;
-							processing = true;
-							timer = Time.time + 5;
-							message.text = "In Progress... Please Wait for confirmation!";
-							message.enabled = true;
-							productIdentifier1 = "LanraFen.MonsterTruck.MTM800000";
-							amount = 800000;
-							alloff();
-						}
-						else if (Cash900000.HitTest(touch.position) && Cash900000.enabled == true)
-						{
-							GetComponent<AudioSource>().PlayOneShot(click);
-							timeout = Time.time + 30;
-							processing = true;
-							timer = Time.time + 5;
-							message.text = "In Progress... Please Wait for confirmation!";
-							message.enabled = true;
-							productIdentifier1 = "LanraFen.MonsterTruck.MTM900000";
-							amount = 900000;
-							alloff();
-						}
-						else if (Cash1000000.HitTest(touch.position) && Cash1000000.enabled == true)
-						{
-							GetComponent<AudioSource>().PlayOneShot(click);
-							timeout = Time.time + 30;
-							processing = true;
-							timer = Time.time + 5;
-							message.text = "In Progress... Please Wait for confirmation!";
-							message.enabled = true;
-							productIdentifier1 = "LanraFen.MonsterTruck.MTM1000000";
-							amount = 1000000;
-							alloff();
+							if (Cash200000.HitTest(touch.position) && Cash200000.enabled == true)
+							{
+								GetComponent<AudioSource>().PlayOneShot(click);
+								timeout = Time.time + 30;
+								processing = true;
+								timer = Time.time + 5;
+								message.text = "In Progress... Please Wait for confirmation!";
+								message.enabled = true;
+								productIdentifier1 = "LanraFen.MonsterTruck.MTM200000";
+								amount = 200000;
+								alloff();
+							}
+							else
+							{
+								if (Cash300000.HitTest(touch.position) && Cash300000.enabled == true)
+								{
+									GetComponent<AudioSource>().PlayOneShot(click);
+									timeout = Time.time + 30;
+									processing = true;
+									timer = Time.time + 5;
+									message.text = "In Progress... Please Wait for confirmation!";
+									message.enabled = true;
+									productIdentifier1 = "LanraFen.MonsterTruck.MTM300000";
+									amount = 300000;
+									alloff();
+								}
+								else
+								{
+									if (Cash400000.HitTest(touch.position) && Cash400000.enabled == true)
+									{
+										GetComponent<AudioSource>().PlayOneShot(click);
+										timeout = Time.time + 30;
+										processing = true;
+										timer = Time.time + 5;
+										message.text = "In Progress... Please Wait for confirmation!";
+										message.enabled = true;
+										productIdentifier1 = "LanraFen.MonsterTruck.MTM400000";
+										amount = 400000;
+										alloff();
+									}
+									else
+									{
+										if (Cash500000.HitTest(touch.position) && Cash500000.enabled == true)
+										{
+											GetComponent<AudioSource>().PlayOneShot(click);
+											timeout = Time.time + 30;
+											processing = true;
+											timer = Time.time + 5;
+											message.text = "In Progress... Please Wait for confirmation!";
+											message.enabled = true;
+											productIdentifier1 = "LanraFen.MonsterTruck.MTM500000";
+											amount = 500000;
+											alloff();
+										}
+										else
+										{
+											if (Cash600000.HitTest(touch.position) && Cash600000.enabled == true)
+											{
+												GetComponent<AudioSource>().PlayOneShot(click);
+												timeout = Time.time + 30;
+												processing = true;
+												timer = Time.time + 5;
+												message.text = "In Progress... Please Wait for confirmation!";
+												message.enabled = true;
+												productIdentifier1 = "LanraFen.MonsterTruck.MTM600000";
+												amount = 600000;
+												alloff();
+											}
+											else
+											{
+												if (Cash700000.HitTest(touch.position) && Cash700000.enabled == true)
+												{
+													GetComponent<AudioSource>().PlayOneShot(click);
+													timeout = Time.time + 30;
+													processing = true;
+													timer = Time.time + 5;
+													message.text = "In Progress... Please Wait for confirmation!";
+													message.enabled = true;
+													productIdentifier1 = "LanraFen.MonsterTruck.MTM700000";
+													amount = 700000;
+													alloff();
+												}
+												else
+												{
+													if (Cash800000.HitTest(touch.position) && Cash800000.enabled == true)
+													{
+														GetComponent<AudioSource>().PlayOneShot(click);
+														timeout = Time.time + 30;
+														processing = true;
+														timer = Time.time + 5;
+														message.text = "In Progress... Please Wait for confirmation!";
+														message.enabled = true;
+														productIdentifier1 = "LanraFen.MonsterTruck.MTM800000";
+														amount = 800000;
+														alloff();
+													}
+													else
+													{
+														if (Cash900000.HitTest(touch.position) && Cash900000.enabled == true)
+														{
+															GetComponent<AudioSource>().PlayOneShot(click);
+															timeout = Time.time + 30;
+															processing = true;
+															timer = Time.time + 5;
+															message.text = "In Progress... Please Wait for confirmation!";
+															message.enabled = true;
+															productIdentifier1 = "LanraFen.MonsterTruck.MTM900000";
+															amount = 900000;
+															alloff();
+														}
+														else
+														{
+															if (Cash1000000.HitTest(touch.position) && Cash1000000.enabled == true)
+															{
+																GetComponent<AudioSource>().PlayOneShot(click);
+																timeout = Time.time + 30;
+																processing = true;
+																timer = Time.time + 5;
+																message.text = "In Progress... Please Wait for confirmation!";
+																message.enabled = true;
+																productIdentifier1 = "LanraFen.MonsterTruck.MTM1000000";
+																amount = 1000000;
+																alloff();
+															}
+														}
+													}
+												}
+											}
+										}
+									}
+								}
+							}
 						}
 					}
 				}

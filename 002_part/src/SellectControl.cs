@@ -86,10 +86,13 @@ public class SellectControl : MonoBehaviour
             Unlock.enabled = true;
             Continue.enabled = false;
         }
-        else if (Unlock.enabled && currentlock == "No")
+        else
         {
-            Continue.enabled = true;
-            Unlock.enabled = false;
+            if (Unlock.enabled && currentlock == "No")
+            {
+                Continue.enabled = true;
+                Unlock.enabled = false;
+            }
         }
         if (Input.touchCount > 0)
         {
@@ -138,17 +141,20 @@ public class SellectControl : MonoBehaviour
                             buystate = "OutFlyState";
                             alloff();
                         }
-                        else if (CurrentState == "HouseRun")
+                        else
                         {
-                            GetComponent<AudioSource>().PlayOneShot(click);
-                            timeout = Time.time + 30f;
-                            processing = true;
-                            timer = Time.time + 5f;
-                            nointernet.text = "In Progress... Please Wait for confirmation!";
-                            nointernet.enabled = true;
-                            productIdentifier1 = "LanraFen.MonsterTruck.HouseRun";
-                            buystate = "HouseRunState";
-                            alloff();
+                            if (CurrentState == "HouseRun")
+                            {
+                                GetComponent<AudioSource>().PlayOneShot(click);
+                                timeout = Time.time + 30f;
+                                processing = true;
+                                timer = Time.time + 5f;
+                                nointernet.text = "In Progress... Please Wait for confirmation!";
+                                nointernet.enabled = true;
+                                productIdentifier1 = "LanraFen.MonsterTruck.HouseRun";
+                                buystate = "HouseRunState";
+                                alloff();
+                            }
                         }
                     }
                 }
@@ -273,16 +279,22 @@ public class SellectControl : MonoBehaviour
                 PlayerPrefs.SetString("OutFlyState", buystate);
                 LevelOutFly.texture = MyMaterial[4];
             }
-            else if (buystate == "HouseRunState")
+            else
             {
-                PlayerPrefs.SetString("HouseRunState", buystate);
-                LevelHouseRun.texture = MyMaterial[4];
-            }
-            else if (buystate == "MTMADS")
-            {
-                PlayerPrefs.SetString("NoAds", buystate);
-                removeads.enabled = false;
-                nointernet.text = "Purchase Completed! Ads removed (Restart Game)";
+                if (buystate == "HouseRunState")
+                {
+                    PlayerPrefs.SetString("HouseRunState", buystate);
+                    LevelHouseRun.texture = MyMaterial[4];
+                }
+                else
+                {
+                    if (buystate == "MTMADS")
+                    {
+                        PlayerPrefs.SetString("NoAds", buystate);
+                        removeads.enabled = false;
+                        nointernet.text = "Purchase Completed! Ads removed (Restart Game)";
+                    }
+                }
             }
         }
         // Unlocking everything puts Unlock back too. Since currentlock is now "No", Update then
