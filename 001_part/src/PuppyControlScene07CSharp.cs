@@ -307,8 +307,7 @@ public class PuppyControlScene07CSharp : MonoBehaviour
 
 		// Apply gravity: the fall speed builds up while off the ground
 		if (controller.isGrounded) movement.y = 0f; 
-
-        if (!controller.isGrounded)
+        else
         {
 
              movement.y -= gravity * Time.deltaTime;  

@@ -261,7 +261,7 @@ public class PuppyControlScene07 : MonoBehaviour
         // Once dead, x and z keep their last values, so the body keeps sliding until Detonate
         // disables this component. The fall speed builds up while off the ground.
         if (controller.isGrounded) movement.y = 0;
-        if (!controller.isGrounded)
+        else
         {
             movement.y = movement.y - gravity * Time.deltaTime;
         }
